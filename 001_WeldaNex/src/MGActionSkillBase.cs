@@ -1,0 +1,9 @@
+using UnityEngine;
+using WeldaNex;
+
+/// <summary>
+/// スキルとして定義される行動
+/// </summary>
+public abstract class MGActionSkillBase : MGActionBase
+{
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace SkillCode0030
+{
+	public class ParsedEffectMaster : Skill.ParsedEffectMaster
+	{
+		// Entity の型を取得する
+		public override Type GetEntityType { get { return typeof(Entity); } }
+	}
+
+	/// <summary>
+	/// Lasting effect that only stores a move type. The attached clone carries that type on the
+	/// target.
+	/// </summary>
+	public class Entity : Skill.EntityBase
+	{
+		// メンバ変数群
+		private MGDef.MOVE_TYPE _moveType;
+
+		//=============================================
+		// 初期化（服用時や装備時）
+		//=============================================
+		public Entity( MGChrParam owner, API_common.skillEffectInfo effBase ) : base( owner, effBase )
+		{
+			// PARAM_1 must match a MOVE_TYPE value, or Enum.Parse throws.
+			_moveType = ( MGDef.MOVE_TYPE )Enum.Parse( typeof( MGDef.MOVE_TYPE ), effBase.PARAM_1.ToString() );
+		}
+
+		//=============================================
+		// スキル影響効果．付与し，影響を受ける時の生成．
+		//=============================================
+		public Entity( Entity entity, MGChrParam affectOwner ) : base( entity, affectOwner )
+		{
+			_moveType = entity._moveType;
+		}
+
+		//=============================================
+		// 効果持続する：EndTiming引数で対応
+		//=============================================
+		public override MGDef.SKILL.ENDTIMING_MODE EndMode { get { return MGDef.SKILL.ENDTIMING_MODE.CONTINUES; } }
+		
+		//=============================================
+		// 効果付与時
+		//=============================================
+		protected override string GetDetailTextDelivered()
+		{
+			string ret = string.Empty;
+			return ret;
+		}
+		
+		//=============================================
+		// 戦闘で任意のタイミングで発動するアクション
+		//=============================================
+		public override IEnumerator ExecuteAction( List<MGChrParam> targetList, int uniqId )
+		{
+			// 発動させない
+			yield return 0;
+		}
+		
+		//=============================================
+		// 戦闘開始時に発動するアクション
+		//=============================================
+		public override IEnumerator AffectAction( List<MGChrParam> targetList, int uniqId )
+		{
+			List<MGChrParam> targets = MGManager.BattleInfo.GetTargetList( AttachTargetFilter, Owner, targetList );
+
+			foreach ( var prm in targets ) {
+				// スキルエフェクト発動
+				prm.playEffect( "RES_ID_EF2020" );
+				// バフ自体を付与させる
+				prm.AddEntityCrone( new Entity( this, prm ) );
+			}
+			yield return MGManager.WaitTime( 0.4f );
+		}
+	}
+}
