@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using WeldaNex;
-using SA.Resources.Models;
 
 /// <summary>
 /// One rival-list row's data. IsDisable is the only property that stays settable after
@@ -79,7 +78,7 @@ public static class RivalInfoMapper
 			select info.ToEmblemParts(loader)).ToList(), source.PERIOD, source.WIN_COUNT, source.LOSE_COUNT, source.GYM_AGENT_POLICY, (RivalUserInfo.FollowStatus)source.FOLLOW_DIV, isFromBlackList, false, source.MASCOT_ID);
 	}
 
-	public static RivalUserInfo ToRivalGymInfo(this API_common.userInfo source, bool isFromGym, SAResourceLoadHelper loader = null)
+	public static RivalUserInfo ToRivalGymInfo(this API_common.userInfo source, bool isFromGym = true, SAResourceLoadHelper loader = null)
 	{
 		return new RivalUserInfo(source.USER_ID, source.USER_NAME, source.PVP_RATIO, (from info in EmblemInfo.GetEmblemInfoListFromEmblemID(source.ICON_FILE_PATH)
 			select info.ToEmblemParts(loader)).ToList(), source.PERIOD, source.WIN_COUNT, source.LOSE_COUNT, source.GYM_AGENT_POLICY, (RivalUserInfo.FollowStatus)source.FOLLOW_DIV, false, isFromGym, source.MASCOT_ID);

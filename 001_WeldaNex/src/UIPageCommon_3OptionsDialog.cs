@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using WeldaNex;
-using Multiplay;
 
 /// <summary>
 /// Dialog with a right, left and cancel button; right and left report true or false to the caller's

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using WeldaNex;
-using Multiplay;
 
 /// <summary>
 /// Single-button notice dialog; the OK button either opens a follow-up page, closes every page, or

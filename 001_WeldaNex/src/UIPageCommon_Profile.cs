@@ -2,10 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Multiplay;
 using WeldaNex;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 	                  
 /// <summary>
 /// Profile page for the user whose ID comes in the Sender; its content is filled in once the

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using WeldaNex;
 using UniRx;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Dialog on the challenged player's side: accept joins the challenger's battle, decline or timeout

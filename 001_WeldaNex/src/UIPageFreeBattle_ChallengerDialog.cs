@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using WeldaNex;
 using UniRx;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Dialog on the challenger's side: starts a battle against the target user, polls until the

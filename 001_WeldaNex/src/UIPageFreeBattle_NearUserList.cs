@@ -1,9 +1,10 @@
 using UnityEngine;
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using WeldaNex;
-using WeldaNex.SAResourceManager;
+using static WeldaNex.SAResourceManager;
 using UniRx;
 
 /// <summary>

@@ -1,9 +1,9 @@
 using UnityEngine;
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using WeldaNex;
-using WeldaNex.SAResourceManager;
-using WeldaNex.SAWWWManager;
+using static WeldaNex.SAResourceManager;
 using UniRx;
 
 /// <summary>

@@ -40,6 +40,7 @@ public class UIPageGym_InfoSetting : UIAnimatorPageAppBase
 		{
 			_infoInput.value = _sender.Detail;
 		}
+		EventDelegate.Add(_infoInput.onChange, OnChange);
 		yield return 0;
 	}
 	/// <summary>

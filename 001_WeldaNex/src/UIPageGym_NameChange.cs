@@ -40,6 +40,7 @@ public class UIPageGym_NameChange : UIAnimatorPageAppBase
 		{
 			_nameInput.value = _sender.Name;
 		}
+		EventDelegate.Add(_nameInput.onChange, OnChange);
 		yield return 0;
 	}
 	/// <summary>

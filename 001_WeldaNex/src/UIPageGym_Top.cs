@@ -10,8 +10,6 @@ using WeldaNex;
 #endregion
 
 #region P31RestKit
-using P31RestKit;
-using P31RestKit.MiniJSON;
 #endregion
 
 #region UnityEngine
@@ -175,7 +173,7 @@ public class UIPageGym_Top : UIPageAppBase
 			break;
 			case "btMessage":
 			{
-				UIPageMessageDialog_MessageView_BBS.OpenDialog(ContentRoot, new MessageTargetInfo(MessageTargetCodeDiv.Gym, _gymInfo.id, _gymNameLabel.text));
+				UIPageMessageDialog_MessageView.OpenDialog(ContentRoot, new MessageTargetInfo(MessageTargetCodeDiv.Gym, _gymInfo.id, _gymNameLabel.text));
 			}
 			break;
 			case "btDeck":
@@ -215,7 +213,7 @@ public class UIPageGym_Top : UIPageAppBase
                 // setting for a member, each with its own stored policy value.
                 _contentRoot.PageOpenOverFrame("RES_ID_UIPAGEGYM_AUTOMATCHINGDIALOG", new UIPageGym_AutoMatchingDialog.Sender()
                 {
-                    Type = _isMaster ? UIPageGym_AutoMatchingDialog.TYPE.AUTOMATCHING : UIPageGym_AutoMatchingDialog.TYPE.AGENT,
+                    Type = _isMaster ? UIPageGym_AutoMatchingDialog.TYPE.MASTER : UIPageGym_AutoMatchingDialog.TYPE.DISCIPLE,
                     GymID = _gymInfo.id,
                     Div = _isMaster ? _gymAgentPolicy : _myAgentPolicy
                 });
@@ -412,7 +410,7 @@ public class UIPageGym_Top : UIPageAppBase
 		{
 			if(ContentRoot.IsStateIdle)
 			{
-				UIPageMessageDialog_MessageView_BBS.OpenDialog(ContentRoot, new MessageTargetInfo(userInfo.IsMascot ? MessageTargetCodeDiv.Mascot : MessageTargetCodeDiv.User, userInfo.IsMascot ? userInfo.MascotID : userInfo.UserID, userInfo.UserName));
+				UIPageMessageDialog_MessageView.OpenDialog(ContentRoot, new MessageTargetInfo(userInfo.IsMascot ? MessageTargetCodeDiv.Mascot : MessageTargetCodeDiv.User, userInfo.IsMascot ? userInfo.MascotID : userInfo.UserID, userInfo.UserName));
 			}	
 		});
 	}

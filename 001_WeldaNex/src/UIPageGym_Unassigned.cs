@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using WeldaNex;
+using System;
 using UniRx;
 
 /// <summary>
@@ -65,6 +66,7 @@ public class UIPageGym_Unassigned : UIPageAppBase
 		GetComponent<UIPanel>().alpha = 0f;
 
 		_tweener = GetComponent<Tweener>();
+		EventDelegate.Add(_nameInput.onChange, OnChange);
 
 		// A non-empty pending list means an application already exists, so the page opens straight
 		// on that club with the withdraw action.
@@ -164,7 +166,7 @@ public class UIPageGym_Unassigned : UIPageAppBase
 															// The new club's info is put on the stack for the
 															// top page to read when it opens.
 															ContentRoot.Stack.set(editResult.gymInfo);
-															ContentRoot.PageOpen("RES_ID_UIPageGym_Top");
+															ContentRoot.PageOpen("RES_ID_UIPAGEGYM_TOP");
 														});
 												});
 										}
@@ -302,9 +304,9 @@ public class UIPageGym_Unassigned : UIPageAppBase
 								{
 									if (ContentRoot.IsStateIdle)
 									{
-										UIPageMessageDialog_MessageView_BBS.OpenDialog(
+										UIPageMessageDialog_MessageView.OpenDialog(
 											ContentRoot,
-											new MessageTargetInfo(userInfo.IsMascot ? MessageTargetCodeDiv.MEDAL : MessageTargetCodeDiv.USER,
+											new MessageTargetInfo(userInfo.IsMascot ? MessageTargetCodeDiv.Mascot : MessageTargetCodeDiv.User,
 												userInfo.IsMascot ? userInfo.MascotID : userInfo.UserID,
 												userInfo.UserName));
 									}

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using UniRx;
 using UnityEngine;
 using WeldaNex;
-using ServerDataDefine;
 
 /// <summary>
 /// Detail page for one message: shows author, optional recipient, text with replay links, favourite

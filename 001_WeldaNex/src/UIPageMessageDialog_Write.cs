@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UniRx;
 using UnityEngine;
 using WeldaNex;
-using ServerDataDefine;
 
 /// <summary>
 /// Compose page for a board message, optionally also posted as a tweet with an image.
@@ -305,7 +304,7 @@ public class UIPageMessageDialog_Write : UIAnimatorPageAppBase
 				// The text is checked for banned words first; only an OK result builds the post
 				// sequence.
 				StringManager.checkNameString(_messageInput.value, (StringManager.CHECK_RESULT resultStatus, string resultString) => {
-					if(resultStatus == StringManager.CHECK_RESULT.OK) {
+					if(resultStatus == StringManager.CHECK_RESULT.NONE) {
 						List<ILoadSequenceHandler> sequenceList = new List<ILoadSequenceHandler>();
 
 						sequenceList.Add(new WebAPICallHandler<API_bbs_sendMessage.result>(

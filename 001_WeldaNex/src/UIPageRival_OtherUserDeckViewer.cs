@@ -1,4 +1,3 @@
-using SA.Resources.Models;
 using WeldaNex;
 using System;
 using System.Collections;

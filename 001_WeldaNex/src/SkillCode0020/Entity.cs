@@ -4,6 +4,12 @@ using System.Collections.Generic;
 
 namespace SkillCode0020
 {
+	public class ParsedEffectMaster : Skill.ParsedEffectMaster
+	{
+		// Entity の型を取得する
+		public override Type GetEntityType { get { return typeof(Entity); } }
+	}
+
 	/// <summary>
 	/// Lasting HP/ATK/SPD buff. The values come from the effect record, and the copy constructor
 	/// carries them into each target's own entity.

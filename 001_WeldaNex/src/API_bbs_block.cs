@@ -1,0 +1,6 @@
+public class API_bbs_block : ApiParserBase
+{
+	public class result
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class API_bbs_deleteMessage : ApiParserBase
+{
+	public class result
+	{
+	}
+}

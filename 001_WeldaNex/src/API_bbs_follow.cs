@@ -1,0 +1,6 @@
+public class API_bbs_follow : ApiParserBase
+{
+	public class result
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class API_bbs_report : ApiParserBase
+{
+	public class result
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class API_bbs_setFavorite : ApiParserBase
+{
+	public class result
+	{
+	}
+}

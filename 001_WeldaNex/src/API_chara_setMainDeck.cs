@@ -1,0 +1,7 @@
+public class API_chara_setMainDeck : ApiParserBase
+{
+	public class result
+	{
+		public int errorCode;
+	}
+}

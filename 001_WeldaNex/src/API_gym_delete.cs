@@ -1,0 +1,6 @@
+public class API_gym_delete : ApiParserBase
+{
+	public class result
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class API_gym_discipleLeave : ApiParserBase
+{
+	public class result
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class API_pvp_endGame : ApiParserBase
+{
+	public class result
+	{
+	}
+}

@@ -1,0 +1,6 @@
+public class API_pvp_formationWait : ApiParserBase
+{
+	public class result
+	{
+	}
+}

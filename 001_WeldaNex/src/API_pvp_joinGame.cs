@@ -1,0 +1,7 @@
+public class API_pvp_joinGame : ApiParserBase
+{
+	public class result
+	{
+		public int errorCd;
+	}
+}

@@ -1,0 +1,6 @@
+public class API_pvp_partyWait : ApiParserBase
+{
+	public class dInfo
+	{
+	}
+}

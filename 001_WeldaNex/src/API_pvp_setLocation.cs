@@ -1,0 +1,6 @@
+public class API_pvp_setLocation : ApiParserBase
+{
+	public class result
+	{
+	}
+}

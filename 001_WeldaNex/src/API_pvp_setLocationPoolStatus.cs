@@ -1,0 +1,6 @@
+public class API_pvp_setLocationPoolStatus : ApiParserBase
+{
+	public class result
+	{
+	}
+}

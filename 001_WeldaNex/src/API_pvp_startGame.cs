@@ -1,0 +1,7 @@
+public class API_pvp_startGame : ApiParserBase
+{
+	public class result
+	{
+		public int bID;
+	}
+}

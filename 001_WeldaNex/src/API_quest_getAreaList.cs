@@ -1,0 +1,6 @@
+public class API_quest_getAreaList : ApiParserBase
+{
+	public class areaInfo
+	{
+	}
+}

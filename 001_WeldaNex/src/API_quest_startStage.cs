@@ -1,0 +1,7 @@
+public class API_quest_startStage : ApiParserBase
+{
+	public class result
+	{
+		public int stage_id;
+	}
+}

@@ -1,0 +1,14 @@
+namespace AppDefine
+{
+	/// <summary>
+	/// Kinds of art named by a file path; the part after the last '_' is the resource ID's suffix
+	/// (AppManager.GetFilePathToResourceID).
+	/// </summary>
+	public enum RESOURCE_TYPE
+	{
+		BG_ARENA_BATTLE,
+		ITEM_ICON,
+		UNIT_FULL,
+		UNIT_DETAIL,
+	}
+}

@@ -1,0 +1,13 @@
+namespace WeldaNex
+{
+	/// <summary>
+	/// A page stack that also opens pages over the current frame (dialogs): the page below stays shown.
+	/// </summary>
+	public class SAUIOverFrameManager : SAUIContentManager
+	{
+		public bool PageOpenOverFrame(string resID, SenderBase sender)
+		{
+			return PageOpen(resID, sender, true);
+		}
+	}
+}

@@ -1,0 +1,63 @@
+// Stand-in for the Unity player: starts the game's start component, then gives a person touch and screen over stdin/stdout.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+
+static class Program
+{
+	static void Main(string[] args)
+	{
+		Application.LaunchArguments = args;
+		Assembly.Load("WeldaNex");
+		var start = (string)JObject.Parse(File.ReadAllText(Path.Combine(Resources.Root, "settings.json")))["startComponent"];
+		var type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).First(t => t.Name == start && typeof(Component).IsAssignableFrom(t));
+		new GameObject(start).AddComponent(type);
+		EngineLoop.RunUntilIdle();
+		for (string line; (line = Console.ReadLine()) != null; EngineLoop.RunUntilIdle())
+		{
+			var p = line.Trim().Split(new[] { ' ' }, 3);
+			// As in the engine, a fault in what a command sets off is logged and the game goes on.
+			try
+			{
+				switch (p[0])
+				{
+					case "tap":
+						var button = Active<UIButton>(p[1]);
+						if (button != null) button.Click(); else Console.WriteLine("no active button " + p[1]);
+						break;
+					case "input":
+						var input = Active<UIInput>(p[1]);
+						if (input != null) input.value = p.Length > 2 ? p[2] : ""; else Console.WriteLine("no active input " + p[1]);
+						break;
+					case "show": foreach (var r in EngineLoop.RootObjects) Show(r.transform, 0); break;
+					case "frames": EngineLoop.RunFrames(int.Parse(p[1])); break;
+					case "quit": return;
+					case "": break;
+					default: Console.WriteLine("commands: tap NAME | input NAME TEXT | show | frames N | quit"); break;
+				}
+			}
+			catch (Exception ex) { Debug.LogException(ex); }
+		}
+	}
+
+	// The most recently created active component T on an object named NAME.
+	static T Active<T>(string name) where T : Component
+	{
+		return EngineLoop.RootObjects.SelectMany(r => r.GetComponentsInChildren<T>()).Where(c => c.name == name).OrderBy(c => c.GetInstanceID()).LastOrDefault();
+	}
+
+	static void Show(Transform t, int depth)
+	{
+		if (!t.gameObject.activeInHierarchy) return;
+		var line = new string(' ', depth * 2) + t.name;
+		foreach (var l in t.GetComponents<UILabel>()) line += " \"" + l.text + "\"";
+		foreach (var s in t.GetComponents<UISprite>()) line += " <" + s.spriteName + ">";
+		foreach (var i in t.GetComponents<UIInput>()) line += " [input: " + i.value + "]";
+		foreach (var b in t.GetComponents<UIButton>()) line += b.isEnabled ? " [button]" : " [button, disabled]";
+		Console.WriteLine(line);
+		foreach (Transform c in t) Show(c, depth + 1);
+	}
+}

@@ -1,0 +1,39 @@
+// Stands in for NGUI's EventDelegate: a callback held in a widget's event list (onClick, onChange, onFinished).
+using System.Collections.Generic;
+
+public class EventDelegate
+{
+	public delegate void Callback();
+
+	Callback mCallback;
+
+	public EventDelegate(Callback call)
+	{
+		mCallback = call;
+	}
+
+	public static void Add(List<EventDelegate> list, Callback callback)
+	{
+		list.Add(new EventDelegate(callback));
+	}
+
+	public static void Set(List<EventDelegate> list, Callback callback)
+	{
+		list.Clear();
+		Add(list, callback);
+	}
+
+	public static void Remove(List<EventDelegate> list, Callback callback)
+	{
+		list.RemoveAll(del => del.mCallback == callback);
+	}
+
+	public static void Execute(List<EventDelegate> list)
+	{
+		// Runs over a copy, so a callback may change the list it is run from.
+		foreach (EventDelegate del in list.ToArray())
+		{
+			del.mCallback();
+		}
+	}
+}

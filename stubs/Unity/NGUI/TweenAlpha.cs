@@ -1,0 +1,27 @@
+// Stands in for NGUI's TweenAlpha: the fade, authored in the editor (not here), finishes one frame after Play and runs onFinished.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class TweenAlpha : MonoBehaviour
+{
+	public List<EventDelegate> onFinished = new List<EventDelegate>();
+
+	int mPlayFrame = -1;
+
+	public void AddOnFinished(EventDelegate.Callback callback)
+	{
+		EventDelegate.Add(onFinished, callback);
+	}
+
+	public void Play(bool forward)
+	{
+		mPlayFrame = Time.frameCount;
+	}
+
+	void Update()
+	{
+		if (mPlayFrame < 0 || Time.frameCount <= mPlayFrame) return;
+		mPlayFrame = -1;
+		EventDelegate.Execute(onFinished);
+	}
+}

@@ -1,0 +1,45 @@
+// Stands in for NGUI's UIInput and UIToggle: a new value runs the onChange list.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIInput : MonoBehaviour
+{
+	// The input whose onChange list is running.
+	public static UIInput current;
+
+	public List<EventDelegate> onChange = new List<EventDelegate>();
+
+	string mValue = "";
+
+	public string value
+	{
+		get { return mValue; }
+		set
+		{
+			if (mValue == value) return;
+			mValue = value;
+			UIInput previous = current;
+			current = this;
+			EventDelegate.Execute(onChange);
+			current = previous;
+		}
+	}
+}
+
+public class UIToggle : MonoBehaviour
+{
+	public List<EventDelegate> onChange = new List<EventDelegate>();
+
+	bool mValue;
+
+	public bool value
+	{
+		get { return mValue; }
+		set
+		{
+			if (mValue == value) return;
+			mValue = value;
+			EventDelegate.Execute(onChange);
+		}
+	}
+}

@@ -1,0 +1,59 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
+using WeldaNex;
+using Xunit;
+
+public class WebApiTests
+{
+	[Fact]
+	public void GymDetailPostsUserIdAndItsReplyReachesTheResultClass()
+	{
+		using (var game = new TestGame("RES_ID_UISCREENGYM"))
+		{
+			Assert.Equal("1001", GameServer.Requests.Single().Value["user_id"]);
+			API_common.gymInfo gym = CacheStackManager.Stack.get<API_common.gymInfo>();
+			Assert.Equal("Dojo Kaze", gym.name);
+			Assert.Equal("Mio", gym.discipleInfo[0].USER_NAME);
+			Assert.Equal(1001, gym.masterInfo.USER_ID);
+			Assert.Null(game.Active<UIPageCommon_LoadSequence>());
+		}
+	}
+
+	[Fact]
+	public void FailedCallAsksToRetryBehindTheLoadingPageAndYesCallsAgain()
+	{
+		string data = null;
+		using (var game = new TestGame("RES_ID_UISCREENGYM", null, dir => File.Move(Path.Combine(data = dir, "appli/gym/getDetail.json"), Path.Combine(dir, "getDetail.json"))))
+		{
+			Assert.Equal("通信エラーが発生しました。リトライしますか？", game.Label("messageLabel"));
+			Assert.NotNull(game.Active<UIPageCommon_LoadSequence>());
+
+			File.Move(Path.Combine(data, "getDetail.json"), Path.Combine(data, "appli/gym/getDetail.json"));
+			TestGame.EditReply(data, "gym/getDetail", reply => reply["result"]["gymInfo"]["name"] = "Retried");
+			game.Tap("btRight");
+			Assert.Equal(2, GameServer.Requests.Count);
+			Assert.Equal("Retried", CacheStackManager.Stack.get<API_common.gymInfo>().name);
+			Assert.Null(game.Active<UIPageCommon_YesNoDialog>());
+			Assert.Null(game.Active<UIPageCommon_LoadSequence>());
+		}
+	}
+
+	[Fact]
+	public void KpiScreenTrackingFollowsTheLastReplysTrkKpi()
+	{
+		string data = null;
+		using (var game = new TestGame("RES_ID_UISCREENGYM", null, dir => TestGame.EditReply(data = dir, "gym/getDetail", reply => reply["header"]["trkKpi"] = 9)))
+		{
+			// The first screen change came before any reply: nothing was sent.
+			Assert.DoesNotContain("GAv4 screen", game.Log);
+			TestGame.EditReply(data, "gym/getDetail", reply => reply["header"]["trkKpi"] = 2);
+			SAUISystemManager.setScreenChange("RES_ID_UISCREENGYM");
+			game.Run();
+			SAUISystemManager.setScreenChange("RES_ID_UISCREENGYM");
+			game.Run();
+			Assert.Single(Regex.Matches(game.Log, "GAv4 screen"));
+		}
+	}
+}
