@@ -42,9 +42,10 @@ public class AppManager : SACustomBehaviour
 			SAUISystemManager.setScreenChange(resID);
 			return;
 		}
-		Type senderType = content.GetType().GetNestedType("Sender", BindingFlags.Public | BindingFlags.NonPublic);
-		var sender = senderType != null && Application.LaunchArguments.Length > 1
-			? (SAUIContentBase.SenderBase)JsonConvert.DeserializeObject(Application.LaunchArguments[1], senderType) : null;
+		// A page that reads another page's Sender is handed one named by "$type" in the JSON.
+		Type senderType = content.GetType().GetNestedType("Sender", BindingFlags.Public | BindingFlags.NonPublic) ?? typeof(SAUIContentBase.SenderBase);
+		var sender = Application.LaunchArguments.Length > 1
+			? (SAUIContentBase.SenderBase)JsonConvert.DeserializeObject(Application.LaunchArguments[1], senderType, new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto }) : null;
 		SAUISystemManager.setScreenChange(RES_ID_BARE_SCREEN);
 		SAUtility.waitConditionsComplete(() => systemManager.IsStateIdle, () => systemManager.CurrentScreen.PageOpen(resID, sender));
 	}

@@ -101,7 +101,7 @@ public class UIObject_OtherUserHeroView : MonoBehaviour
 /// </summary>
 public class UIObject_OtherUserDeckCharacterInfoThumbnail : SACustomBehaviour
 {
-	[SerializeField] private UILabel _costLabel;
+	[SerializeField] private UILabel _servantCostLabel;
 
 	private OtherUserDeckCharacterInfo _characterInfo;
 
@@ -118,7 +118,7 @@ public class UIObject_OtherUserDeckCharacterInfoThumbnail : SACustomBehaviour
 			GameObject thumbnail = CreateWork(ThumbnailPrefab, CacheTransform);
 			_characterInfo.Icon.SetSprite(thumbnail.GetComponent<UISprite>());
 			thumbnail.GetComponent<UIButton>().onClick.Add(new EventDelegate(() => OnClick(_characterInfo)));
-			_costLabel.text = "コスト" + (_characterInfo.BaseCost + _characterInfo.CostCorrection);
+			_servantCostLabel.text = "コスト" + (_characterInfo.BaseCost + _characterInfo.CostCorrection);
 		}
 	}
 }

@@ -259,8 +259,8 @@ public class UIPageFreeBattle_NearUserList : UIPageAppBase
             null
         );
 
-        // Polls the pool status and repeats every _polingSec seconds while the status is 3. Any
-        // other status is taken as an incoming challenge and opens the response dialog.
+        // Polls the pool status every _polingSec seconds until the status is 3, an incoming
+        // challenge, which opens the response dialog.
         var waitChallenge = SAManagerBase<AppWWWManager>.Instance.callWebAPIAsObservable<API_pvp_getLocationPoolStatus.result>(
             AppWWWManager.API.PVP_GET_LOCATION_POOL_STATUS, new Dictionary<string, string>()
         )

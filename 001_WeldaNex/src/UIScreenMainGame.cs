@@ -1,5 +1,6 @@
 using WeldaNex;
 using System.Collections;
+using System.Collections.Generic;
 
 public class UIScreenMainGame : SAUIScreenBase
 {
@@ -12,6 +13,25 @@ public class UIScreenMainGame : SAUIScreenBase
 		// UIOnDelete, together with GNavi auto-update.
 		AppManager.SetFrameLate(AccountManager.BattleFPS);
 		SAManagerBase<AppGNaviStaticParam>.Instance._isAutoUpdateEnable = false;
+		// With no battle saved (the screen started on its own) a quest battle's info is asked of the server.
+		if (Competition_Data.GetData() == null)
+		{
+			bool isEnd = false;
+			new LoadSequenceHandler(ContentRoot, new WebAPICallHandler<API_battle_getBattleInfo.result>(new Dictionary<string, string> { { "battle_div", ((int)Competition_Data.BattleType.Quest).ToString() } }, (result) =>
+			{
+				Competition_Data data = new Competition_Data();
+				data.SetBattleType(Competition_Data.BattleType.Quest);
+				data.BattleInfo = result;
+				data.Save();
+				isEnd = true;
+			}, ContentRoot)).StartSequence();
+			while (!isEnd)
+			{
+				yield return 0;
+			}
+		}
+		gameObject.AddComponent<MGManager>();
+		MGManager.Page.ContentRoot = ContentRoot;
 
 
 		yield return base.UIInit ();

@@ -25,7 +25,7 @@ static class Program
 				switch (p[0])
 				{
 					case "tap":
-						var button = Active<UIButton>(p[1]);
+						var button = Active<UIButton>(p[1], p.Length > 2 ? int.Parse(p[2]) : 0);
 						if (button != null) button.Click(); else Console.WriteLine("no active button " + p[1]);
 						break;
 					case "input":
@@ -36,17 +36,18 @@ static class Program
 					case "frames": EngineLoop.RunFrames(int.Parse(p[1])); break;
 					case "quit": return;
 					case "": break;
-					default: Console.WriteLine("commands: tap NAME | input NAME TEXT | show | frames N | quit"); break;
+					default: Console.WriteLine("commands: tap NAME [N] | input NAME TEXT | show | frames N | quit"); break;
 				}
 			}
 			catch (Exception ex) { Debug.LogException(ex); }
 		}
 	}
 
-	// The most recently created active component T on an object named NAME.
-	static T Active<T>(string name) where T : Component
+	// The most recently created active component T on an object named NAME; with N > 0 the N-th of them as "show" lists them.
+	static T Active<T>(string name, int n = 0) where T : Component
 	{
-		return EngineLoop.RootObjects.SelectMany(r => r.GetComponentsInChildren<T>()).Where(c => c.name == name).OrderBy(c => c.GetInstanceID()).LastOrDefault();
+		var all = EngineLoop.RootObjects.SelectMany(r => r.GetComponentsInChildren<T>()).Where(c => c.name == name);
+		return n > 0 ? all.ElementAtOrDefault(n - 1) : all.OrderBy(c => c.GetInstanceID()).LastOrDefault();
 	}
 
 	static void Show(Transform t, int depth)

@@ -25,7 +25,7 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
     private Vector3 _currentPosition = new Vector3(0,0);
     private Vector3 _followingPosition = new Vector3(CELL_WIDTH,0);
     private int _currentTargetCode;
-    private int _currentPanelNumber;
+    private int _currentPanelNumber = 2;
     private Dictionary<UIObjectLibraryDetail, Vector3> _panelList = new Dictionary<UIObjectLibraryDetail, Vector3>();
     private ReactiveProperty<List<API_library_getList.LibInfo>> _libList = new ReactiveProperty<List<API_library_getList.LibInfo>>();
     private bool _enableMovePanel;
@@ -52,8 +52,8 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
 			_btnLeft.gameObject.SetActive(false);
 			_btnRight.gameObject.SetActive(false);
 		} else {
-			_btnLeft.gameObject.SetActive(false);
-			_btnRight.gameObject.SetActive(false);
+			_btnLeft.gameObject.SetActive(true);
+			_btnRight.gameObject.SetActive(true);
 		}
         // Creates three panels in left, centre and right order; the order fixes which panel
         // setTarget fills with which entry.
@@ -88,12 +88,13 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
             }
         }
 
-        // When the target is first in the list, both neighbours show the target itself; when it is
-        // last, the following slot wraps to the first entry.
+        // When the target is first in the list, the previous slot shows the target itself (so does
+        // the following slot when it is the only entry); when it is last, the following slot wraps
+        // to the first entry.
         if(_previousLibInfo == null)
         {
             _previousLibInfo = _currentLibInfo;
-            _followingLibInfo = _currentLibInfo;
+            _followingLibInfo = _followingLibInfo ?? _currentLibInfo;
         }
         else if(_followingLibInfo == null) {
             _followingLibInfo = _sender.LibList[0];
@@ -110,8 +111,10 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
         switch (btn.name)
         {
             case "btnRight":
+                movePanel(false);
                 break;
             case "btnLeft":
+                movePanel(true);
                 break;
             case "btnClose":
                 ContentRoot.BackPage();
@@ -130,8 +133,7 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
     }
     private void setTarget(int targetCode)
     {
-        // Reads the target from the sender rather than the targetCode argument.
-        _currentTargetCode = _sender.TargetCode;
+        _currentTargetCode = targetCode;
         var stopFlg = false;
         _followingLibInfo = null;
         _currentLibInfo = null;
@@ -155,19 +157,19 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
         if(_previousLibInfo == null)
         {
             _previousLibInfo = _currentLibInfo;
-            _followingLibInfo = _currentLibInfo;
+            _followingLibInfo = _followingLibInfo ?? _currentLibInfo;
         }
         else if(_followingLibInfo == null) {
             _followingLibInfo = _sender.LibList[0];
         }
 
         var count = 1;
-        // Relies on the dictionary enumerating panels in insertion order, so the first created
-        // panel (left slot) gets the previous entry, the second the current and the third the
-        // following.
+        // Relies on the dictionary enumerating panels in insertion order: the panel at
+        // _currentPanelNumber (the centre) gets the current entry, the one before it (left slot)
+        // the previous and the one after it the following.
         foreach(UIObjectLibraryDetail panel in _panelList.Keys)
         {
-            switch(count)
+            switch(getPanelCount(count, 2 - _currentPanelNumber))
             {
                 case 1 :
                     panel.LibInfo = this._previousLibInfo;
@@ -181,8 +183,6 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
             }
             count++;
         }
-
-        _currentPanelNumber = 2;
     }
     private void movePanel(bool followingFlg)
     {
@@ -242,6 +242,8 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
                 panel.gameObject.transform.localPosition = _previousPosition;
             }
         }
+        // The centred entry becomes the target, and the side panels get its neighbours.
+        setTarget(getTargetPanel(_currentPanelNumber).LibInfo.ITEM_CODE);
     }
     
     /// <summary>

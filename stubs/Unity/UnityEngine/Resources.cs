@@ -140,7 +140,7 @@ namespace UnityEngine
 				}
 				foreach (var t in comps) go.AddComponent(t);
 				Fill(go, "", e, 0);
-				foreach (var c in (JObject)e?["children"] ?? new JObject()) foreach (var t in c.Value) Add(Child(go, c.Key), FindType((string)t));
+				foreach (var c in (JObject)e?["children"] ?? new JObject()) foreach (var t in c.Value) Add(c.Key.Split('/').Aggregate(go, Child), FindType((string)t));
 				foreach (var v in (JObject)e?["values"] ?? new JObject()) SetValue(go, v.Key, v.Value);
 				return go;
 			}
