@@ -17,17 +17,6 @@ public class EventDelegate
 		list.Add(new EventDelegate(callback));
 	}
 
-	public static void Set(List<EventDelegate> list, Callback callback)
-	{
-		list.Clear();
-		Add(list, callback);
-	}
-
-	public static void Remove(List<EventDelegate> list, Callback callback)
-	{
-		list.RemoveAll(del => del.mCallback == callback);
-	}
-
 	public static void Execute(List<EventDelegate> list)
 	{
 		// Runs over a copy, so a callback may change the list it is run from.
