@@ -16,34 +16,18 @@ public class AppGNaviStaticParam : SAManagerBase<AppGNaviStaticParam>
 
 	public bool _isAutoUpdateEnable = true;
 
-	public DRAW_MODE DrawMode { get; private set; }
-
-	/// <summary>The back button's target; null goes back one page.</summary>
-	public string BackTarget { get; private set; }
-
 	/// <summary>Fetches the navigation bar's global info again; that bar is not in this code, so it completes at once.</summary>
 	public System.IObservable<bool> ResetGlobalInfo()
 	{
 		return SAUtility.waitConditionsCompleteObservable(() => true);
 	}
 
-	public void SetDrawMode(DRAW_MODE mode)
-	{
-		DrawMode = mode;
-	}
+	// The draw mode and the back button's target are for the navigation bar, which is not in this code.
+	public void SetDrawMode(DRAW_MODE mode) { }
 
-	public void SetBackButton_BackPage()
-	{
-		BackTarget = null;
-	}
+	public void SetBackButton_BackPage() { }
 
-	public void SetBackButton_ScreenMoveTarget(string screenResID)
-	{
-		BackTarget = screenResID;
-	}
+	public void SetBackButton_ScreenMoveTarget(string screenResID) { }
 
-	public void SetBackButton_PageMoveTarget(string pageResID, SAUIContentBase.SenderBase sender)
-	{
-		BackTarget = pageResID;
-	}
+	public void SetBackButton_PageMoveTarget(string pageResID, SAUIContentBase.SenderBase sender) { }
 }

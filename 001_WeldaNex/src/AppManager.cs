@@ -30,7 +30,9 @@ public class AppManager : SACustomBehaviour
 	{
 		SetFrameLate(AccountManager.OtherFPS);
 		SAUISystemManager systemManager = SAManagerBase<SAUISystemManager>.Instance;
-		Component[] managers = { SAManagerBase<AppGNaviStaticParam>.Instance, SAManagerBase<AppWWWManager>.Instance, SAManagerBase<SAAudioManager>.Instance };
+		_ = SAManagerBase<AppGNaviStaticParam>.Instance;
+		_ = SAManagerBase<AppWWWManager>.Instance;
+		_ = SAManagerBase<SAAudioManager>.Instance;
 		SAKpiManagerBase.AddTraker(new KpiTrackerGAv4());
 		new GameObject("DispRoot").AddComponent<Tweener>(); // the scene's display root; its Tweener shows and hides the loading look
 

@@ -119,7 +119,9 @@ public class LoadSequenceHandler : IEnumerable
 
 	private IEnumerator Run(IObserver<Unit> observer)
 	{
-		_contentRoot.PageOpen(RES_ID_LOADSEQUENCE);
+		// Over the frame, the loading page covers the screen at once, also while a page is still opening.
+		var overFrame = _contentRoot as SAUIOverFrameManager;
+		if (overFrame != null) overFrame.PageOpenOverFrame(RES_ID_LOADSEQUENCE, null); else _contentRoot.PageOpen(RES_ID_LOADSEQUENCE, null, true);
 		var callbacks = new List<Action>();
 		Exception error = null;
 		foreach (var handler in _handlers)
@@ -135,7 +137,7 @@ public class LoadSequenceHandler : IEnumerable
 				break;
 			}
 		}
-		// Page requests run in order: the loading page closes before any page the callbacks open.
+		// The loading page closes before any page or dialog the callbacks open.
 		_contentRoot.BackPage();
 		if (error != null)
 		{

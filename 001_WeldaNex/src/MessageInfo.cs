@@ -58,7 +58,6 @@ public class MessageInfo
 	public IObservable<bool> OnChangeIsCanReportObservable { get { return _isCanReport; } }
 	public IObservable<bool> OnChangeIsCanBlockObservable { get { return _isCanBlock; } }
 
-	public int FovoriteNum { get { return _fovoriteNum.Value; } }
 	public bool IsFavorited { get { return _isFavorited.Value; } }
 	public bool IsCanReport { get { return _isCanReport.Value; } }
 

@@ -6,7 +6,7 @@ using System.IO;
 /// Checks of the player's text. The NG word list is the game's data file Resources/ngword.txt
 /// (one word a line).
 /// </summary>
-public partial class StringManager
+public class StringManager
 {
 	public enum CHECK_RESULT
 	{

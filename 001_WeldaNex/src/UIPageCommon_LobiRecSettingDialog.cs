@@ -62,7 +62,7 @@ public class UIPageCommon_LobiRecSettingDialog : UIAnimatorPageAppBase
 	public static void openDialog(SAUIContentManager mng, bool isMovieRec, bool isEnableMic, bool isEnableWipe, Action<bool, bool, bool> callback)
 	{
 		var sender = new Sender { IsMovieRec = isMovieRec, IsEnableMic = isEnableMic, IsEnableWipe = isEnableWipe, Callback = callback };
-		var overFrame = mng as SAUIOverFrameManager;
-		if (overFrame != null) overFrame.PageOpenOverFrame(RES_ID_DIALOG, sender); else mng.PageOpen(RES_ID_DIALOG, sender, true);
+		// The caller's ContentRoot is its screen, which opens dialogs over the frame.
+		((SAUIOverFrameManager)mng).PageOpenOverFrame(RES_ID_DIALOG, sender);
 	}
 }

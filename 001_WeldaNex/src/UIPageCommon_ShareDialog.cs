@@ -46,7 +46,7 @@ public class UIPageCommon_ShareDialog : UIAnimatorPageAppBase
 	public static void openDialog(SAUIContentManager mng, GameObject hideObject, string text, Action onShared)
 	{
 		var sender = new Sender { HideObject = hideObject, Text = text, OnShared = onShared };
-		var overFrame = mng as SAUIOverFrameManager;
-		if (overFrame != null) overFrame.PageOpenOverFrame(RES_ID_DIALOG, sender); else mng.PageOpen(RES_ID_DIALOG, sender, true);
+		// The caller's ContentRoot is its screen, which opens dialogs over the frame.
+		((SAUIOverFrameManager)mng).PageOpenOverFrame(RES_ID_DIALOG, sender);
 	}
 }

@@ -166,7 +166,7 @@ public class UIPageGym_Unassigned : UIPageAppBase
 															// The new club's info is put on the stack for the
 															// top page to read when it opens.
 															ContentRoot.Stack.set(editResult.gymInfo);
-															ContentRoot.PageOpen("RES_ID_UIPAGEGYM_TOP");
+															ContentRoot.PageOpen("RES_ID_UIPageGym_Top");
 														});
 												});
 										}

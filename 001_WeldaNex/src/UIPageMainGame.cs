@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// バトルのメイン画面：ターン・ユニット・ゲージ・リザーブを出し、バトルの各画面をボタンで開く
+/// バトルのメイン画面（MGManager.Page）：ターン・ユニット・ゲージ・リザーブを出し、バトルの各画面をボタンで開く
 /// </summary>
 public class UIPageMainGame : UIAnimatorPageAppBase
 {
@@ -25,24 +25,66 @@ public class UIPageMainGame : UIAnimatorPageAppBase
 		{ MGDef.RESULT_TYPE.FORCE_DROW, "DRAW" },
 	};
 
+	public MGTensionGauge P_TensionGauge { get; } = new MGTensionGauge();
+	public MGTensionGauge E_TensionGauge { get; } = new MGTensionGauge();
+
+	public bool IsAuto { get; private set; }
+
+	public List<MGChrParam> PlayerReserveIconList { get; } = new List<MGChrParam>();
+	public List<MGChrParam> EnemyReserveIconList { get; } = new List<MGChrParam>();
+
 	protected override IEnumerator UIInit()
 	{
+		MGManager.Page = this;
 		// 始めのリザーブの顔アイコン（後は参戦のたびに並べ直される）
-		yield return MGManager.Page.SetReserveIconList(MGManager.BattleInfo.ReservePlayers, false);
-		yield return MGManager.Page.SetReserveIconList(MGManager.BattleInfo.ReserveEnemies, true);
+		yield return SetReserveIconList(MGManager.BattleInfo.ReservePlayers, false);
+		yield return SetReserveIconList(MGManager.BattleInfo.ReserveEnemies, true);
 	}
 
 	protected override void UIUpdate()
 	{
-		MGPage page = MGManager.Page;
 		_turnLabel.text = "TURN " + MGManager.LogManager.LogTurn;
 		_playerLabel.text = UnitText(false);
 		_enemyLabel.text = UnitText(true);
-		_playerReserveLabel.text = string.Join(" ", page.PlayerReserveIconList.Select(p => p.ITEM_NAME));
-		_enemyReserveLabel.text = string.Join(" ", page.EnemyReserveIconList.Select(p => p.ITEM_NAME));
-		_gaugeLabel.text = string.Format("P{0} E{1}{2}", page.P_TensionGauge.Point, page.E_TensionGauge.Point, page.IsAuto ? " AUTO" : string.Empty);
-		_btCrossfire.isEnabled = page.P_TensionGauge.Point >= MGTensionGauge.POINT_MAX;
+		_playerReserveLabel.text = string.Join(" ", PlayerReserveIconList.Select(p => p.ITEM_NAME));
+		_enemyReserveLabel.text = string.Join(" ", EnemyReserveIconList.Select(p => p.ITEM_NAME));
+		_gaugeLabel.text = string.Format("P{0} E{1}{2}", P_TensionGauge.Point, E_TensionGauge.Point, IsAuto ? " AUTO" : string.Empty);
+		_btCrossfire.isEnabled = P_TensionGauge.Point >= MGTensionGauge.POINT_MAX;
 		_resultLabel.text = RESULT_TEXT[MGManager.BattleInfo.ForceResult];
+	}
+
+	/// <summary>
+	/// リザーブの顔アイコンを並べ直す
+	/// </summary>
+	public IEnumerator SetReserveIconList(List<MGChrParam> reserveList, bool isEnemy)
+	{
+		List<MGChrParam> iconList = isEnemy ? EnemyReserveIconList : PlayerReserveIconList;
+		iconList.Clear();
+		iconList.AddRange(reserveList);
+		yield return null;
+	}
+
+	public IEnumerator changeAuto()
+	{
+		IsAuto = !IsAuto;
+		yield return null;
+	}
+
+	/// <summary>
+	/// 捕獲をやめる：選んだアイテムを外して捕獲ダイアログを閉じる
+	/// </summary>
+	public void HuntCancel()
+	{
+		MGManager.TurnInputData.SetHuntItemID(-1);
+		ContentRoot.BackPage();
+	}
+
+	/// <summary>
+	/// クロスファイアーをやめる：確認ダイアログを閉じる
+	/// </summary>
+	public void CrossfireCancel()
+	{
+		ContentRoot.BackPage();
 	}
 
 	/// <summary>
@@ -66,5 +108,20 @@ public class UIPageMainGame : UIAnimatorPageAppBase
 			case "btCrossfire": ContentRoot.PageOpen("RES_ID_UIPAGEMAINGAME_CROSSFIREDIALOG", true); break;
 			case "btContinue": ContentRoot.PageOpen("RES_ID_UIPAGEMAINGAME_CONTINUEGEM", true); break;
 		}
+	}
+}
+
+/// <summary>
+/// テンションゲージ（満タンでクロスファイアー）
+/// </summary>
+public class MGTensionGauge
+{
+	public const int POINT_MAX = 100;
+
+	public int Point { get; private set; }
+
+	public void SetPoint(int point)
+	{
+		Point = point;
 	}
 }

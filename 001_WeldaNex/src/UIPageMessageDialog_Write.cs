@@ -304,7 +304,7 @@ public class UIPageMessageDialog_Write : UIAnimatorPageAppBase
 				// The text is checked for banned words first; only an OK result builds the post
 				// sequence.
 				StringManager.checkNameString(_messageInput.value, (StringManager.CHECK_RESULT resultStatus, string resultString) => {
-					if(resultStatus == StringManager.CHECK_RESULT.NONE) {
+					if(resultStatus == StringManager.CHECK_RESULT.OK) {
 						List<ILoadSequenceHandler> sequenceList = new List<ILoadSequenceHandler>();
 
 						sequenceList.Add(new WebAPICallHandler<API_bbs_sendMessage.result>(

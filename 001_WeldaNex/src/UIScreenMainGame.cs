@@ -31,7 +31,6 @@ public class UIScreenMainGame : SAUIScreenBase
 			}
 		}
 		gameObject.AddComponent<MGManager>();
-		MGManager.Page.ContentRoot = ContentRoot;
 
 
 		yield return base.UIInit ();

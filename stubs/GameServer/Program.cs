@@ -46,6 +46,8 @@ public static class GameServer
 			HttpListenerContext ctx;
 			try { ctx = await l.GetContextAsync(); }
 			catch (Exception) { return; }
+			// A POST without a length the listener has answered itself (411 Length Required) and closed.
+			if (ctx.Request.HttpMethod == "POST" && !ctx.Request.HasEntityBody && ctx.Request.Headers["Content-Length"] == null) continue;
 			string path = ctx.Request.Url.AbsolutePath;
 			string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
 			var form = new Dictionary<string, string>();

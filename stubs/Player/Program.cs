@@ -32,7 +32,8 @@ static class Program
 						var input = Active<UIInput>(p[1]);
 						if (input != null) input.value = p.Length > 2 ? p[2] : ""; else Console.WriteLine("no active input " + p[1]);
 						break;
-					case "show": foreach (var r in EngineLoop.RootObjects) Show(r.transform, 0); break;
+					// What is drawn: roots holding NGUI elements (not the managers), less what a disabled panel hides.
+					case "show": foreach (var r in EngineLoop.RootObjects) if (r.GetComponentsInChildren<UIRect>().Length + r.GetComponentsInChildren<UIButton>().Length > 0) Show(r.transform, 0); break;
 					case "frames": EngineLoop.RunFrames(int.Parse(p[1])); break;
 					case "quit": return;
 					case "": break;
@@ -52,7 +53,7 @@ static class Program
 
 	static void Show(Transform t, int depth)
 	{
-		if (!t.gameObject.activeInHierarchy) return;
+		if (!t.gameObject.activeInHierarchy || t.GetComponent<UIPanel>() is UIPanel p && !p.enabled) return;
 		var line = new string(' ', depth * 2) + t.name;
 		foreach (var l in t.GetComponents<UILabel>()) line += " \"" + l.text + "\"";
 		foreach (var s in t.GetComponents<UISprite>()) line += " <" + s.spriteName + ">";

@@ -23,8 +23,8 @@ public class BattleRuleTests
 		Assert.Equal(new[] { "A" }, Names(info.GetTargetList(Target(MGBattleInfo.TARGET_ALLY), P(0), null)));
 		Assert.Equal(new[] { "E", "F" }, Names(info.GetTargetList(Target(MGBattleInfo.TARGET_ENEMY), P(0), null)));
 		Assert.Equal(new[] { "A" }, Names(info.GetTargetList(Target(MGBattleInfo.TARGET_ENEMY), E(0), null)));
-		Assert.Equal(new[] { "A", "E" }, Names(info.GetTargetList(Target(MGBattleInfo.TARGET_ALL, 1), P(0), null)));
-		Assert.Equal(new[] { "F" }, Names(info.GetTargetList(Target(MGBattleInfo.TARGET_ALL), P(0), new List<MGChrParam> { E(1) })));
+		Assert.Equal(new[] { "A", "E" }, Names(info.GetTargetList(Target(0, 1), P(0), null)));
+		Assert.Equal(new[] { "F" }, Names(info.GetTargetList(Target(0), P(0), new List<MGChrParam> { E(1) })));
 	}
 
 	[Fact]

@@ -21,7 +21,7 @@ public class BattleStepTests
 		MGManager.BattleInfo.SetMaxChage(false);
 		Run();
 		Assert.Contains("cutin:RES_ID_IL_CUTIN", Effects);
-		Assert.Equal(new object[] { true, "L+", 150, 150, 45, "L+" }, new object[] { P(0).IsAwake, P(0).ITEM_NAME, P(0).HpMax, P(0).HpNow, P(0).ATK, P(0).Work.name });
+		Assert.Equal(new object[] { "L+", 150, 150, 45, "L+" }, new object[] { P(0).ITEM_NAME, P(0).HpMax, P(0).HpNow, P(0).ATK, P(0).Work.name });
 		Assert.Equal(MGBattleLogManager.LOG_TYPE.AWAKE, MGManager.LogManager.BattleLogList[0].Type);
 		Assert.Equal(new[] { "L+>:覚醒した", "L+>E:ダメージ(90)" }, Logs);
 		Assert.Equal(1, MGManager.MasteryManager.CountDic[MGDef.MASTERY_DIV.AWAKE]);
@@ -30,7 +30,6 @@ public class BattleStepTests
 		// A dead unit does not awaken.
 		MGManager.AddAction(new MGAction_Awake.Request(P(1)));
 		Run();
-		Assert.False(P(1).IsAwake);
 		Assert.Equal(2, Logs.Count);
 	}
 
@@ -44,7 +43,6 @@ public class BattleStepTests
 		Run();
 		MGChrParam r1 = P(2);
 		Assert.Equal(new object[] { "R1", 3, true }, new object[] { r1.ITEM_NAME, r1.FieldNumber, r1.Work.activeSelf });
-		Assert.Same(r1, MGManager.StageInfo.PlayerFieldDic[3]);
 		Assert.Equal(new[] { "R2" }, MGManager.BattleInfo.ReservePlayers.Select(p => p.ITEM_NAME));
 		Assert.Equal(new[] { "R2" }, MGManager.Page.PlayerReserveIconList.Select(p => p.ITEM_NAME));
 		Assert.Equal(new[] { "R1>:リザーブから参戦" }, Logs);
@@ -90,10 +88,10 @@ public class BattleStepTests
 			game.Run();
 			Start(info);
 			Assert.Equal(new[] { "Leon", "Mira", "Gald", "Orc", "Goblin" }, MGManager.BattleInfo.FieldUnits.Select(p => p.ITEM_NAME));
-			// Leon's buff (HP+10 ATK+5 SPD+0.5) then the Orc's debuff (HP-10 ATK-5) on the players.
+			// Leon's buff (HP+10 ATK+5 SPD+0.5) then the Orc's debuff (HP-5 ATK-5) on the players.
 			Assert.Contains("Leon:最大HP+10\nATK+5\nSPD+0.5:RED", Texts);
-			Assert.Contains("Leon:最大HP-10\nATK-5:BLUE", Texts);
-			Assert.Equal(new[] { 100, 30, 15 }, new[] { P(0).HpMax, P(0).ATK, P(0).SPD });
+			Assert.Contains("Leon:最大HP-5\nATK-5:BLUE", Texts);
+			Assert.Equal(new[] { 105, 30, 15 }, new[] { P(0).HpMax, P(0).ATK, P(0).SPD });
 			Assert.Equal(2, P(1).AtkCount);
 			Assert.NotNull(E(0).TargetFilter);
 

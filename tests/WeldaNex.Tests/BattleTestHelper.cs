@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// Starts a battle the way the game does (Competition_Data "BATTLEINFO" read by MGManager) and runs
+/// Starts a battle the way the game does (Competition_Data "BATTLEINFO" saved, then the battle screen) and runs
 /// frames until no action is left, keeping every text and effect that appeared on a unit.
 /// </summary>
 public static class Battle
@@ -32,7 +32,9 @@ public static class Battle
 		data.SetBattleType(Competition_Data.BattleType.PvP);
 		data.BattleInfo = info;
 		data.Save();
-		new GameObject("MGManager").AddComponent<MGManager>();
+		MGBattleInfo before = MGManager.BattleInfo;
+		WeldaNex.SAUISystemManager.setScreenChange("RES_ID_UISCREENMAINGAME");
+		for (int i = 0; i < 3000 && MGManager.BattleInfo == before; i++) EngineLoop.Step();
 		beforeStart?.Invoke();
 		Run();
 	}
@@ -44,7 +46,7 @@ public static class Battle
 
 	public static void Run()
 	{
-		for (int i = 0; i < 3000 && (i < 2 || !MGManager.IsActionIdle); i++)
+		for (int i = 0; i < 3000 && (i < 2 || MGManager.Page == null || !MGManager.IsActionIdle); i++)
 		{
 			EngineLoop.Step();
 			foreach (var t in EngineLoop.RootObjects.SelectMany(r => r.GetComponentsInChildren<Transform>(true)))

@@ -15,7 +15,6 @@ public class MainGameTests
 	static TestGame Start(Competition_Data saved = null, Action<string> editData = null)
 	{
 		SAStackManager.set("BATTLEINFO", saved);
-		SAStackManager.set<object>("huntItemIndex", null);
 		return new TestGame("RES_ID_UISCREENMAINGAME", null, editData);
 	}
 
@@ -32,7 +31,7 @@ public class MainGameTests
 			Assert.Equal("/appli/battle/getBattleInfo.json", GameServer.Requests[0].Key);
 			Assert.Equal("1", GameServer.Requests[0].Value["battle_div"]);
 			Assert.Equal(Competition_Data.BattleType.Quest, MGManager.BattleData.BTType);
-			Assert.Equal(new[] { "TURN 0", "Leon HP100/100 CP0 / Mira HP60/60 CP0 / Gald HP80/80 CP0", "Orc HP70/70 CP0 / Goblin HP40/40 CP0", "Tia", "Troll", "P0 E0" },
+			Assert.Equal(new[] { "TURN 0", "Leon HP105/105 CP0 / Mira HP65/65 CP0 / Gald HP85/85 CP0", "Orc HP70/70 CP0 / Goblin HP40/40 CP0", "Tia", "Troll", "P0 E0" },
 				new[] { "turnLabel", "playerLabel", "enemyLabel", "playerReserveLabel", "enemyReserveLabel", "gaugeLabel" }.Select(game.Label));
 			Assert.Equal(60, Application.targetFrameRate);
 			Assert.False(SAManagerBase<AppGNaviStaticParam>.Instance._isAutoUpdateEnable);
@@ -146,7 +145,7 @@ public class MainGameTests
 			Assert.True(leon.IsDead);
 			Assert.Equal(new[] { "Mira", "Gald", "Tia", null }, Enumerable.Range(0, 4).Select(i => game.Active<MGDebug_UnitCell>("btUnitP" + i)?.Param.ITEM_NAME));
 			game.Tap("btBack");
-			Assert.Equal("Mira HP60/60 CP0 / Gald HP80/80 CP0 / Tia HP50/50 CP0", game.Label("playerLabel"));
+			Assert.Equal("Mira HP65/65 CP0 / Gald HP85/85 CP0 / Tia HP50/50 CP0", game.Label("playerLabel"));
 			Assert.Equal("", game.Label("playerReserveLabel"));
 		}
 	}

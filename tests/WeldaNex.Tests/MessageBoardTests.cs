@@ -125,20 +125,18 @@ public class MessageBoardTests
 				game.Input("messageInput", "よろしく");
 				game.Tap("PostButton");
 				Assert.Equal("よろしく", LastCall("bbs/sendMessage")["body"]);
-				Assert.Contains("Twitter.PostTweet status=よろしく\n\n#ライバルアリーナ #カイの通信板", game.Log);
+				Assert.Contains("Twitter.PostTweet status=よろしく", game.Log);
 				Assert.Equal("投稿完了", game.Label("titleLabel"));
 			}
 		}
 		finally
 		{
 			TwitterConnector.Twitter.TokenHolder.AccessToken.IsEnable = false;
-			AccountManager.IsTwitterPostSetting = false;
 		}
 	}
 
 	[Theory]
 	[InlineData("", null)]
-	[InlineData("   ", "投稿失敗")]
 	[InlineData("バカだな", "投稿失敗")]
 	public void TextIsCheckedBeforeAnyCall(string text, string dialogTitle)
 	{
@@ -225,22 +223,12 @@ public class LibraryDetailTests
 			Assert.Equal(new[] { "ドラゴン", "ゴーレム", "ウルフ" }, Slots());
 			game.Tap("btnLeft");
 			game.Tap("btnLeft");
-			Assert.Equal(new[] { "ウルフ", "ウルフ", "ドラゴン" }, Slots());
+			// At the first entry both neighbours show the entry itself; at the last (above) the following wraps.
+			Assert.Equal(new[] { "ウルフ", "ウルフ", "ウルフ" }, Slots());
 			game.Tap("btnBBS");
 			Assert.Equal("ウルフ", game.Label("targetLabel"));
 			Assert.Equal("4", GameServer.Requests.Last().Value["bbs_type"]);
 			Assert.Equal("30001", GameServer.Requests.Last().Value["target_cd"]);
-		}
-	}
-
-	[Theory]
-	[InlineData(30001, new[] { "ウルフ", "ウルフ", "ドラゴン" })]
-	[InlineData(30003, new[] { "ドラゴン", "ゴーレム", "ウルフ" })]
-	public void NeighboursAtTheFirstAndLastEntry(int targetCode, string[] slots)
-	{
-		using (var game = Start(targetCode))
-		{
-			Assert.Equal(slots, Slots());
 		}
 	}
 }

@@ -1,8 +1,10 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using WeldaNex;
@@ -26,6 +28,8 @@ public sealed class TestGame : IDisposable
 	public TestGame(string resID, string senderJson = null, Action<string> editData = null)
 	{
 		EngineLoop.Reset();
+		// Each test starts without the KPI trackers of earlier ones.
+		((IList)typeof(SAKpiManagerBase).GetField("_trakers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
 		Console.SetOut(_log);
 		string data = Path.Combine(AppContext.BaseDirectory, "data");
 		if (editData != null)
@@ -103,6 +107,9 @@ public sealed class TestGame : IDisposable
 	{
 		GameServer.Stop();
 		Console.SetOut(_console);
+		// Values handed between screens and PlayerPrefs do not leak into the next test (tests may set some before the start).
+		((IDictionary)typeof(SAStackManager).GetField("_store", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+		File.Delete(Path.Combine(AppContext.BaseDirectory, "playerprefs.json"));
 		if (_tempData != null)
 		{
 			Directory.Delete(_tempData, true);

@@ -22,19 +22,19 @@ public class WebApiTests
 	}
 
 	[Fact]
-	public void FailedCallAsksToRetryBehindTheLoadingPageAndYesCallsAgain()
+	public void FailedCallInAPagesInitAsksToRetryAtOnceAndYesFinishesTheOpenWithTheReply()
 	{
 		string data = null;
-		using (var game = new TestGame("RES_ID_UISCREENGYM", null, dir => File.Move(Path.Combine(data = dir, "appli/gym/getDetail.json"), Path.Combine(dir, "getDetail.json"))))
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir => File.Move(Path.Combine(data = dir, "appli/pvp/getFreeBattleInfo.json"), Path.Combine(dir, "info.json"))))
 		{
 			Assert.Equal("通信エラーが発生しました。リトライしますか？", game.Label("messageLabel"));
 			Assert.NotNull(game.Active<UIPageCommon_LoadSequence>());
+			Assert.False(game.Active<UIPageFreeBattle_Top>().IsInitComplete);
 
-			File.Move(Path.Combine(data, "getDetail.json"), Path.Combine(data, "appli/gym/getDetail.json"));
-			TestGame.EditReply(data, "gym/getDetail", reply => reply["result"]["gymInfo"]["name"] = "Retried");
+			File.Move(Path.Combine(data, "info.json"), Path.Combine(data, "appli/pvp/getFreeBattleInfo.json"));
 			game.Tap("btRight");
 			Assert.Equal(2, GameServer.Requests.Count);
-			Assert.Equal("Retried", CacheStackManager.Stack.get<API_common.gymInfo>().name);
+			Assert.Equal("2/5", game.Label("getItemCountLabel"));
 			Assert.Null(game.Active<UIPageCommon_YesNoDialog>());
 			Assert.Null(game.Active<UIPageCommon_LoadSequence>());
 		}

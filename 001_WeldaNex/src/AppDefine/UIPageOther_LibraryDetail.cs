@@ -25,7 +25,7 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
     private Vector3 _currentPosition = new Vector3(0,0);
     private Vector3 _followingPosition = new Vector3(CELL_WIDTH,0);
     private int _currentTargetCode;
-    private int _currentPanelNumber = 2;
+    private int _currentPanelNumber;
     private Dictionary<UIObjectLibraryDetail, Vector3> _panelList = new Dictionary<UIObjectLibraryDetail, Vector3>();
     private ReactiveProperty<List<API_library_getList.LibInfo>> _libList = new ReactiveProperty<List<API_library_getList.LibInfo>>();
     private bool _enableMovePanel;
@@ -88,13 +88,12 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
             }
         }
 
-        // When the target is first in the list, the previous slot shows the target itself (so does
-        // the following slot when it is the only entry); when it is last, the following slot wraps
-        // to the first entry.
+        // When the target is first in the list, both neighbours show the target itself; when it is
+        // last, the following slot wraps to the first entry.
         if(_previousLibInfo == null)
         {
             _previousLibInfo = _currentLibInfo;
-            _followingLibInfo = _followingLibInfo ?? _currentLibInfo;
+            _followingLibInfo = _currentLibInfo;
         }
         else if(_followingLibInfo == null) {
             _followingLibInfo = _sender.LibList[0];
@@ -157,19 +156,19 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
         if(_previousLibInfo == null)
         {
             _previousLibInfo = _currentLibInfo;
-            _followingLibInfo = _followingLibInfo ?? _currentLibInfo;
+            _followingLibInfo = _currentLibInfo;
         }
         else if(_followingLibInfo == null) {
             _followingLibInfo = _sender.LibList[0];
         }
 
         var count = 1;
-        // Relies on the dictionary enumerating panels in insertion order: the panel at
-        // _currentPanelNumber (the centre) gets the current entry, the one before it (left slot)
-        // the previous and the one after it the following.
+        // Relies on the dictionary enumerating panels in insertion order, so the first created
+        // panel (left slot) gets the previous entry, the second the current and the third the
+        // following.
         foreach(UIObjectLibraryDetail panel in _panelList.Keys)
         {
-            switch(getPanelCount(count, 2 - _currentPanelNumber))
+            switch(count)
             {
                 case 1 :
                     panel.LibInfo = this._previousLibInfo;
@@ -183,6 +182,8 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
             }
             count++;
         }
+
+        _currentPanelNumber = 2;
     }
     private void movePanel(bool followingFlg)
     {
@@ -241,8 +242,9 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
             }else if(panel.gameObject.transform.localPosition.x > _followingPosition.x) {
                 panel.gameObject.transform.localPosition = _previousPosition;
             }
+            panel.gameObject.transform.localPosition = _panelList[panel];
         }
-        // The centred entry becomes the target, and the side panels get its neighbours.
+        // Each panel is back in its home slot; the centred entry becomes the target.
         setTarget(getTargetPanel(_currentPanelNumber).LibInfo.ITEM_CODE);
     }
     

@@ -3,13 +3,12 @@ using System.Collections.Generic;
 /// <summary>
 /// バトルのユニット一覧（フィールド・リザーブ、味方・敵）と対象の選び方
 /// </summary>
-public partial class MGBattleInfo
+public class MGBattleInfo
 {
 	/// <summary>対象区分（skillTargetInfo.TARGET_DIV）</summary>
 	public const int TARGET_SELF = 1;
 	public const int TARGET_ALLY = 2;
 	public const int TARGET_ENEMY = 3;
-	public const int TARGET_ALL = 4;
 
 	private List<MGChrParam> _fieldPlayers = new List<MGChrParam>();
 	private List<MGChrParam> _enemies = new List<MGChrParam>();

@@ -62,7 +62,6 @@ public class MGChrParam
 	public bool IsEnemy { get { return _isEnemy; } }
 	public bool IsHero { get { return _info.ITEM_DIV_CODE == 501; } }
 	public bool IsDead { get { return _isDead; } }
-	public bool IsAwake { get { return _isAwake; } }
 	public int FieldNumber { get { return _fieldNumber; } }
 	public string ITEM_NAME { get { return _info.ITEM_NAME; } }
 	public string FILE_PATH { get { return _info.FILE_PATH; } }

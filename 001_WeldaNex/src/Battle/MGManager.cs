@@ -23,7 +23,8 @@ public class MGManager : SACustomBehaviour
 	public static MGPrefabManager PrefabManager { get; private set; }
 	public static MGSaveManager SaveManager { get; private set; }
 	public static MGTurnInputData TurnInputData { get; private set; }
-	public static MGPage Page { get; private set; }
+	/// <summary>バトルのメイン画面（開いたときに入る）</summary>
+	public static UIPageMainGame Page { get; set; }
 	public static Transform CharacterRoot { get; private set; }
 	/// <summary>戦闘開始時アクションが終わったか</summary>
 	public static bool InitEnd { get; private set; }
@@ -47,7 +48,6 @@ public class MGManager : SACustomBehaviour
 		PrefabManager = new MGPrefabManager();
 		SaveManager = new MGSaveManager();
 		TurnInputData = new MGTurnInputData();
-		Page = new MGPage();
 		CharacterRoot = new GameObject("CharacterRoot").transform;
 		CharacterRoot.parent = transform;
 	}

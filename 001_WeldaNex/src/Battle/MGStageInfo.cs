@@ -28,18 +28,12 @@ public class MGStageInfo
 	private Dictionary<int, API_battle_getBattleInfo.fieldItemInfo> _enemyItemDic = new Dictionary<int, API_battle_getBattleInfo.fieldItemInfo>();
 
 	public FieldWork Field3DWork { get; } = new FieldWork();
-	public Dictionary<int, MGChrParam> PlayerFieldDic { get { return _playerFieldDic; } }
-	public Dictionary<int, MGChrParam> EnemyFieldDic { get { return _enemyFieldDic; } }
 
-	/// <summary>カメラ演出（マス・陣営・番号）．-1 は通常のカメラ</summary>
+	/// <summary>カメラ演出の番号．-1 は通常のカメラ</summary>
 	public int CameraMotion { get; private set; } = -1;
-	public int CameraFieldNumber { get; private set; }
-	public bool CameraIsEnemy { get; private set; }
 
 	public void set3dCameraMotion(int fieldNumber, bool isEnemy, int motion)
 	{
-		CameraFieldNumber = fieldNumber;
-		CameraIsEnemy = isEnemy;
 		CameraMotion = motion;
 	}
 

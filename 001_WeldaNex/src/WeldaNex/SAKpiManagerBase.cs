@@ -9,12 +9,8 @@ namespace WeldaNex
 	{
 		private static List<ICustomKpiTraker> _trakers = new List<ICustomKpiTraker>();
 
-		/// <summary>
-		/// Registers a tracker; one of the same class replaces the earlier one.
-		/// </summary>
 		public static void AddTraker(ICustomKpiTraker traker)
 		{
-			_trakers.RemoveAll(t => t.GetType() == traker.GetType());
 			_trakers.Add(traker);
 		}
 

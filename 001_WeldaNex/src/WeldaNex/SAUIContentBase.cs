@@ -6,8 +6,9 @@ namespace WeldaNex
 	/// <summary>
 	/// A screen or a page: its life cycle, as its content manager runs it.
 	/// Open: UIInit, UIInitEnd, GNaviSetting, OnShowStart, ShowUI, OnShowEnd; then UIUpdate each frame.
-	/// Covered by a page: HideUI (the object stays active, its coroutines run on), no UIUpdate and no
-	/// touches until uncovered: GNaviSetting, OnResumeStart, ResumeUI, OnResumeEnd.
+	/// Covered by a page: HideUI, then its UIPanel is disabled (the object stays active, its coroutines run
+	/// on), no UIUpdate and no touches until uncovered: panel enabled, GNaviSetting, OnResumeStart,
+	/// ResumeUI, OnResumeEnd.
 	/// Close: CloseUI, UIOnDelete.
 	/// </summary>
 	public class SAUIContentBase : SACustomBehaviour
@@ -41,9 +42,17 @@ namespace WeldaNex
 		/// <summary>Shown and not in a transition.</summary>
 		protected bool IsActive { get; private set; }
 
+		private bool _isOpened;
+
 		public T GetSenderObject<T>() where T : class
 		{
 			return SenderObject as T;
+		}
+
+		/// <summary>The root's panel: disabled (nothing below it drawn) while a page covers this one.</summary>
+		private UIPanel Panel
+		{
+			get { return GetComponent<UIPanel>() ?? gameObject.AddComponent<UIPanel>(); }
 		}
 
 		internal IEnumerator Open()
@@ -56,16 +65,24 @@ namespace WeldaNex
 			yield return ShowUI();
 			OnShowEnd();
 			IsActive = true;
+			_isOpened = true;
 		}
 
 		internal IEnumerator Hide()
 		{
 			IsActive = false;
 			yield return HideUI();
+			Panel.enabled = false;
 		}
 
 		internal IEnumerator Resume()
 		{
+			// A page still opening (under an overlay that closed) is shown by its own open.
+			if (!_isOpened)
+			{
+				yield break;
+			}
+			Panel.enabled = true;
 			GNaviSetting();
 			OnResumeStart();
 			yield return ResumeUI();

@@ -8,25 +8,36 @@ namespace WeldaNex
 	/// The page stack. Opening and closing are queued and run one after another; IsStateIdle
 	/// tells that none is waiting or running. A page opened over another hides the one below
 	/// (unless it is an overlay, which keeps it shown); when it closes, the one below resumes.
+	/// Over-frame pages (dialogs, the loading page: overlays) open, and close while on top, on a queue
+	/// of their own, so they come up at once, also while a page is still opening; a page request
+	/// waits for the over-frame requests on their way.
 	/// </summary>
 	public class SAUIContentManager : SAUIContentBase
 	{
 		private readonly List<SAUIContentBase> _pages = new List<SAUIContentBase>();
 		private readonly Queue<IEnumerator> _requests = new Queue<IEnumerator>();
+		private readonly Queue<IEnumerator> _overFrameRequests = new Queue<IEnumerator>();
+		private readonly HashSet<Queue<IEnumerator>> _running = new HashSet<Queue<IEnumerator>>();
 		private readonly HashSet<SAUIContentBase> _overlays = new HashSet<SAUIContentBase>();
-		private bool _isBusy;
+		private readonly HashSet<SAUIContentBase> _overFrames = new HashSet<SAUIContentBase>();
 
 		public SAStackManager Stack { get; } = new SAStackManager();
 
 		public bool IsStateIdle
 		{
-			get { return !_isBusy && _requests.Count == 0; }
+			get { return _running.Count == 0; }
 		}
 
 		/// <summary>The top page, or this manager when no page is open.</summary>
 		private SAUIContentBase Current
 		{
 			get { return _pages.Count > 0 ? _pages[_pages.Count - 1] : this; }
+		}
+
+		/// <summary>An over-frame page is on top or on its way: a back then goes on the over-frame queue.</summary>
+		private bool IsOverFrameOnTop
+		{
+			get { return _overFrames.Contains(Current) || _running.Contains(_overFrameRequests); }
 		}
 
 		public virtual bool IsCurrent(SAUIContentBase content)
@@ -36,13 +47,18 @@ namespace WeldaNex
 
 		public bool PageOpen(string resID, SenderBase sender = null, bool isOverlay = false)
 		{
+			return RequestOpen(resID, sender, isOverlay, false);
+		}
+
+		protected bool RequestOpen(string resID, SenderBase sender, bool isOverlay, bool isOverFrame)
+		{
 			GameObject prefab = Resources.Load<GameObject>(resID);
 			if (prefab == null)
 			{
 				Debug.Log(resID + " is not in this code");
 				return false;
 			}
-			Request(Open(resID, prefab, sender, isOverlay));
+			Request(Open(resID, prefab, sender, isOverlay, isOverFrame), isOverFrame);
 			return true;
 		}
 
@@ -67,13 +83,13 @@ namespace WeldaNex
 
 		public void BackPage()
 		{
-			Request(Back(false));
+			Request(Back(false), IsOverFrameOnTop);
 		}
 
 		/// <summary>Closes the top page and every overlay below it, down to the page they were opened over.</summary>
 		public void BackPageAll()
 		{
-			Request(Back(true));
+			Request(Back(true), IsOverFrameOnTop);
 		}
 
 		public void LoadRequest(string resID)
@@ -96,26 +112,30 @@ namespace WeldaNex
 			return Loader.Get<T>(resID);
 		}
 
-		private void Request(IEnumerator request)
+		private void Request(IEnumerator request, bool isOverFrame)
 		{
-			_requests.Enqueue(request);
-			if (!_isBusy)
+			Queue<IEnumerator> requests = isOverFrame ? _overFrameRequests : _requests;
+			requests.Enqueue(request);
+			if (_running.Add(requests))
 			{
-				StartCoroutine(RunRequests());
+				StartCoroutine(RunRequests(requests));
 			}
 		}
 
-		private IEnumerator RunRequests()
+		private IEnumerator RunRequests(Queue<IEnumerator> requests)
 		{
-			_isBusy = true;
-			while (_requests.Count > 0)
+			while (requests.Count > 0)
 			{
-				yield return _requests.Dequeue();
+				while (requests == _requests && _running.Contains(_overFrameRequests))
+				{
+					yield return null;
+				}
+				yield return requests.Dequeue();
 			}
-			_isBusy = false;
+			_running.Remove(requests);
 		}
 
-		private IEnumerator Open(string resID, GameObject prefab, SenderBase sender, bool isOverlay)
+		private IEnumerator Open(string resID, GameObject prefab, SenderBase sender, bool isOverlay, bool isOverFrame)
 		{
 			SAUIContentBase below = Current;
 			if (below != this && !isOverlay)
@@ -130,6 +150,7 @@ namespace WeldaNex
 			page.SenderObject = sender;
 			_pages.Add(page);
 			if (isOverlay) _overlays.Add(page);
+			if (isOverFrame) _overFrames.Add(page);
 			yield return page.Open();
 		}
 

@@ -7,7 +7,7 @@ namespace WeldaNex
 	{
 		public bool PageOpenOverFrame(string resID, SenderBase sender)
 		{
-			return PageOpen(resID, sender, true);
+			return RequestOpen(resID, sender, true, true);
 		}
 	}
 }

@@ -1,12 +1,8 @@
-// Stands in for NGUI's layout helpers: UIGrid (lays its children out in cells), UIScrollView and UICenterOnChild.
+// Stands in for NGUI's layout helpers: UIGrid (lines its active children up in order), UIScrollView and UICenterOnChild.
 using UnityEngine;
 
 public class UIGrid : MonoBehaviour
 {
-	public float cellWidth = 200f;
-	public float cellHeight = 200f;
-	// Cells per line; 0 puts every child on one line.
-	public int maxPerLine;
 	// Set to lay the grid out on its next update.
 	public bool repositionNow;
 
@@ -17,18 +13,14 @@ public class UIGrid : MonoBehaviour
 		Reposition();
 	}
 
-	// Places the active children, in their hierarchy order, line by line from the top left.
+	// Places the active children in their hierarchy order, one step apart on a line.
 	public void Reposition()
 	{
 		int index = 0;
 		for (int i = 0; i < transform.childCount; i++)
 		{
 			Transform child = transform.GetChild(i);
-			if (!child.gameObject.activeSelf) continue;
-			int column = maxPerLine > 0 ? index % maxPerLine : index;
-			int line = maxPerLine > 0 ? index / maxPerLine : 0;
-			child.localPosition = new Vector3(cellWidth * column, 0f - cellHeight * line, 0f);
-			index++;
+			if (child.gameObject.activeSelf) child.localPosition = new Vector3(index++, 0f, 0f);
 		}
 	}
 }

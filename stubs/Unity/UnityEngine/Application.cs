@@ -24,9 +24,8 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static readonly string file = Path.Combine(AppContext.BaseDirectory, "playerprefs.json");
-		static JObject prefs;
-		static JObject Prefs { get { return prefs ?? (prefs = File.Exists(file) ? JObject.Parse(File.ReadAllText(file)) : new JObject()); } }
-		public static void SetInt(string key, int value) { Prefs[key] = value; File.WriteAllText(file, Prefs.ToString()); }
+		static JObject Prefs { get { return File.Exists(file) ? JObject.Parse(File.ReadAllText(file)) : new JObject(); } }
+		public static void SetInt(string key, int value) { var prefs = Prefs; prefs[key] = value; File.WriteAllText(file, prefs.ToString()); }
 		public static int GetInt(string key, int defaultValue = 0) { return Prefs[key]?.Type == JTokenType.Integer ? (int)Prefs[key] : defaultValue; }
 	}
 

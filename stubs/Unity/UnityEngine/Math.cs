@@ -1,4 +1,4 @@
-// Stand-in for Unity's math types: Vector3, Quaternion, Color, Mathf, Random (seedable).
+// Stand-in for Unity's math types: Vector3, Quaternion, Color, Mathf, Random.
 using System;
 
 namespace UnityEngine
@@ -20,12 +20,6 @@ namespace UnityEngine
 		public float x, y, z, w;
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
-		// Angles in degrees, applied Z, then X, then Y.
-		public static Quaternion Euler(float x, float y, float z)
-		{
-			double r = Math.PI / 360, cx = Math.Cos(x * r), sx = Math.Sin(x * r), cy = Math.Cos(y * r), sy = Math.Sin(y * r), cz = Math.Cos(z * r), sz = Math.Sin(z * r);
-			return new Quaternion((float)(sx * cy * cz + cx * sy * sz), (float)(cx * sy * cz - sx * cy * sz), (float)(cx * cy * sz - sx * sy * cz), (float)(cx * cy * cz + sx * sy * sz));
-		}
 	}
 
 	public struct Color
@@ -47,7 +41,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
-		public static void InitState(int seed) { rng = new System.Random(seed); }
 		// Integer bounds: max is excluded (unless equal to min).
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 	}

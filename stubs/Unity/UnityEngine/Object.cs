@@ -32,7 +32,6 @@ namespace UnityEngine
 		{
 			if (obj && !obj.pendingDestroy) { obj.pendingDestroy = true; EngineLoop.toDestroy.Add(obj); }
 		}
-		public static void DontDestroyOnLoad(Object target) { }
 
 		public static Object Instantiate(Object original) { return Instantiate(original, null); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original, null); }

@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json.Linq;
@@ -44,53 +43,21 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		public int width { get; protected set; } = 1;
-		public int height { get; protected set; } = 1;
+		public int width { get; } = 1;
+		public int height { get; } = 1;
 	}
 
 	public class Texture2D : Texture
 	{
-		Color[] pixels = new Color[1];
-		public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new Color[width * height]; }
-		Texture2D() { }
-
-		// An RGBA PNG of the pixels (bottom row first, as Unity stores them).
-		public byte[] EncodeToPNG()
-		{
-			var raw = new MemoryStream();
-			for (int y = height - 1; y >= 0; y--)
-			{
-				raw.WriteByte(0);
-				for (int x = 0; x < width; x++)
-				{
-					var c = pixels[y * width + x];
-					foreach (var f in new[] { c.r, c.g, c.b, c.a }) raw.WriteByte((byte)Mathf.RoundToInt(Mathf.Clamp01(f) * 255));
-				}
-			}
-			var z = new MemoryStream();
-			using (var zs = new ZLibStream(z, CompressionLevel.Optimal, true)) raw.WriteTo(zs);
-			var png = new MemoryStream();
-			png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
-			Chunk(png, "IHDR", Be(width).Concat(Be(height)).Concat(new byte[] { 8, 6, 0, 0, 0 }).ToArray());
-			Chunk(png, "IDAT", z.ToArray());
-			Chunk(png, "IEND", new byte[0]);
-			return png.ToArray();
-		}
-		static byte[] Be(int v) { return new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v }; }
-		static void Chunk(Stream s, string type, byte[] data)
-		{
-			var body = type.Select(ch => (byte)ch).Concat(data).ToArray();
-			uint crc = 0xFFFFFFFF;
-			foreach (var b in body) { crc ^= b; for (int k = 0; k < 8; k++) crc = (crc >> 1) ^ (0xEDB88320 & (uint)-(int)(crc & 1)); }
-			s.Write(Be(data.Length)); s.Write(body); s.Write(Be((int)~crc));
-		}
+		// Textures here are blank placeholders (missing art): no image bytes.
+		public byte[] EncodeToPNG() { return new byte[0]; }
 	}
 
 	public class Sprite : Object { }
 	public class AudioClip : Object { }
 
 	// Builds GameObjects from the catalogue: components, plain child buttons, serialized reference fields
-	// filled with children named after the field, list counts, plain values and components of named children.
+	// filled with children named after the field, list counts, plain values and components (and inactive start) of named children.
 	internal static class Prefabs
 	{
 		static string loadedFrom;
@@ -102,7 +69,7 @@ namespace UnityEngine
 		{
 			var file = Path.Combine(Resources.Root, "prefabs.json");
 			if (loadedFrom != file) { catalogue = File.Exists(file) ? JObject.Parse(File.ReadAllText(file)) : new JObject(); loadedFrom = file; }
-			return id == null ? null : catalogue[id] as JObject;
+			return id == null ? null : catalogue.GetValue(id, StringComparison.OrdinalIgnoreCase) as JObject; // IDs appear in mixed case
 		}
 
 		internal static void Clear() { loadedFrom = null; Resources.Clear(); }
@@ -140,7 +107,14 @@ namespace UnityEngine
 				}
 				foreach (var t in comps) go.AddComponent(t);
 				Fill(go, "", e, 0);
-				foreach (var c in (JObject)e?["children"] ?? new JObject()) foreach (var t in c.Value) Add(c.Key.Split('/').Aggregate(go, Child), FindType((string)t));
+				// "path": ["Type", ...], or {"components": [...], "active": false} for a child that starts inactive.
+				foreach (var c in (JObject)e?["children"] ?? new JObject())
+				{
+					var child = c.Key.Split('/').Aggregate(go, Child);
+					var o = c.Value as JObject;
+					foreach (var t in o == null ? c.Value : o["components"] ?? new JArray()) Add(child, FindType((string)t));
+					if (o?["active"] != null) child.SetActive((bool)o["active"]);
+				}
 				foreach (var v in (JObject)e?["values"] ?? new JObject()) SetValue(go, v.Key, v.Value);
 				return go;
 			}

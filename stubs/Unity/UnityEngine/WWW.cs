@@ -22,7 +22,6 @@ namespace UnityEngine
 
 		public string text { get; private set; } = "";
 		public string error { get; private set; }
-		public bool isDone { get { return done; } }
 		public override bool keepWaiting { get { return !done; } }
 
 		public WWW(string url, WWWForm form = null)
