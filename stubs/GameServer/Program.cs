@@ -19,9 +19,8 @@ public static class GameServer
 		string settings = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "settings.json"));
 		int port = new Uri(JsonDocument.Parse(settings).RootElement.GetProperty("serverUrl").GetString()).Port;
 		Start(dataDir, port);
-		Console.WriteLine("GameServer: http://127.0.0.1:" + port + "/ serving " + Path.GetFullPath(dataDir) + " (Enter ends)");
-		Console.ReadLine();
-		Stop();
+		Console.WriteLine("GameServer: http://127.0.0.1:" + port + "/ serving " + Path.GetFullPath(dataDir) + " (Ctrl+C ends)");
+		System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
 	}
 
 	public static HttpListener Start(string dataDir, int port)

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Animator: keeps the parameters set on it (no animation runs headless, so Play has nothing to show).
+// Stand-in for Unity's Animator: keeps the parameters set on it, and a trigger sends its motion's animation events (no animation is drawn headless).
 using System;
 using System.Collections.Generic;
 using System.Linq;

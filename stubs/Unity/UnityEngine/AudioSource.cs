@@ -1,4 +1,4 @@
-// Stand-in for Unity's AudioSource: keeps its settings; there is no sound device headless, so Play is silent.
+// Stand-in for Unity's AudioSource: keeps its settings; there is no sound device headless, so Play logs the clip it would play.
 namespace UnityEngine
 {
 	public class AudioSource : Behaviour
@@ -6,6 +6,6 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
 		public float volume { get; set; } = 1f;
-		public void Play() { }
+		public void Play() { Debug.Log("Audio: " + (clip != null ? clip.name : "(none)") + (loop ? " (loop)" : "")); }
 	}
 }
