@@ -131,7 +131,8 @@ public class BattleSkillTests
 		Start(new[] { Unit("A", cost: 10, effects: new[] { Eff(31, 0), Eff(35, 100, target: ENEMY) }) }, new[] { Unit("E") });
 		Assert.Contains("A:RES_ID_EF2015", Effects);
 		Act(P(0));
-		Assert.Equal(100, E(0).HpNow);
+		// The skill ran (its charge is spent) but hit no time.
+		Assert.Equal(new[] { 0, 100 }, new[] { P(0).ChargePoint, E(0).HpNow });
 	}
 
 	[Fact]

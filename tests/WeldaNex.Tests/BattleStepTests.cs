@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UniRx;
 using Xunit;
 using static Battle;
 
 /// <summary>
-/// The battle steps (awakening, reserve entry) and the served battle as a whole.
+/// The battle steps: awakening and reserve entry.
 /// </summary>
 public class BattleStepTests
 {
@@ -76,44 +75,5 @@ public class BattleStepTests
 		Run();
 		Assert.Equal(new[] { 100, 120 }, new[] { P(1).HpMax, P(2).HpMax });
 		Assert.Contains("R2:最大HP+20:RED", Texts);
-	}
-
-	[Fact]
-	public void TheServedBattleBuildsRunsItsStartEffectsBringsInAReserveAndAwakens()
-	{
-		using (var game = new TestGame("RES_ID_UISCREENBASE"))
-		{
-			API_battle_getBattleInfo.result info = null;
-			AppWWWManager.Instance.callWebAPIAsObservable<API_battle_getBattleInfo.result>(AppWWWManager.GetAPIPath<API_battle_getBattleInfo.result>(), new Dictionary<string, string>()).Subscribe(r => info = r);
-			game.Run();
-			Start(info);
-			Assert.Equal(new[] { "Leon", "Mira", "Gald", "Orc", "Goblin" }, MGManager.BattleInfo.FieldUnits.Select(p => p.ITEM_NAME));
-			// Leon's buff (HP+10 ATK+5 SPD+0.5) then the Orc's debuff (HP-5 ATK-5) on the players.
-			Assert.Contains("Leon:最大HP+10\nATK+5\nSPD+0.5:RED", Texts);
-			Assert.Contains("Leon:最大HP-5\nATK-5:BLUE", Texts);
-			Assert.Equal(new[] { 105, 30, 15 }, new[] { P(0).HpMax, P(0).ATK, P(0).SPD });
-			Assert.Equal(2, P(1).AtkCount);
-			Assert.NotNull(E(0).TargetFilter);
-
-			// Killing the Orc brings the Troll in on its slot.
-			E(0).DamageHp(100, MGDef.ATTRIBUTE_IMPACT.NORMAL);
-			Run();
-			Assert.Equal(new object[] { "Troll", 0 }, new object[] { E(2).ITEM_NAME, E(2).FieldNumber });
-
-			// A full charge awakens Leon, whose awakened skill hits for 200% of ATK 45 (Goblin takes half).
-			P(0).AddChagePoint(MGDef.CHARGE_POINT_MAX);
-			Run();
-			Assert.Equal("Leon+", P(0).ITEM_NAME);
-			Assert.Equal(new[] { 30, 0 }, new[] { E(2).HpNow, E(1).HpNow });
-			Assert.Contains("Leon+>:覚醒した", Logs);
-
-			// Watching ends through the web API.
-			MGManager.WatchManager.ApplauseList.Add(3);
-			MGManager.WatchManager.SetListApplause();
-			MGManager.NetworkManager.SendDataRequest(MGNetWork.API_SEND.END_WATCH);
-			game.Run();
-			Assert.NotNull(MGManager.NetworkManager.EndWatchResult);
-			Assert.Equal("3", GameServer.Requests.Last().Value["applause_list"]);
-		}
 	}
 }

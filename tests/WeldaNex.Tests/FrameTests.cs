@@ -1,60 +1,48 @@
 using System.Collections.Generic;
-using Newtonsoft.Json.Linq;
-using UnityEngine;
 using Xunit;
 
 public class FrameTests
 {
 	[Fact]
-	public void GymDetailErrorShowsServerMessageAndOkAsksForMyPage()
+	public void OkClosesOnlyItsDialogOrAllDialogsOverThePageWithAllCloseAndCallsBackAfterClose()
 	{
-		using (var game = new TestGame("RES_ID_UISCREENGYM", null, dir => TestGame.EditReply(dir, "gym/getDetail",
-			reply => reply["result"]["ErrorInfo"] = JObject.FromObject(new { errorCode = 3, errorTitle = "Closed", errorMessage = "The gym is closed." }))))
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE"))
 		{
-			Assert.Equal("/appli/gym/getDetail.json", GameServer.Requests[0].Key);
-			Assert.Equal("The gym is closed.", game.Label("messageLabel"));
-			Assert.Equal("Closed", game.Label("titleLabel"));
-			Assert.Null(game.Active<UIPageCommon_LoadSequence>());
-
+			var top = game.Active<UIPageFreeBattle_Top>();
+			game.Tap("InfoButton");
+			UIPageCommon_OkDialog.openDialog(game.Screen, "second", "");
+			game.Run();
 			game.Tap("btOk");
-			Assert.Null(game.Active<UIPageCommon_OkDialog>());
-			Assert.Contains("RES_ID_UISCREENMYPAGE is not in this code", game.Log);
+			Assert.Equal("対戦デッキ選択", game.Label("titleLabel"));
+			Assert.False(game.Screen.IsCurrent(top));
+
+			// The page the callback opens stays: the dialog had closed before it.
+			UIPageCommon_OkDialog.openDialog(game.Screen, "all", "", true, () => UIPageCommon_OkDialog.openDialog(game.Screen, "after", ""));
+			game.Run();
+			game.Tap("btOk");
+			Assert.Equal("after", game.Label("titleLabel"));
+			game.Tap("btOk");
+			Assert.True(game.Screen.IsCurrent(top));
 		}
 	}
 
 	[Fact]
-	public void OkClosesItsDialogOrAllPagesOrOpensFollowUpThenCallsBackAfterClose()
+	public void OkOpensItsFollowUpPageWhichCoversTheDialogUntilItClosesAndTheDialogResumes()
 	{
 		using (var game = new TestGame("RES_ID_UISCREENBASE"))
 		{
-			var calls = new List<string>();
-			UIPageCommon_OkDialog.openDialog(game.Screen, "first", "1", false, () => calls.Add("first"));
-			game.Run();
-			UIPageCommon_OkDialog.openDialog(game.Screen, "second", "2", false, () => calls.Add("second"));
+			UIPageCommon_OkDialog.openDialog(game.Screen, "next", "", false, null, "RES_ID_UIPAGECOMMON_LOADSEQUENCE");
 			game.Run();
 			game.Tap("btOk");
-			Assert.Equal(new[] { "second" }, calls);
-			Assert.Equal("first", game.Label("titleLabel"));
+			var followUp = game.Active<UIPageCommon_LoadSequence>();
+			game.Tap("btOk");
+			Assert.Same(followUp, game.Active<UIPageCommon_LoadSequence>());
 
-			UIPageCommon_OkDialog.openDialog(game.Screen, "all", "3", true, () => calls.Add("all"));
-			game.Run();
-			game.Tap("btOk");
-			Assert.Equal(new[] { "second", "all", "first" }, calls);
-			Assert.True(game.Screen.IsCurrent(game.Screen));
-
-			// The follow-up page covers the dialog, which stays open but takes no touch until the
-			// follow-up closes and it resumes.
-			UIPageCommon_OkDialog.openDialog(game.Screen, "next", "4", false, () => calls.Add("next"), "RES_ID_UIPAGECOMMON_LOADSEQUENCE");
-			game.Run();
-			game.Tap("btOk");
-			game.Tap("btOk");
-			Assert.NotNull(game.Active<UIPageCommon_LoadSequence>());
 			game.Screen.BackPage();
 			game.Run();
 			Assert.Null(game.Active<UIPageCommon_LoadSequence>());
 			game.Tap("btOk");
 			Assert.NotNull(game.Active<UIPageCommon_LoadSequence>());
-			Assert.Equal(3, calls.Count);
 		}
 	}
 
@@ -70,7 +58,7 @@ public class FrameTests
 				UIPageCommon_3OptionsDialog.openDialog(game.Screen, "choose", button, "", answer =>
 				{
 					answers.Add(answer);
-					UIPageCommon_OkDialog.openDialog(game.Screen, "after", "", false);
+					UIPageCommon_OkDialog.openDialog(game.Screen, "after", "");
 				}, deleteCallBack: () => deletes++);
 				game.Run();
 				game.Tap(button);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -23,7 +24,7 @@ public class FreeBattleTests
 	[Fact]
 	public void TopShowsTheRewardAndAGoodPassphraseEndsOldGamesAndOpensCharacterSelect()
 	{
-		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE"))
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir => TestGame.EditReply(dir, "pvp/endGame", reply => reply["header"]["trkKpi"] = 4)))
 		{
 			Assert.Equal("2/5", game.Label("getItemCountLabel"));
 			Assert.Equal("RES_ID_I40300001_ICON", game.Active<UISprite>("getItemSprite").spriteName);
@@ -33,13 +34,52 @@ public class FreeBattleTests
 			Assert.Contains("OpenURL: line://msg/text/%E5%90%88%E8%A8%80%E8%91%89", game.Log);
 			game.Tap("DecisionButton");
 			Assert.Equal("1", Last("pvp/endGame")["force"]);
+			Assert.Contains("action=game_pvp_end", game.Log);
 			Assert.Equal("4001", Last("unit/getHeroList")["place_code"]);
 			Assert.Equal("Lv.12", game.Label("nameLabel"));
 		}
 	}
 
 	[Fact]
-	public void PassphraseOutsideTheAllowedSetOrWithAnNGWordIsRefused()
+	public void InfoDialogsAndDiscipleMatchingWithTheMascotAreasEvent()
+	{
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE"))
+		{
+			game.Tap("InfoButton");
+			Assert.Equal("対戦デッキ選択", game.Label("titleLabel"));
+			game.Tap("btOk");
+			game.Tap("btInfo");
+			Assert.Equal("フリーバトル", game.Label("titleLabel"));
+			game.Tap("btOk");
+			game.Tap("DeshiBattleButton");
+			Assert.Equal("1", Last("pvp/endGame")["force"]);
+			Assert.DoesNotContain("game_pvp_end", game.Log);
+			Assert.Equal("4002", Last("unit/getHeroList")["place_code"]);
+		}
+	}
+
+	[Fact]
+	public void RecordingSettingsChangeOnOkOnly()
+	{
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE"))
+		{
+			Assert.Equal("OFF", game.Label("micLabel"));
+			game.Tap("RecSettingButton");
+			game.Tap("btMic");
+			Assert.Equal("ON", game.Label("micLabel"));
+			game.Tap("btCancel");
+			Assert.Equal("OFF", game.Label("micLabel"));
+			game.Tap("RecSettingButton");
+			game.Tap("btMic");
+			game.Tap("btOk");
+			Assert.Null(game.Active<UIPageCommon_LobiRecSettingDialog>());
+			Assert.Equal(new[] { false, true, false }, new[] { "movieRecLabel", "micLabel", "wipeLabel" }.Select(l => game.Label(l) == "ON"));
+			Assert.True(WeldaNex.SAManagerBase<LobiRecManager>.Instance.IsEnableMic);
+		}
+	}
+
+	[Fact]
+	public void PassphraseOutsideTheAllowedSetOrWithAnNGWordIsRefusedAndCancelCloses()
 	{
 		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE"))
 		{
@@ -52,6 +92,12 @@ public class FreeBattleTests
 			game.Tap("DecisionButton");
 			Assert.Equal("****you", game.Active<UIInput>("passwordInputLabel").value);
 			Assert.Equal("注意", game.Label("titleLabel"));
+			game.Tap("btOk");
+			game.Tap("InfoButton");
+			Assert.EndsWith("半角英数字・ひらがな", game.Label("messageLabel"));
+			game.Tap("btOk");
+			game.Tap("CancelButton");
+			Assert.Null(game.Active<UIPageFreeBattle_PasswordSetting>());
 			Assert.DoesNotContain(GameServer.Requests, r => r.Key.EndsWith("endGame.json"));
 		}
 	}
@@ -74,6 +120,33 @@ public class FreeBattleTests
 			Assert.Equal("50110002", Last("chara/setMainDeck")["item_group_code"]);
 			Assert.Equal("1", Last("chara/setMainDeck")["deck_code"]);
 			Assert.Contains("RES_ID_UIPageArenaMatchingWait is not in this code", game.Log);
+		}
+	}
+
+	[Fact]
+	public void RandomModeThenCostOverKeepsThePageAndBackReturnsToTheTop()
+	{
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir =>
+		{
+			StageInfo(dir, 1, 2, 2, 2);
+			TestGame.EditReply(dir, "chara/setMainDeck", reply => reply["result"]["errorCode"] = 3111);
+		}))
+		{
+			game.Tap("RandomMatchingButton");
+			game.Tap("DeckIcon");
+			Assert.True(game.Active<UIButton>("btCheckDeck").isEnabled);
+			game.Tap("randam");
+			Assert.Equal("ランダム", game.Label("nameLabel"));
+			Assert.False(game.Active<UIButton>("btCheckDeck").isEnabled);
+			game.Tap("btOk");
+			// The random pick may draw a selectable hero (here the only one), with its first deck, not the cycled one.
+			Assert.Equal(new[] { "50110001", "1" }, new[] { "item_group_code", "deck_code" }.Select(k => Last("chara/setMainDeck")[k]));
+			Assert.Equal("コストオーバー", game.Label("titleLabel"));
+			game.Tap("btOk");
+			Assert.DoesNotContain("RES_ID_UIPageArenaMatchingWait", game.Log);
+			game.Tap("btBack");
+			Assert.Null(game.Active<UIPageCharacterSelect>());
+			Assert.NotNull(game.Active<UIButton>("RandomMatchingButton"));
 		}
 	}
 
@@ -109,7 +182,7 @@ public class FreeBattleTests
 	}
 
 	[Fact]
-	public void AfterSetMainDeckQuestStartsTheStageAndStageMakerReportsADeletedStage()
+	public void AfterSetMainDeckQuestStartsTheStageAndStageMakerStartsOrReportsADeletedStage()
 	{
 		var quest = new Competition_Data { StageInfo = new SelectStageInfo { StageID = 10203 } };
 		quest.SetBattleType(Competition_Data.BattleType.Quest);
@@ -123,6 +196,13 @@ public class FreeBattleTests
 		}
 		var maker = new Competition_Data();
 		maker.SetBattleType(Competition_Data.BattleType.StageMaker);
+		maker.Save();
+		using (var game = new TestGame("RES_ID_UIPAGECHARACTERSELECT", "{\"MapCode\": 55}"))
+		{
+			game.Tap("btOk");
+			Assert.Equal(770001, Competition_Data.GetData().BTID);
+			Assert.Contains("RES_ID_UISCREENELECTION is not in this code", game.Log);
+		}
 		maker.Save();
 		using (var game = new TestGame("RES_ID_UIPAGECHARACTERSELECT", "{\"MapCode\": 55}", dir =>
 			TestGame.EditReply(dir, "maker/startGame", reply => reply["result"]["errorCode"] = 3115)))
@@ -139,17 +219,56 @@ public class FreeBattleTests
 		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir =>
 			TestGame.EditReply(dir, "pvp/startGame", reply => reply["header"]["trkKpi"] = 4)))
 		{
+			game.Tap("ProvisionDeckButton");
+			Assert.True(game.Active<Transform>("provisionDeckToggleMark").gameObject.activeSelf);
+			Assert.Null(game.Active<Transform>("customDeckToggleMark"));
 			game.Tap("NearOrRivalMatchingButton");
 			game.Tap("btOk");
-			Assert.Equal("35.681236", Last("pvp/setLocation")["lat"]);
+			Assert.Equal(new[] { "35.681236", "2" }, new[] { "lat", "deck_div" }.Select(k => Last("pvp/setLocation")[k]));
+			Assert.Equal("チャレンジ", game.Label("deckTypeLabel"));
 			Assert.Equal(new[] { "Mio", "Ren" }, game.Screen.GetComponentsInChildren<UIObject_FreeBattlePlayerCell>().Select(c => c.FreeBattleUserInfo.UserName));
+			game.Tap("UpdateButton");
+			Assert.Equal(2, GameServer.Requests.Count(r => r.Key.EndsWith("getLocationPoolUserList.json")));
 			game.Tap("challengeButton");
-			Assert.Equal("1003", Last("pvp/startGame")["location_match_uid"]);
+			Assert.Equal(new[] { "1003", "2" }, new[] { "location_match_uid", "d_div" }.Select(k => Last("pvp/startGame")[k]));
 			Assert.Equal("880001", Last("pvp/joinWait")["b_id"]);
 			Assert.Contains("action=game_pvp_start", game.Log);
 			Assert.Contains("label=AC_2001", game.Log);
 			Assert.Contains("Adjust.trackEvent pvp_free", game.Log);
 			Assert.Equal(880001, Competition_Data.GetData().BTID);
+		}
+	}
+
+	[Fact]
+	public void ChallengerCancelsWhenTheCountdownEndsButNotOnceTheOpponentAccepted()
+	{
+		string data = null;
+		Action<string, int> unanswered = (dir, waitTime) =>
+		{
+			TestGame.EditReply(data = dir, "pvp/joinWait", reply => reply["result"]["uid"] = 0);
+			TestGame.EditReply(dir, "pvp/getFreeBattleInfo", reply => reply["result"]["WAIT_TIME"] = waitTime);
+		};
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir => unanswered(dir, 30)))
+		{
+			game.Tap("NearOrRivalMatchingButton");
+			game.Tap("btOk");
+			game.Tap("challengeButton");
+			Assert.Null(game.Active<UIPageFreeBattle_ChallengerDialog>());
+			Assert.Equal("5", Last("pvp/setLocationPoolStatus")["status"]);
+			Assert.Equal("1", Last("pvp/endGame")["force"]);
+		}
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir => unanswered(dir, 600)))
+		{
+			game.Tap("NearOrRivalMatchingButton");
+			game.Tap("btOk");
+			game.Tap("challengeButton");
+			Assert.NotNull(game.Active<UIPageFreeBattle_ChallengerDialog>());
+			TestGame.EditReply(data, "pvp/joinWait", reply => reply["result"]["uid"] = 1002);
+			game.Tap("CancelButton");
+			Assert.Equal("キャンセル失敗", game.Label("titleLabel"));
+			game.Tap("btOk");
+			Assert.DoesNotContain(GameServer.Requests, r => r.Key.EndsWith("setLocationPoolStatus.json"));
+			Assert.Contains("RES_ID_UISCREENELECTION is not in this code", game.Log);
 		}
 	}
 
@@ -186,6 +305,16 @@ public class FreeBattleTests
 			Assert.Equal("990001", Last("pvp/joinGame")["b_id"]);
 			Assert.Equal(990001, Competition_Data.GetData().BTID);
 		}
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir => Challenged(dir, 600)))
+		{
+			game.Tap("NearOrRivalMatchingButton");
+			game.Tap("btOk");
+			game.Tap("NoButton");
+			Assert.Equal("5", Last("pvp/setLocationPoolStatus")["status"]);
+			// Not matched: the list is fetched again.
+			Assert.Equal(2, GameServer.Requests.Count(r => r.Key.EndsWith("setLocation.json")));
+			Assert.DoesNotContain(GameServer.Requests, r => r.Key.EndsWith("joinGame.json"));
+		}
 	}
 
 	[Fact]
@@ -198,6 +327,11 @@ public class FreeBattleTests
 			Assert.Equal("1002", game.Label("labelID"));
 			Assert.Contains("現在レート：[-]　1380.5", game.Label("labelSeasonRate"));
 			Assert.Equal(new[] { "1", "2", "4" }, new[] { "masterCount", "aRankCount", "bRankCount" }.Select(game.Label));
+			game.Tap("btnShare");
+			game.Tap("btShare");
+			Assert.Contains("SocialConnector.Share text= url=" + WeldaNex.SAGameSettings.Instance.OfficialSiteUrl, game.Log);
+			Assert.Null(game.Active<UIPageCommon_ShareDialog>());
+			Assert.NotNull(game.Active<UIButton>("btnShare"));
 		}
 	}
 }

@@ -19,9 +19,9 @@ public class GymTests
 		return EngineLoop.RootObjects.SelectMany(r => r.GetComponentsInChildren<UIObjectRivalCell>()).Last(c => c.UserInfo.UserName == userName);
 	}
 
-	static UIButton GymButton(string userName)
+	static UIButton GymButton(string userName, string button = "gymButton")
 	{
-		return Cell(userName).transform.Find("gymButton").GetComponent<UIButton>();
+		return Cell(userName).transform.Find(button).GetComponent<UIButton>();
 	}
 
 	static void Click(TestGame game, UIButton button)
@@ -44,6 +44,7 @@ public class GymTests
 			Assert.Equal("Training every evening.", game.Label("gymInfoLabel"));
 			Assert.Equal("[ ジムID : 12 ]", game.Label("idLabel"));
 			Assert.Equal("門下生 1/10", game.Label("memberCountLabel"));
+			Assert.Equal("1", game.Label("labelNewMemberCnt"));
 			Assert.NotNull(game.Active<UIButton>("btNameChange"));
 			Assert.NotNull(game.Active<UIButton>("btShare"));
 			Assert.Equal("解 散", Cell("Hayato").transform.Find("gymButtonLabel").GetComponent<UILabel>().text);
@@ -54,7 +55,7 @@ public class GymTests
 	}
 
 	[Fact]
-	public void MemberSeesNoLeaderButtonsAndCanOnlyLeave()
+	public void MemberSeesNoLeaderButtonsSetsTheAgentPolicyAndCanOnlyLeave()
 	{
 		try
 		{
@@ -66,6 +67,12 @@ public class GymTests
 				Assert.False(GymButton("Hayato").gameObject.activeSelf);
 				Assert.False(GymButton("Ren").isEnabled);
 				Assert.Equal("エージェント\nOFF", game.Label("agentButtomLabel"));
+				game.Tap("btAgent");
+				Assert.Equal("おまかせエージェント", game.Label("titleLabel"));
+				game.Tap("buttonList1");
+				game.Tap("CloseButton");
+				Assert.Equal(new Dictionary<string, string> { { "policy", "1" } }, LastCall("setAgent"));
+				Assert.Equal("エージェント\nON", game.Label("agentButtomLabel"));
 
 				Click(game, GymButton("Mio"));
 				game.Tap("btRight");
@@ -178,7 +185,7 @@ public class GymTests
 	[Fact]
 	public void UserWithoutClubSearchesAppliesWithdrawsAndFoundsOne()
 	{
-		using (var game = Start("1001", dir => TestGame.EditReply(dir, "gym/getDetail", reply => reply["result"]["gymInfo"] = JObject.FromObject(new { id = 0 }))))
+		using (var game = Start("1001", NoClub))
 		{
 			Assert.Equal("未所属", game.Label("gymName"));
 			game.Input("idInput", "34");
@@ -200,6 +207,99 @@ public class GymTests
 			Assert.Equal("Dojo Hikari", LastCall("create")["name"]);
 			game.Tap("btOk");
 			Assert.Equal("[ ジムID : 27 ]", game.Label("idLabel"));
+		}
+	}
+
+	[Fact]
+	public void ClubPageSwitchesTabsShowsItsInfoAndSharesItsId()
+	{
+		using (var game = Start())
+		{
+			game.Tap("tabList1");
+			Assert.Equal(new[] { false, true }, new[] { "screenList0", "screenList1" }.Select(n => game.Active<Transform>(n) != null));
+			Assert.False(game.Active<UIButton>("tabList1").isEnabled);
+			game.Tap("btInfo");
+			Assert.Equal("ジム", game.Label("titleLabel"));
+			game.Tap("btOk");
+			game.Tap("btShare");
+			Assert.Contains("SocialConnector.Share text=今なら【私のデッキ】使える！\nジムID「 12」で待ってます！", game.Log);
+			Assert.Contains("url=" + SAGameSettings.Instance.OfficialSiteUrl, game.Log);
+		}
+	}
+
+	[Fact]
+	public void ClubPageOpensTheDecksAndBoardsOfTheClubAndItsPeople()
+	{
+		using (var game = Start())
+		{
+			game.Tap("btMasterDeck");
+			Assert.Equal(new Dictionary<string, string> { { "target_user_id", "1001" }, { "mascot_flg", "1" } }, GameServer.Requests.Last().Value);
+			Assert.Equal("メインデッキ", game.Label("labelDeckName"));
+			game.Tap("btBack");
+			Click(game, GymButton("Mio", "btDeck"));
+			Assert.Equal(new Dictionary<string, string> { { "target_user_id", "1002" }, { "mascot_flg", "0" } }, GameServer.Requests.Last().Value);
+			game.Tap("btBack");
+			Click(game, GymButton("Mio", "bbsButton"));
+			Assert.Equal(new[] { "1", "1002" }, new[] { "bbs_type", "target_cd" }.Select(k => GameServer.Requests.Last().Value[k]));
+			game.Tap("CloseButton");
+			game.Tap("btMessage");
+			Assert.Equal(new[] { "2", "12" }, new[] { "bbs_type", "target_cd" }.Select(k => GameServer.Requests.Last().Value[k]));
+			Assert.Equal("Dojo Kaze", game.Label("targetLabel"));
+		}
+	}
+
+	static void NoClub(string dir)
+	{
+		TestGame.EditReply(dir, "gym/getDetail", reply => reply["result"]["gymInfo"] = JObject.FromObject(new { id = 0 }));
+	}
+
+	[Fact]
+	public void FoundingChecksTheNameAndASearchFindingNoClubSaysSo()
+	{
+		using (var game = Start("1001", dir => { NoClub(dir); TestGame.EditReply(dir, "gym/search", reply => reply["result"]["gymInfo"]["id"] = 0); }))
+		{
+			game.Tap("btEstablishment");
+			Assert.Equal("文字を入力して下さい", game.Label("messageLabel"));
+			game.Tap("btOk");
+			game.Input("idInput", "99");
+			game.Tap("btSearch");
+			Assert.Equal("指定したジムが見つかりませんでした", game.Label("messageLabel"));
+			Assert.DoesNotContain(GameServer.Requests, r => r.Key == "/appli/gym/create.json");
+		}
+	}
+
+	[Fact]
+	public void PendingApplicationOpensOnItsClubAndAFullClubTakesNoApplication()
+	{
+		using (var game = Start("1001", dir =>
+		{
+			NoClub(dir);
+			TestGame.EditReply(dir, "gym/getDetail", reply => reply["result"]["waitingGymInfo"] = new JArray(JObject.Parse(System.IO.File.ReadAllText(dir + "/appli/gym/search.json"))["result"]["gymInfo"]));
+			TestGame.EditReply(dir, "gym/search", reply => reply["result"]["gymInfo"]["waitingDiscipleInfo"] = new JArray(Enumerable.Repeat(reply["result"]["gymInfo"]["discipleInfo"][0], 9)));
+		}))
+		{
+			Assert.Equal("Beginners welcome. Ranked battles on weekends.", game.Label("gymInfoLabel"));
+			Assert.Equal("取り下げる", game.Label("labelApplication"));
+			game.Input("idInput", "34");
+			game.Tap("btSearch");
+			Assert.Equal("このジムの入門枠は一杯です", game.Label("labelDetail"));
+			Assert.False(game.Active<UIButton>("btApplication").isEnabled);
+		}
+	}
+
+	[Fact]
+	public void UserWithoutClubSetsTheAgentPolicyWhichTurnsTheButtonOn()
+	{
+		using (var game = Start("1001", NoClub))
+		{
+			Assert.Equal("エージェント\nOFF", game.Label("agentButtomLabel"));
+			game.Tap("btAgent");
+			Assert.Equal("おまかせエージェント", game.Label("titleLabel"));
+			game.Tap("buttonList3");
+			game.Tap("CloseButton");
+			Assert.Equal(new Dictionary<string, string> { { "policy", "3" } }, LastCall("setAgent"));
+			Assert.Null(game.Active<UIPageGym_AutoMatchingDialog>());
+			Assert.Equal("エージェント\nON", game.Label("agentButtomLabel"));
 		}
 	}
 }

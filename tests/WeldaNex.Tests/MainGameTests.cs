@@ -49,10 +49,17 @@ public class MainGameTests
 	}
 
 	[Fact]
-	public void MenuGivesUpThroughItsConfirmationWarningOfTheCaptureOnlyAfterAHunt()
+	public void MenuClosesOnBackOrAgainAndGivesUpThroughItsConfirmationWarningOfTheCaptureOnlyAfterAHunt()
 	{
 		using (var game = Start())
 		{
+			foreach (string button in new[] { "btBack", "btAgain" })
+			{
+				game.Tap("btMenu");
+				game.Tap(button);
+				Assert.Null(game.Active<UIPageMainGame_Menu>());
+			}
+			Assert.DoesNotContain(GameServer.Requests, r => r.Key == "/appli/battle/endWatch.json");
 			game.Tap("btMenu");
 			game.Tap("btEnd");
 			Assert.Null(game.Active<UIPageMainGame_Menu>());
@@ -164,6 +171,8 @@ public class MainGameTests
 			Assert.Equal(MGManager.LogManager.BattleLogList.Count, icons.Length);
 			Assert.Equal("RES_ID_MGOBJECT_UIBATTLELOGICON_ENEMY(Clone)", icons[0].name);
 			Assert.Equal("1 Orc:覚醒した", icons[0].GetComponentInChildren<UILabel>().text);
+			// Awakening counts for mastery on the player's side only.
+			Assert.False(MGManager.MasteryManager.CountDic.ContainsKey(MGDef.MASTERY_DIV.AWAKE));
 			Assert.Equal("TURN " + MGManager.LogManager.LogTurn, game.Label("labelTurn"));
 
 			MGManager.BattleInfo.SetMaxChage(false);
@@ -204,7 +213,7 @@ public class MainGameTests
 	}
 
 	[Fact]
-	public void ContinueOffersGemsWhosePurchaseStaysUnpaidThenShowsTheCostAndContinuesTheQuest()
+	public void ContinueOffersGemsWhosePurchaseStaysUnpaidThenShowsTheCostAndContinuesTheQuestOrAsksForGemsAgain()
 	{
 		using (var game = Start())
 		{
@@ -223,6 +232,17 @@ public class MainGameTests
 			Assert.Contains("Adjust.trackEvent continue", game.Log);
 			Assert.True(Competition_Data.GetData().IsQuestRetry);
 			Assert.Contains("RES_ID_UISCREENELECTION is not in this code", game.Log);
+		}
+		using (var game = Start(null, dir => TestGame.EditReply(dir, "quest/continue", reply => reply["result"]["successFlg"] = 0)))
+		{
+			game.Tap("btContinue");
+			game.Tap("btRight");
+			game.Tap("btLeft");
+			game.Tap("btRight");
+			Assert.Equal("ジェムが足りません", game.Label("title"));
+			Assert.False(Competition_Data.GetData().IsQuestRetry);
+			game.Tap("btLeft");
+			Assert.Null(game.Active<UIPageMainGame_ContinueGem>());
 		}
 	}
 }

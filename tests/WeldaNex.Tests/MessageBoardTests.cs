@@ -79,6 +79,26 @@ public class MessageBoardTests
 	}
 
 	[Fact]
+	public void ViewReloadsSwitchesToTheChosenBoardOpensTheCommunityAndCloses()
+	{
+		using (var game = Start())
+		{
+			game.Tap("ReloadButton");
+			Assert.Equal(2, GameServer.Requests.Count(r => r.Key == "/appli/bbs/getMessageList.json"));
+			Assert.Equal("2002", LastCall("bbs/getMessageList")["target_cd"]);
+			game.Tap("OpenSelectDialogButton");
+			game.Tap("MyBoardButton");
+			Assert.Null(game.Active<UIPageMessageDialog_SelectTarget>());
+			Assert.Equal(new[] { "0", "3" }, new[] { "bbs_type", "request_div" }.Select(k => LastCall("bbs/getMessageList")[k]));
+			Assert.NotNull(game.Active<Transform>("myMessageBoxTabView"));
+			game.Tap("LobiButton");
+			Assert.Contains("CommunityBridge: open the official community", game.Log);
+			game.Tap("CloseButton");
+			Assert.Null(game.Active<UIPageMessageDialog_MessageView>());
+		}
+	}
+
+	[Fact]
 	public void OtherBoardOrdersByFavouritesAndOwnUserBoardShowsTheOwnTabs()
 	{
 		using (var game = Start())
@@ -88,6 +108,9 @@ public class MessageBoardTests
 			Assert.Equal("1", LastCall("bbs/getMessageList")["order_div"]);
 			Assert.Equal("2", LastCall("bbs/getMessageList")["request_div"]);
 			Assert.Equal(On, game.Active<UILabel>("tabLabel_OrderFovorite").color);
+			game.Tap("OtherByLatestButton");
+			Assert.Equal("0", LastCall("bbs/getMessageList")["order_div"]);
+			Assert.Equal(On, game.Active<UILabel>("tabLabel_OrderLatest").color);
 		}
 		using (var game = Start("{\"MessageTargetInfo\":{\"TargetCodeDiv\":1,\"TargetCode\":1001,\"TargetName\":\"ミナト\"}}"))
 		{
@@ -113,7 +136,7 @@ public class MessageBoardTests
 	}
 
 	[Fact]
-	public void PostWithTwitterLinkedAlsoTweets()
+	public void PostToTheChosenBoardWithTwitterLinkedAlsoTweets()
 	{
 		TwitterConnector.Twitter.TokenHolder.AccessToken.IsEnable = true;
 		AccountManager.IsTwitterPostSetting = true;
@@ -122,11 +145,17 @@ public class MessageBoardTests
 			using (var game = Start())
 			{
 				game.Tap("WriteButton");
+				game.Tap("OpenSelectDialogButton");
+				game.Tap("MyBoardButton");
 				game.Input("messageInput", "よろしく");
 				game.Tap("PostButton");
-				Assert.Equal("よろしく", LastCall("bbs/sendMessage")["body"]);
-				Assert.Contains("Twitter.PostTweet status=よろしく", game.Log);
+				Assert.Equal(new Dictionary<string, string> { { "bbs_type", "1" }, { "target_cd", "1001" }, { "body", "よろしく" } }, LastCall("bbs/sendMessage"));
+				Assert.Contains("Twitter.PostTweet status=よろしく\n\n#ライバルアリーナ #カイの通信板", game.Log);
 				Assert.Equal("投稿完了", game.Label("titleLabel"));
+				game.Tap("btOk");
+				// The board reloads once the write page has closed.
+				Assert.Null(game.Active<UIPageMessageDialog_Write>());
+				Assert.Equal(2, GameServer.Requests.Count(r => r.Key == "/appli/bbs/getMessageList.json"));
 			}
 		}
 		finally
@@ -135,31 +164,43 @@ public class MessageBoardTests
 		}
 	}
 
-	[Theory]
-	[InlineData("", null)]
-	[InlineData("バカだな", "投稿失敗")]
-	public void TextIsCheckedBeforeAnyCall(string text, string dialogTitle)
+	[Fact]
+	public void TextIsCheckedBeforeAnyCall()
 	{
 		using (var game = Start())
 		{
 			game.Tap("WriteButton");
-			game.Input("messageInput", text);
-			Assert.Equal(text != "", game.Active<UIButton>("PostButton").isEnabled);
+			game.Input("messageInput", "a");
+			Assert.True(game.Active<UIButton>("PostButton").isEnabled);
+			game.Input("messageInput", "");
+			Assert.False(game.Active<UIButton>("PostButton").isEnabled);
+			game.Input("messageInput", "バカだな");
 			game.Tap("PostButton");
+			Assert.Equal("投稿失敗", game.Label("titleLabel"));
 			Assert.DoesNotContain(GameServer.Requests, r => r.Key == "/appli/bbs/sendMessage.json");
-			Assert.Equal(dialogTitle, game.Label("titleLabel"));
 		}
 	}
 
 	[Fact]
-	public void DetailFollowsReportsAndDeletes()
+	public void DetailFavouritesFollowsBlocksReportsOpensItsMenuAndDeletes()
 	{
 		using (var game = Start())
 		{
 			TapIn(game, Cell("昨日"), "cellButton");
+			game.Tap("MenuButton");
+			Assert.Equal(Vector3.one, game.Active<Transform>("menuRootWidget").localScale);
+			game.Tap("MenuButton");
+			Assert.Null(game.Active<Transform>("menuRootWidget"));
+			game.Tap("FavoriteButton");
+			Assert.Equal(new[] { "501", "1" }, new[] { "bbs_id", "favorite_flg" }.Select(k => LastCall("bbs/setFavorite")[k]));
 			game.Tap("FollowButton");
 			Assert.Equal("2002", LastCall("bbs/follow")["user_id"]);
 			Assert.False(game.Active<UIButton>("FollowButton").isEnabled);
+			game.Tap("BlockButton");
+			game.Tap("btRight");
+			Assert.Equal("2002", LastCall("bbs/block")["user_id"]);
+			Assert.Equal("カイさんをブロックしました", game.Label("messageLabel"));
+			game.Tap("btOk");
 			game.Tap("ReportButton");
 			game.Tap("btRight");
 			Assert.Equal("501", LastCall("bbs/report")["bbs_id"]);
@@ -175,7 +216,7 @@ public class MessageBoardTests
 	}
 
 	[Fact]
-	public void ReplayLinkWatchesTheBattleOrTellsItExpired()
+	public void ReplayLinkWatchesTheBattleOrTellsItExpiredOrUnknown()
 	{
 		using (var game = Start())
 		{
@@ -193,6 +234,12 @@ public class MessageBoardTests
 			TapIn(game, Cell("次は"), "cellButton");
 			game.Tap("messageLabel");
 			Assert.Equal("再生期限が切れています", game.Label("titleLabel"));
+		}
+		using (var game = Start(KAI_BOARD, data => TestGame.EditReply(data, "pvp/getBattleList", r => r["result"]["battleList"] = new JArray())))
+		{
+			TapIn(game, Cell("次は"), "cellButton");
+			game.Tap("messageLabel");
+			Assert.Equal("リプレイIDが見つかりませんでした", game.Label("titleLabel"));
 		}
 	}
 }
@@ -229,6 +276,9 @@ public class LibraryDetailTests
 			Assert.Equal("ウルフ", game.Label("targetLabel"));
 			Assert.Equal("4", GameServer.Requests.Last().Value["bbs_type"]);
 			Assert.Equal("30001", GameServer.Requests.Last().Value["target_cd"]);
+			game.Tap("CloseButton");
+			game.Tap("btnClose");
+			Assert.Null(game.Active<UIPageOther_LibraryDetail>());
 		}
 	}
 }

@@ -22,7 +22,25 @@ public class WebApiTests
 	}
 
 	[Fact]
-	public void FailedCallInAPagesInitAsksToRetryAtOnceAndYesFinishesTheOpenWithTheReply()
+	public void ServerErrorReachesErrorInfoWhoseDialogShowsItAndOkAsksForMyPage()
+	{
+		using (var game = new TestGame("RES_ID_UISCREENGYM", null, dir => TestGame.EditReply(dir, "gym/getDetail",
+			reply => reply["result"]["ErrorInfo"] = JObject.FromObject(new { errorCode = 3, errorTitle = "Closed", errorMessage = "The gym is closed." }))))
+		{
+			Assert.Equal("The gym is closed.", game.Label("messageLabel"));
+			Assert.Equal("Closed", game.Label("titleLabel"));
+			Assert.Null(game.Active<UIPageCommon_LoadSequence>());
+
+			game.Tap("btOk");
+			Assert.Null(game.Active<UIPageCommon_OkDialog>());
+			Assert.Contains("RES_ID_UISCREENMYPAGE is not in this code", game.Log);
+		}
+	}
+
+	[Theory]
+	[InlineData("btRight")]
+	[InlineData("btLeft")]
+	public void FailedCallInAPagesInitAsksToRetryAtOnceYesFinishesTheOpenNoLeavesItUnopened(string answer)
 	{
 		string data = null;
 		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir => File.Move(Path.Combine(data = dir, "appli/pvp/getFreeBattleInfo.json"), Path.Combine(dir, "info.json"))))
@@ -32,9 +50,9 @@ public class WebApiTests
 			Assert.False(game.Active<UIPageFreeBattle_Top>().IsInitComplete);
 
 			File.Move(Path.Combine(data, "info.json"), Path.Combine(data, "appli/pvp/getFreeBattleInfo.json"));
-			game.Tap("btRight");
-			Assert.Equal(2, GameServer.Requests.Count);
-			Assert.Equal("2/5", game.Label("getItemCountLabel"));
+			game.Tap(answer);
+			Assert.Equal(answer == "btRight" ? 2 : 1, GameServer.Requests.Count);
+			Assert.Equal(answer == "btRight", game.Active<UIPageFreeBattle_Top>().IsInitComplete);
 			Assert.Null(game.Active<UIPageCommon_YesNoDialog>());
 			Assert.Null(game.Active<UIPageCommon_LoadSequence>());
 		}

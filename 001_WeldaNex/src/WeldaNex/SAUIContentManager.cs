@@ -15,9 +15,8 @@ namespace WeldaNex
 	public class SAUIContentManager : SAUIContentBase
 	{
 		private readonly List<SAUIContentBase> _pages = new List<SAUIContentBase>();
-		private readonly Queue<IEnumerator> _requests = new Queue<IEnumerator>();
-		private readonly Queue<IEnumerator> _overFrameRequests = new Queue<IEnumerator>();
-		private readonly HashSet<Queue<IEnumerator>> _running = new HashSet<Queue<IEnumerator>>();
+		private readonly SARequestQueue _requests = new SARequestQueue();
+		private readonly SARequestQueue _overFrameRequests = new SARequestQueue();
 		private readonly HashSet<SAUIContentBase> _overlays = new HashSet<SAUIContentBase>();
 		private readonly HashSet<SAUIContentBase> _overFrames = new HashSet<SAUIContentBase>();
 
@@ -25,7 +24,7 @@ namespace WeldaNex
 
 		public bool IsStateIdle
 		{
-			get { return _running.Count == 0; }
+			get { return !_requests.IsBusy && !_overFrameRequests.IsBusy; }
 		}
 
 		/// <summary>The top page, or this manager when no page is open.</summary>
@@ -37,7 +36,7 @@ namespace WeldaNex
 		/// <summary>An over-frame page is on top or on its way: a back then goes on the over-frame queue.</summary>
 		private bool IsOverFrameOnTop
 		{
-			get { return _overFrames.Contains(Current) || _running.Contains(_overFrameRequests); }
+			get { return _overFrames.Contains(Current) || _overFrameRequests.IsBusy; }
 		}
 
 		public virtual bool IsCurrent(SAUIContentBase content)
@@ -114,25 +113,7 @@ namespace WeldaNex
 
 		private void Request(IEnumerator request, bool isOverFrame)
 		{
-			Queue<IEnumerator> requests = isOverFrame ? _overFrameRequests : _requests;
-			requests.Enqueue(request);
-			if (_running.Add(requests))
-			{
-				StartCoroutine(RunRequests(requests));
-			}
-		}
-
-		private IEnumerator RunRequests(Queue<IEnumerator> requests)
-		{
-			while (requests.Count > 0)
-			{
-				while (requests == _requests && _running.Contains(_overFrameRequests))
-				{
-					yield return null;
-				}
-				yield return requests.Dequeue();
-			}
-			_running.Remove(requests);
+			if (isOverFrame) _overFrameRequests.Request(this, request); else _requests.Request(this, request, _overFrameRequests);
 		}
 
 		private IEnumerator Open(string resID, GameObject prefab, SenderBase sender, bool isOverlay, bool isOverFrame)

@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace WeldaNex
@@ -10,8 +9,7 @@ namespace WeldaNex
 	/// </summary>
 	public class SAUISystemManager : SAManagerBase<SAUISystemManager>
 	{
-		private readonly Queue<IEnumerator> _requests = new Queue<IEnumerator>();
-		private bool _isBusy;
+		private readonly SARequestQueue _requests = new SARequestQueue();
 
 		public string CurrentSceneName { get; private set; }
 
@@ -19,37 +17,18 @@ namespace WeldaNex
 
 		public bool IsStateIdle
 		{
-			get { return !_isBusy && _requests.Count == 0; }
+			get { return !_requests.IsBusy; }
 		}
 
 		public static void setScreenChange(string resID, SAUIContentBase.SenderBase sender = null)
 		{
-			Instance.Request(ChangeScreen(resID, sender));
+			Instance._requests.Request(Instance, ChangeScreen(resID, sender));
 		}
 
 		/// <summary>Changes to the screen with pageTarget as the page it opens.</summary>
 		public static void setScreenChange(string resID, string pageTarget)
 		{
-			Instance.Request(ChangeScreen(resID, null, pageTarget));
-		}
-
-		private void Request(IEnumerator request)
-		{
-			_requests.Enqueue(request);
-			if (!_isBusy)
-			{
-				StartCoroutine(RunRequests());
-			}
-		}
-
-		private IEnumerator RunRequests()
-		{
-			_isBusy = true;
-			while (_requests.Count > 0)
-			{
-				yield return _requests.Dequeue();
-			}
-			_isBusy = false;
+			Instance._requests.Request(Instance, ChangeScreen(resID, null, pageTarget));
 		}
 
 		private static IEnumerator ChangeScreen(string resID, SAUIContentBase.SenderBase sender, string pageTarget = null)

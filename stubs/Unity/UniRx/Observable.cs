@@ -62,11 +62,12 @@ namespace UniRx
 			});
 		}
 
-		// A coroutine yields this to wait until the observable completes or fails.
+		// A coroutine yields this to wait until the observable completes. A failed one never completes, so the code
+		// after the wait, which reads what it delivered, does not run.
 		public static IEnumerator ToAwaitableEnumerator<T>(this IObservable<T> source)
 		{
 			bool done = false;
-			using(source.Subscribe(_ => { }, _ => done = true, () => done = true))
+			using(source.Subscribe(_ => { }, _ => { }, () => done = true))
 			{
 				while(!done) yield return null;
 			}
