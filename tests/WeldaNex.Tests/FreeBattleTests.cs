@@ -111,7 +111,7 @@ public class FreeBattleTests
 			game.Tap("character1");
 			game.Tap("DeckIcon");
 			game.Tap("DeckIcon");
-			Assert.Equal("デッキ1/1", game.Label("deckLabel"));
+			Assert.Equal("デッキ1", game.Label("deckLabel"));
 			game.Tap("btCheckDeck");
 			Assert.Equal("50110002", Last("unit/getDeckInfo")["deck_group_code"]);
 			Assert.Equal("コスト 9/20", game.Label("costLabel"));

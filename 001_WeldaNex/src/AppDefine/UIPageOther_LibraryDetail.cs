@@ -88,12 +88,12 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
             }
         }
 
-        // When the target is first in the list, both neighbours show the target itself; when it is
+        // When the target is first in the list, the previous slot wraps to the last entry; when it is
         // last, the following slot wraps to the first entry.
         if(_previousLibInfo == null)
         {
-            _previousLibInfo = _currentLibInfo;
-            _followingLibInfo = _currentLibInfo;
+            _previousLibInfo = _sender.LibList[_sender.LibList.Count - 1];
+            _followingLibInfo = _followingLibInfo ?? _currentLibInfo;
         }
         else if(_followingLibInfo == null) {
             _followingLibInfo = _sender.LibList[0];
@@ -155,8 +155,8 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
 
         if(_previousLibInfo == null)
         {
-            _previousLibInfo = _currentLibInfo;
-            _followingLibInfo = _currentLibInfo;
+            _previousLibInfo = _sender.LibList[_sender.LibList.Count - 1];
+            _followingLibInfo = _followingLibInfo ?? _currentLibInfo;
         }
         else if(_followingLibInfo == null) {
             _followingLibInfo = _sender.LibList[0];
