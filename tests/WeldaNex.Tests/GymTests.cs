@@ -47,9 +47,9 @@ public class GymTests
 			Assert.Equal("1", game.Label("labelNewMemberCnt"));
 			Assert.NotNull(game.Active<UIButton>("btNameChange"));
 			Assert.NotNull(game.Active<UIButton>("btShare"));
-			Assert.Equal("解 散", Cell("Hayato").transform.Find("gymButtonLabel").GetComponent<UILabel>().text);
-			Assert.Equal("解 除", Cell("Mio").transform.Find("gymButtonLabel").GetComponent<UILabel>().text);
-			Assert.Equal("入門判定", Cell("Ren").transform.Find("gymButtonLabel").GetComponent<UILabel>().text);
+			Assert.Equal("解 散", Cell("Hayato").transform.Find("gymButton/gymButtonLabel").GetComponent<UILabel>().text);
+			Assert.Equal("解 除", Cell("Mio").transform.Find("gymButton/gymButtonLabel").GetComponent<UILabel>().text);
+			Assert.Equal("入門判定", Cell("Ren").transform.Find("gymButton/gymButtonLabel").GetComponent<UILabel>().text);
 			Assert.True(GymButton("Ren").isEnabled);
 		}
 	}
@@ -201,6 +201,7 @@ public class GymTests
 			Assert.Equal(new Dictionary<string, string> { { "gym_id", "34" }, { "user_id", "1001" }, { "status", "3" } }, LastCall("discipleUpdate"));
 			game.Tap("btOk");
 			Assert.Equal("未所属", game.Label("gymName"));
+			Assert.Null(game.Active<UIButton>("btApplication"));
 
 			game.Input("nameInput", "Dojo Hikari");
 			game.Tap("btEstablishment");
@@ -280,6 +281,8 @@ public class GymTests
 		{
 			Assert.Equal("Beginners welcome. Ranked battles on weekends.", game.Label("gymInfoLabel"));
 			Assert.Equal("取り下げる", game.Label("labelApplication"));
+			game.Tap("btApplication");
+			game.Tap("btOk");
 			game.Input("idInput", "34");
 			game.Tap("btSearch");
 			Assert.Equal("このジムの入門枠は一杯です", game.Label("labelDetail"));

@@ -138,6 +138,7 @@ public class MainGameTests
 		using (var game = Start())
 		{
 			game.Tap("btDebug");
+			game.Tap("btChange");
 			game.Tap("btUnitP0");
 			MGChrParam leon = MGManager.BattleInfo.FieldPlayers[0];
 			game.Tap("btError_Sleep");
@@ -151,6 +152,7 @@ public class MainGameTests
 			game.Tap("btKill");
 			Assert.True(leon.IsDead);
 			Assert.Equal(new[] { "Mira", "Gald", "Tia", null }, Enumerable.Range(0, 4).Select(i => game.Active<MGDebug_UnitCell>("btUnitP" + i)?.Param.ITEM_NAME));
+			game.Tap("btBack");
 			game.Tap("btBack");
 			Assert.Equal("Mira HP65/65 CP0 / Gald HP85/85 CP0 / Tia HP50/50 CP0", game.Label("playerLabel"));
 			Assert.Equal("", game.Label("playerReserveLabel"));

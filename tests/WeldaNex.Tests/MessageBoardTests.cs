@@ -45,6 +45,7 @@ public class MessageBoardTests
 			Assert.Equal(3, EngineLoop.RootObjects.SelectMany(r => r.GetComponentsInChildren<UIObject_MessageCell>()).Count());
 			TapIn(game, Cell("昨日"), "cellButton");
 			Assert.Equal("昨日の試合すごかった！", game.Label("messageLabel"));
+			game.Tap("MenuButton");
 			Assert.True(game.Active<UIButton>("FollowButton").isEnabled);
 			Assert.False(game.Active<UIButton>("DeleteButton").isEnabled);
 			game.Tap("ReplyButton");
@@ -193,6 +194,7 @@ public class MessageBoardTests
 			Assert.Null(game.Active<Transform>("menuRootWidget"));
 			game.Tap("FavoriteButton");
 			Assert.Equal(new[] { "501", "1" }, new[] { "bbs_id", "favorite_flg" }.Select(k => LastCall("bbs/setFavorite")[k]));
+			game.Tap("MenuButton");
 			game.Tap("FollowButton");
 			Assert.Equal("2002", LastCall("bbs/follow")["user_id"]);
 			Assert.False(game.Active<UIButton>("FollowButton").isEnabled);
@@ -209,6 +211,7 @@ public class MessageBoardTests
 			Assert.False(game.Active<UIButton>("ReportButton").isEnabled);
 			game.Tap("CloseButton");
 			TapIn(game, Cell("ありがとう"), "cellButton");
+			game.Tap("MenuButton");
 			game.Tap("DeleteButton");
 			Assert.Equal("502", LastCall("bbs/deleteMessage")["bbs_id"]);
 			Assert.Null(game.Active<UIPageMessageDialog_ShowDetail>());

@@ -57,7 +57,7 @@ namespace UnityEngine
 	public class AudioClip : Object { }
 
 	// Builds GameObjects from the catalogue: components, plain child buttons, serialized reference fields
-	// filled with children named after the field, list counts, plain values and components (and inactive start) of named children.
+	// filled with children named after the field, list counts, plain values, components (and inactive start) of named children, and children nested in groups.
 	internal static class Prefabs
 	{
 		static string loadedFrom;
@@ -116,6 +116,8 @@ namespace UnityEngine
 					if (o?["active"] != null) child.SetActive((bool)o["active"]);
 				}
 				foreach (var v in (JObject)e?["values"] ?? new JObject()) SetValue(go, v.Key, v.Value);
+				// "parents": {"child": "group"}: a direct child (by its final name) moved inside another child ("a/b" for a path), as a group holds its widgets.
+				foreach (var p in (JObject)e?["parents"] ?? new JObject()) go.transform.Find(p.Key).SetParent(go.transform.Find((string)p.Value), false);
 				return go;
 			}
 			finally { EngineLoop.building = was; }
