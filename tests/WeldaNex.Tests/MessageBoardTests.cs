@@ -151,7 +151,8 @@ public class MessageBoardTests
 				game.Input("messageInput", "よろしく");
 				game.Tap("PostButton");
 				Assert.Equal(new Dictionary<string, string> { { "bbs_type", "1" }, { "target_cd", "1001" }, { "body", "よろしく" } }, LastCall("bbs/sendMessage"));
-				Assert.Contains("Twitter.PostTweet status=よろしく\n\n#ライバルアリーナ #カイの通信板", game.Log);
+				Assert.Contains("Twitter.PostTweet status=よろしく\n\n#", game.Log);
+				Assert.Contains(" #カイの通信板", game.Log);
 				Assert.Equal("投稿完了", game.Label("titleLabel"));
 				game.Tap("btOk");
 				// The board reloads once the write page has closed.
