@@ -47,8 +47,15 @@ static class Program
 	// The most recently created active component T on an object named NAME; with N > 0 the N-th of them as "show" lists them.
 	static T Active<T>(string name, int n = 0) where T : Component
 	{
-		var all = EngineLoop.RootObjects.SelectMany(r => r.GetComponentsInChildren<T>()).Where(c => c.name == name);
+		var all = EngineLoop.RootObjects.SelectMany(r => r.GetComponentsInChildren<T>()).Where(c => c.name == name && Shown(c.transform));
 		return n > 0 ? all.ElementAtOrDefault(n - 1) : all.OrderBy(c => c.GetInstanceID()).LastOrDefault();
+	}
+
+	// Not under a covered page (a disabled UIPanel), as "show" prints it.
+	static bool Shown(Transform t)
+	{
+		for (; t != null; t = t.parent) if (t.GetComponent<UIPanel>() is UIPanel p && !p.enabled) return false;
+		return true;
 	}
 
 	static void Show(Transform t, int depth)

@@ -274,8 +274,8 @@ public class LibraryDetailTests
 			Assert.Equal(new[] { "ドラゴン", "ゴーレム", "ウルフ" }, Slots());
 			game.Tap("btnLeft");
 			game.Tap("btnLeft");
-			// At the first entry the previous wraps to the last; at the last (above) the following wraps to the first.
-			Assert.Equal(new[] { "ゴーレム", "ウルフ", "ドラゴン" }, Slots());
+			// At the first entry the previous shows the entry itself; at the last (above) the following wraps to the first.
+			Assert.Equal(new[] { "ウルフ", "ウルフ", "ドラゴン" }, Slots());
 			game.Tap("btnBBS");
 			Assert.Equal("ウルフ", game.Label("targetLabel"));
 			Assert.Equal("4", GameServer.Requests.Last().Value["bbs_type"]);

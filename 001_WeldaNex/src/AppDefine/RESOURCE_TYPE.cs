@@ -7,8 +7,6 @@ namespace AppDefine
 	public enum RESOURCE_TYPE
 	{
 		BG_ARENA_BATTLE,
-		ITEM_ICON,
-		UNIT_FULL,
 		UNIT_DETAIL,
 	}
 }

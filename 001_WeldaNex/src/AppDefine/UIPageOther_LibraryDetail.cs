@@ -88,11 +88,11 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
             }
         }
 
-        // When the target is first in the list, the previous slot wraps to the last entry; when it is
-        // last, the following slot wraps to the first entry.
+        // When the target is first in the list, the previous slot shows the target itself and the
+        // following one its next entry; when it is last, the following slot wraps to the first entry.
         if(_previousLibInfo == null)
         {
-            _previousLibInfo = _sender.LibList[_sender.LibList.Count - 1];
+            _previousLibInfo = _currentLibInfo;
             _followingLibInfo = _followingLibInfo ?? _currentLibInfo;
         }
         else if(_followingLibInfo == null) {
@@ -155,7 +155,7 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
 
         if(_previousLibInfo == null)
         {
-            _previousLibInfo = _sender.LibList[_sender.LibList.Count - 1];
+            _previousLibInfo = _currentLibInfo;
             _followingLibInfo = _followingLibInfo ?? _currentLibInfo;
         }
         else if(_followingLibInfo == null) {
@@ -244,7 +244,8 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
             }
             panel.gameObject.transform.localPosition = _panelList[panel];
         }
-        // Each panel is back in its home slot; the centred entry becomes the target.
+        // Each panel is then put back in its home slot (the panels are refilled, so the wrap above
+        // leaves no trace); the centred entry becomes the target.
         setTarget(getTargetPanel(_currentPanelNumber).LibInfo.ITEM_CODE);
     }
     

@@ -1,5 +1,3 @@
-using System;
-
 namespace WeldaNex
 {
 	/// <summary>
@@ -9,7 +7,6 @@ namespace WeldaNex
 	{
 		public enum EaseType
 		{
-			easeInOutCubic,
 			easeInOutBack,
 		}
 
@@ -20,21 +17,15 @@ namespace WeldaNex
 
 		static float Ease(EaseType easeType, float t)
 		{
-			switch (easeType)
+			// easeInOutBack: overshoots a little at both ends.
+			const float s = 1.70158f * 1.525f;
+			float u = t * 2f;
+			if (u < 1f)
 			{
-			case EaseType.easeInOutCubic:
-				return t < 0.5f ? 4f * t * t * t : 1f - (float)Math.Pow(2f - 2f * t, 3) / 2f;
-			default:
-				// easeInOutBack: overshoots a little at both ends.
-				const float s = 1.70158f * 1.525f;
-				float u = t * 2f;
-				if (u < 1f)
-				{
-					return u * u * ((s + 1f) * u - s) / 2f;
-				}
-				u -= 2f;
-				return (u * u * ((s + 1f) * u + s) + 2f) / 2f;
+				return u * u * ((s + 1f) * u - s) / 2f;
 			}
+			u -= 2f;
+			return (u * u * ((s + 1f) * u + s) + 2f) / 2f;
 		}
 	}
 }

@@ -5,11 +5,11 @@ public class EventDelegate
 {
 	public delegate void Callback();
 
-	Callback mCallback;
+	Callback _callback;
 
 	public EventDelegate(Callback call)
 	{
-		mCallback = call;
+		_callback = call;
 	}
 
 	public static void Add(List<EventDelegate> list, Callback callback)
@@ -22,7 +22,7 @@ public class EventDelegate
 		// Runs over a copy, so a callback may change the list it is run from.
 		foreach (EventDelegate del in list.ToArray())
 		{
-			del.mCallback();
+			del._callback();
 		}
 	}
 }

@@ -6,7 +6,7 @@ public class TweenAlpha : MonoBehaviour
 {
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 
-	int mPlayFrame = -1;
+	int _playFrame = -1;
 
 	public void AddOnFinished(EventDelegate.Callback callback)
 	{
@@ -15,13 +15,13 @@ public class TweenAlpha : MonoBehaviour
 
 	public void Play(bool forward)
 	{
-		mPlayFrame = Time.frameCount;
+		_playFrame = Time.frameCount;
 	}
 
 	void Update()
 	{
-		if (mPlayFrame < 0 || Time.frameCount <= mPlayFrame) return;
-		mPlayFrame = -1;
+		if (_playFrame < 0 || Time.frameCount <= _playFrame) return;
+		_playFrame = -1;
 		EventDelegate.Execute(onFinished);
 	}
 }

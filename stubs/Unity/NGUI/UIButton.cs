@@ -9,15 +9,15 @@ public class UIButton : MonoBehaviour
 	public List<EventDelegate> onClick = new List<EventDelegate>();
 	public bool isEnabled = true;
 
-	string mNormalSprite;
+	string _normalSprite;
 
 	// The sprite shown in the normal state; the button's own UISprite shows it.
 	public string normalSprite
 	{
-		get { return mNormalSprite; }
+		get { return _normalSprite; }
 		set
 		{
-			mNormalSprite = value;
+			_normalSprite = value;
 			UISprite sprite = GetComponent<UISprite>();
 			if (sprite != null) sprite.spriteName = value;
 		}

@@ -27,17 +27,17 @@ public class UIGrid : MonoBehaviour
 
 public class UIScrollView : MonoBehaviour
 {
-	Vector3 mStartPosition;
+	Vector3 _startPosition;
 
 	void Awake()
 	{
-		mStartPosition = transform.localPosition;
+		_startPosition = transform.localPosition;
 	}
 
 	// Scrolls back to where the view started.
 	public void ResetPosition()
 	{
-		transform.localPosition = mStartPosition;
+		transform.localPosition = _startPosition;
 	}
 }
 

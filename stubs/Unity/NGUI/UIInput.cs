@@ -9,15 +9,15 @@ public class UIInput : MonoBehaviour
 
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
-	string mValue = "";
+	string _value = "";
 
 	public string value
 	{
-		get { return mValue; }
+		get { return _value; }
 		set
 		{
-			if (mValue == value) return;
-			mValue = value;
+			if (_value == value) return;
+			_value = value;
 			UIInput previous = current;
 			current = this;
 			EventDelegate.Execute(onChange);
@@ -30,15 +30,15 @@ public class UIToggle : MonoBehaviour
 {
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 
-	bool mValue;
+	bool _value;
 
 	public bool value
 	{
-		get { return mValue; }
+		get { return _value; }
 		set
 		{
-			if (mValue == value) return;
-			mValue = value;
+			if (_value == value) return;
+			_value = value;
 			EventDelegate.Execute(onChange);
 		}
 	}

@@ -3,12 +3,12 @@ using UnityEngine;
 
 public class UIRect : MonoBehaviour
 {
-	float mAlpha = 1f;
+	float _alpha = 1f;
 
 	public virtual float alpha
 	{
-		get { return mAlpha; }
-		set { mAlpha = value; }
+		get { return _alpha; }
+		set { _alpha = value; }
 	}
 
 	public GameObject cachedGameObject { get { return gameObject; } }

@@ -15,7 +15,7 @@ public class GoogleAnalyticsV4 : MonoBehaviour
 	public string bundleVersion;
 	public DebugMode logLevel;
 
-	string mUserID;
+	string _userID;
 
 	protected void Awake()
 	{
@@ -24,7 +24,7 @@ public class GoogleAnalyticsV4 : MonoBehaviour
 
 	public void SetUserIDOverride(string userID)
 	{
-		mUserID = userID;
+		_userID = userID;
 	}
 
 	public void StartSession()
@@ -60,17 +60,17 @@ public class GoogleAnalyticsV4 : MonoBehaviour
 	// This machine is neither Android nor iOS, so the "other" tracking code applies.
 	void Hit(string kind, string fields)
 	{
-		Debug.Log("GAv4 " + kind + " tid=" + otherTrackingCode + " uid=" + mUserID + " " + fields);
+		Debug.Log("GAv4 " + kind + " tid=" + otherTrackingCode + " uid=" + _userID + " " + fields);
 	}
 }
 
 public abstract class HitBuilder<T> where T : HitBuilder<T>
 {
-	readonly List<string> mFields = new List<string>();
+	readonly List<string> _fields = new List<string>();
 
 	protected T Set(string name, object value)
 	{
-		mFields.Add(name + "=" + System.Convert.ToString(value, CultureInfo.InvariantCulture));
+		_fields.Add(name + "=" + System.Convert.ToString(value, CultureInfo.InvariantCulture));
 		return (T)this;
 	}
 
@@ -81,7 +81,7 @@ public abstract class HitBuilder<T> where T : HitBuilder<T>
 
 	public override string ToString()
 	{
-		return string.Join(" ", mFields);
+		return string.Join(" ", _fields);
 	}
 }
 
