@@ -47,7 +47,7 @@ namespace UnityEngine
 			for (int i = 0, same = 0; i < maxFrames && same < 30; i++)
 			{
 				bool busy = WWW.inFlight > 0;
-				if (busy) Thread.Sleep(1);
+				if (busy) Thread.Sleep(10);
 				Step();
 				var now = Snapshot();
 				same = busy || now != last ? 0 : same + 1;
