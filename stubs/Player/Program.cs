@@ -16,7 +16,7 @@ static class Program
 		var type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).First(t => t.Name == start && typeof(Component).IsAssignableFrom(t));
 		new GameObject(start).AddComponent(type);
 		EngineLoop.RunUntilIdle();
-		for (string line; (line = Console.ReadLine()) != null; EngineLoop.RunUntilIdle())
+		for (string line; (line = Console.ReadLine()) != null; EngineLoop.RunUntilIdle(3000, false))
 		{
 			var p = line.Trim().Split(new[] { ' ' }, 3);
 			// As in the engine, a fault in what a command sets off is logged and the game goes on.

@@ -40,8 +40,9 @@ namespace UnityEngine
 
 		public static void RunFrames(int n) { for (int i = 0; i < n; i++) Step(); }
 
-		// Steps until no WWW is in flight and the active objects with their label texts have not changed for 30 frames.
-		public static void RunUntilIdle(int maxFrames = 3000)
+		// Steps until no WWW is in flight and the active objects (with their label texts, unless labels is false: a
+		// ticking countdown then does not keep it busy) have not changed for 30 frames.
+		public static void RunUntilIdle(int maxFrames = 3000, bool labels = true)
 		{
 			string last = null;
 			for (int i = 0, same = 0; i < maxFrames && same < 30; i++)
@@ -49,7 +50,7 @@ namespace UnityEngine
 				bool busy = WWW.inFlight > 0;
 				if (busy) Thread.Sleep(10);
 				Step();
-				var now = Snapshot();
+				var now = Snapshot(labels);
 				same = busy || now != last ? 0 : same + 1;
 				last = now;
 			}
@@ -66,7 +67,7 @@ namespace UnityEngine
 			Prefabs.Clear();
 		}
 
-		static string Snapshot()
+		static string Snapshot(bool labels)
 		{
 			var sb = new StringBuilder();
 			foreach (var r in roots.ToArray())
@@ -74,7 +75,7 @@ namespace UnityEngine
 				{
 					sb.Append(g.name).Append('|');
 					foreach (var c in g.components)
-						if (c is UILabel l) sb.Append(l.text).Append('|');
+						if (labels && c is UILabel l) sb.Append(l.text).Append('|');
 				}
 			return sb.ToString();
 		}
