@@ -135,6 +135,17 @@ namespace WeldaNex
 			yield return page.Open();
 		}
 
+		/// <summary>Closes every page, top first, resuming none (the screen is going).</summary>
+		internal IEnumerator CloseAll()
+		{
+			while (_pages.Count > 0)
+			{
+				SAUIContentBase page = Current;
+				yield return page.Close();
+				_pages.Remove(page);
+			}
+		}
+
 		internal IEnumerator Back(bool isAll)
 		{
 			do

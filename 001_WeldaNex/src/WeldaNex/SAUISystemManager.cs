@@ -42,7 +42,7 @@ namespace WeldaNex
 			SAUISystemManager mng = Instance;
 			if (mng.CurrentScreen != null)
 			{
-				yield return mng.CurrentScreen.Back(true);
+				yield return mng.CurrentScreen.CloseAll();
 				yield return mng.CurrentScreen.Close();
 			}
 			mng.CurrentSceneName = resID;
