@@ -3,7 +3,7 @@ public class API_pvp_getLocationPoolStatus : ApiParserBase
 	public class result
 	{
 		/// <summary>
-		/// 3: still waiting; any other value: a challenge has come in.
+		/// 3: a challenge has come in; any other value: still waiting.
 		/// </summary>
 		public int status;
 		public int battle_id;

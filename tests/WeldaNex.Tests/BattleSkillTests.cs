@@ -162,13 +162,15 @@ public class BattleSkillTests
 	}
 
 	[Fact]
-	public void Code0035DamagesByAttackAndAttributeAndKills()
+	public void Code0035DamagesByAttackAndAttributeAndKillsAndLogsNoDamageToAStonedTarget()
 	{
-		Start(new[] { Unit("A", atk: 30, attr: 2, cost: 10, effects: Eff(35, 50, target: ENEMY)) }, new[] { Unit("E", attr: 1), Unit("K", 1, hp: 5) });
+		Start(new[] { Unit("A", atk: 30, attr: 2, cost: 10, effects: Eff(35, 50, target: ENEMY)) }, new[] { Unit("E", attr: 1), Unit("K", 1, hp: 5), Unit("S", 2) });
+		E(2).AddStatusErrorClone(new StatusError0007.Entity(E(2), SkillUtility.getSkillEffectInfoFromApplidataDB(20007)));
 		Act(P(0));
-		Assert.Equal(93, E(0).HpNow);
+		Assert.Equal(new[] { 93, 100 }, new[] { E(0).HpNow, E(2).HpNow });
 		Assert.Contains("E:7:BLUE", Texts);
 		Assert.Contains("A>E:ダメージ(7)", Logs);
+		Assert.DoesNotContain(Logs, l => l.StartsWith("A>S:"));
 		Assert.True(E(1).IsDead);
 		Assert.False(E(1).Work.activeSelf);
 		Assert.Equal(0, P(0).ChargePoint);

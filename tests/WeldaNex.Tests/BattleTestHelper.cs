@@ -52,7 +52,7 @@ public static class Battle
 			foreach (var t in EngineLoop.RootObjects.SelectMany(r => r.GetComponentsInChildren<Transform>(true)))
 			{
 				var text = t.GetComponent<MGObject_TextBase>();
-				if (text != null && seen.Add(text)) Texts.Add(t.parent.name + ":" + text.Text + ":" + text.Color);
+				if (text != null && seen.Add(text)) Texts.Add(t.parent.name + ":" + t.GetComponent<UILabel>().text + ":" + text.Color);
 				if (t.name.StartsWith("RES_ID_EF") && seen.Add(t)) Effects.Add(t.parent.name + ":" + t.name);
 				var cutin = t.GetComponent<MGObject_AwakeCutin>();
 				if (cutin != null && cutin.Texture != null && seen.Add(cutin)) Effects.Add("cutin:" + cutin.Texture.name);

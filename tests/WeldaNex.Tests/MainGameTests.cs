@@ -18,9 +18,10 @@ public class MainGameTests
 		return new TestGame("RES_ID_UISCREENMAINGAME", null, editData);
 	}
 
+	/// <summary>What is drawn over each enemy.</summary>
 	static string[] Texts()
 	{
-		return EngineLoop.RootObjects.SelectMany(r => r.GetComponentsInChildren<MGObject_TextBase>()).Select(t => t.Text).ToArray();
+		return MGManager.BattleInfo.Enemies.SelectMany(e => e.Work.GetComponentsInChildren<MGObject_TextBase>()).Select(t => t.GetComponent<UILabel>().text).ToArray();
 	}
 
 	[Fact]

@@ -244,12 +244,15 @@ public class MGChrParam
 	#endregion
 
 	#region HP・チャージ
-	public void DamageHp(int damage, MGDef.ATTRIBUTE_IMPACT impact)
+	/// <summary>
+	/// ダメージを受けたら true
+	/// </summary>
+	public bool DamageHp(int damage, MGDef.ATTRIBUTE_IMPACT impact)
 	{
 		// 石化中はダメージを受けない
 		if (_isDead || MGManager.BattleInfo.IsNoDamage || IsStatusError(MGDef.SKILL.STATUSERROR_CODE.STONE))
 		{
-			return;
+			return false;
 		}
 		_hpNow = Math.Max(0, _hpNow - damage);
 		// ダメージで目が覚める
@@ -266,6 +269,7 @@ public class MGChrParam
 				MGManager.AddAction(new MGAction_CharacterEntry.Request(this));
 			}
 		}
+		return true;
 	}
 
 	public void RecoveryHp(int value)

@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// ユニットの上に出る文字（しばらくして消える）
+/// ユニットの上に出る文字（ラベルにその色で描く．しばらくして消える）
 /// </summary>
 public class MGObject_TextBase : MonoBehaviour
 {
@@ -14,8 +14,8 @@ public class MGObject_TextBase : MonoBehaviour
 	}
 
 	private const float LIFE_TIME = 1.5f;
+	private static readonly UnityEngine.Color[] LABEL_COLORS = { new UnityEngine.Color(1f, 1f, 1f), new UnityEngine.Color(1f, 0f, 0f), new UnityEngine.Color(0f, 0f, 1f) };
 
-	public string Text { get; private set; }
 	public TEXT_COLOR Color { get; private set; }
 
 	private float _lifeTime;
@@ -28,7 +28,9 @@ public class MGObject_TextBase : MonoBehaviour
 		GameObject gm = new GameObject("MGObject_TextBase");
 		gm.transform.parent = parent;
 		MGObject_TextBase work = gm.AddComponent<MGObject_TextBase>();
-		work.Text = text;
+		UILabel label = gm.AddComponent<UILabel>();
+		label.text = text;
+		label.color = LABEL_COLORS[(int)color];
 		work.Color = color;
 		work._lifeTime = lifeTime;
 		return work;

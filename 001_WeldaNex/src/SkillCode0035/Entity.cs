@@ -60,8 +60,9 @@ namespace SkillCode0035
 						damage /= 2;
 					}
 					MGActionBase.PlayAttributeSound( Owner, prm );
-					prm.DamageHp( damage, impact );
-					MGManager.LogManager.AddBattleLog( Owner, prm, string.Format( "ダメージ({0})", damage ), MGBattleLogManager.LOG_TYPE.DAMAGE );
+					if ( prm.DamageHp( damage, impact ) ) {
+						MGManager.LogManager.AddBattleLog( Owner, prm, string.Format( "ダメージ({0})", damage ), MGBattleLogManager.LOG_TYPE.DAMAGE );
+					}
 				}
 				yield return MGManager.WaitTime( 0.4f );
 			}
