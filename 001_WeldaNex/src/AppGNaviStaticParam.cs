@@ -2,7 +2,7 @@ using WeldaNex;
 
 /// <summary>
 /// What the global navigation shows for the current page: its draw mode and where its back
-/// button leads (the navigation bar itself is not in this code).
+/// button leads (the navigation bar's look is not in this code; its back is the phone's back key).
 /// </summary>
 public class AppGNaviStaticParam : SAManagerBase<AppGNaviStaticParam>
 {
@@ -22,12 +22,24 @@ public class AppGNaviStaticParam : SAManagerBase<AppGNaviStaticParam>
 		return SAUtility.waitConditionsCompleteObservable(() => true);
 	}
 
-	// The draw mode and the back button's target are for the navigation bar, which is not in this code.
-	public void SetDrawMode(DRAW_MODE mode) { }
+	private DRAW_MODE _drawMode;
+	private System.Action _backAction;
 
-	public void SetBackButton_BackPage() { }
+	// Each page's GNaviSetting sets these on open and on resume, so they are the shown page's.
+	public void SetDrawMode(DRAW_MODE mode) { _drawMode = mode; }
 
-	public void SetBackButton_ScreenMoveTarget(string screenResID) { }
+	public void SetBackButton_BackPage() { _backAction = () => SAUISystemManager.Instance.CurrentScreen.BackPage(); }
 
-	public void SetBackButton_PageMoveTarget(string pageResID, SAUIContentBase.SenderBase sender) { }
+	public void SetBackButton_ScreenMoveTarget(string screenResID) { _backAction = () => SAUISystemManager.setScreenChange(screenResID); }
+
+	public void SetBackButton_PageMoveTarget(string pageResID, SAUIContentBase.SenderBase sender) { _backAction = () => SAUISystemManager.Instance.CurrentScreen.PageOpen(pageResID, sender); }
+
+	/// <summary>The phone's back key does what the navigation bar's back does, unless the bar is hidden.</summary>
+	private void Update()
+	{
+		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape) && _drawMode != DRAW_MODE.HIDE && _backAction != null)
+		{
+			_backAction();
+		}
+	}
 }

@@ -34,10 +34,11 @@ static class Program
 						break;
 					// What is drawn: roots holding NGUI elements (not the managers), less what a disabled panel hides.
 					case "show": foreach (var r in EngineLoop.RootObjects) if (r.GetComponentsInChildren<UIRect>().Length + r.GetComponentsInChildren<UIButton>().Length > 0) Show(r.transform, 0); break;
+					case "back": Input.keyDown = KeyCode.Escape; break;
 					case "frames": EngineLoop.RunFrames(int.Parse(p[1])); break;
 					case "quit": return;
 					case "": break;
-					default: Console.WriteLine("commands: tap NAME [N] | input NAME TEXT | show | frames N | quit"); break;
+					default: Console.WriteLine("commands: tap NAME [N] | input NAME TEXT | show | back | frames N | quit"); break;
 				}
 			}
 			catch (Exception ex) { Debug.LogException(ex); }

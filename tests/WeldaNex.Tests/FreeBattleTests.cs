@@ -103,6 +103,33 @@ public class FreeBattleTests
 	}
 
 	[Fact]
+	public void BackKeyLeavesThePassphrasePageForTheTopAndTheTopForMyPage()
+	{
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE"))
+		{
+			game.Tap("PasswordMatchingButton");
+			game.Back();
+			Assert.Null(game.Active<UIPageFreeBattle_PasswordSetting>());
+			Assert.True(game.Screen.IsCurrent(game.Active<UIPageFreeBattle_Top>()));
+			Assert.DoesNotContain("RES_ID_UISCREENMYPAGE", game.Log);
+			game.Back();
+			Assert.Contains("RES_ID_UISCREENMYPAGE is not in this code", game.Log);
+		}
+	}
+
+	[Fact]
+	public void BackKeyDoesNothingWhereTheBarIsHidden()
+	{
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE"))
+		{
+			game.Tap("RandomMatchingButton");
+			game.Back();
+			Assert.True(game.Screen.IsCurrent(game.Active<UIPageCharacterSelect>()));
+			Assert.DoesNotContain("RES_ID_UISCREENMYPAGE", game.Log);
+		}
+	}
+
+	[Fact]
 	public void CharacterSelectChoosesAHeroCyclesAndViewsItsDeckThenSetsItAndOpensMatching()
 	{
 		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE"))

@@ -91,6 +91,13 @@ public sealed class TestGame : IDisposable
 		Run();
 	}
 
+	/// <summary>Presses the phone's back key for one frame.</summary>
+	public void Back()
+	{
+		UnityEngine.Input.keyDown = KeyCode.Escape;
+		Run();
+	}
+
 	public void Input(string input, string text)
 	{
 		Active<UIInput>(input).value = text;

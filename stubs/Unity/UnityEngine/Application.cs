@@ -1,4 +1,4 @@
-// Stand-in for Unity's Application, Debug (console), PlayerPrefs (JSON file) and Input.location (settings.json position).
+// Stand-in for Unity's Application, Debug (console), PlayerPrefs (JSON file) and Input: location (settings.json position), key presses.
 using System;
 using System.IO;
 using Newtonsoft.Json.Linq;
@@ -32,7 +32,12 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static LocationService location { get; internal set; } = new LocationService();
+		// The key pressed for the next frame (the Player's "back" presses Escape); the frame's end releases it.
+		public static KeyCode? keyDown;
+		public static bool GetKeyDown(KeyCode key) { return keyDown == key; }
 	}
+
+	public enum KeyCode { Escape }
 
 	public enum LocationServiceStatus { Stopped, Initializing, Running, Failed }
 

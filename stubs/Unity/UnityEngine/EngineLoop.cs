@@ -20,7 +20,7 @@ namespace UnityEngine
 
 		public static IEnumerable<GameObject> RootObjects { get { return roots.ToArray(); } }
 
-		// One frame: Start, Update, coroutines, LateUpdate, pending Destroy()s, then the clock advances.
+		// One frame: Start, Update, coroutines, LateUpdate, pending Destroy()s, then the keys are released and the clock advances.
 		public static void Step()
 		{
 			foreach (var b in Live())
@@ -34,6 +34,7 @@ namespace UnityEngine
 				toDestroy.RemoveAt(0);
 				DestroyNow(o);
 			}
+			Input.keyDown = null;
 			Time.time += Time.deltaTime;
 			Time.frameCount++;
 		}
