@@ -52,7 +52,7 @@ public class UIObjectLibraryDetail : AppCustomBehaviour
             .Subscribe(libInfo => {
 
                 // Each new entry replaces the previous subscription group so repeated assignments
-                // do not pile up; note the texture loads below are not added to it.
+                // do not pile up; the texture loads below are added to it, so a stale load is dropped.
                 if(disposable != null)
                 {
                     disposable.Dispose();
@@ -92,14 +92,14 @@ public class UIObjectLibraryDetail : AppCustomBehaviour
 					AppManager.GetFilePathToResourceID(AppDefine.RESOURCE_TYPE.UNIT_DETAIL,libInfo.FILE_PATH)).Subscribe(
 						(texture)=>{
 						this._mainTexture.mainTexture = texture;
-					});
+					}).AddTo(disposable);
 
                 SAResourceManager.LoadResourceAsObservable<Texture2D>(
                     "RES_ID_CREATURE_DETAILBG_0" + libInfo.RARE_RANK / 10).Subscribe(
                         (texture) =>
                         {
                             this._mainTextureBack.mainTexture = texture;
-                        });
+                        }).AddTo(disposable);
             });
     }
 }

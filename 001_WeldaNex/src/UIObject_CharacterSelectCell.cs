@@ -58,11 +58,10 @@ public class UIObject_CharacterSelectCell : WeldaNex.SACustomBehaviour
             _subLabel.text = subText;
         }
 
-        // charaファイル名
-        _loader.Get<WeldaNex.SAResourceManager.SpritePair>("RES_ID_I" + charaData.FILE_PATH + "_SELICON").SetSprite(_characterSprite);
-
         if (_charaData != null)
         {
+            // charaファイル名
+            _loader.Get<WeldaNex.SAResourceManager.SpritePair>("RES_ID_I" + charaData.FILE_PATH + "_SELICON").SetSprite(_characterSprite);
             FirstSelectDeck = charaData.MAIN_DECK_CODE;
         }
 

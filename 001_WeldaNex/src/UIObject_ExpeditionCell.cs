@@ -70,12 +70,16 @@ public class UIObject_ExpeditionCell : UIObject_MyPageMenuCellBase
             _subTextLabel.text = cellInfo.SUB_TEXT;
             SetDisabledButton(cellInfo.DISABLED_FLG > 0);
 
-            // Greying is only applied, never undone, so a tile that was disabled stays grey if
-            // later info enables it.
+            // Greying is undone (white, the plain tint) when later info enables the tile.
             if(CellInfo.DISABLED_FLG > 0)
             {
                 _centerSprite.color = COL_DISNABLE;
                 _targetMark.color = COL_DISNABLE;
+            }
+            else
+            {
+                _centerSprite.color = Color.white;
+                _targetMark.color = Color.white;
             }
 
             if (!SAUtility.IsNullOrEmpty(cellInfo.BACKGROUND_FILE_PATH))

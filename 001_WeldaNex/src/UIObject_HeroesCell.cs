@@ -56,11 +56,14 @@ public class UIObject_HeroesCell : UIObject_MyPageMenuCellBase
             _subTextLabel.text = cellInfo.SUB_TEXT;
             SetDisabledButton(cellInfo.DISABLED_FLG > 0);
 
-            // Only sets the grey colour; enabling the tile later does not restore the original
-            // colour.
+            // Enabling the tile later restores the plain (white) tint.
             if (CellInfo.DISABLED_FLG > 0)
             {
                 _centerSprite.color = COL_DISNABLE;
+            }
+            else
+            {
+                _centerSprite.color = Color.white;
             }
 
             if (!SAUtility.IsNullOrEmpty(cellInfo.BACKGROUND_FILE_PATH))

@@ -63,11 +63,16 @@ public class UIObject_IntrasquadGameCell : UIObject_MyPageMenuCellBase
             _itemLabel.gameObject.SetActive(!isDMM);
             _itemSprite.gameObject.SetActive(!isDMM);
 
-            // The grey colour is never reset if later cell info enables the tile.
+            // The grey colour is reset to the plain (white) tint if later cell info enables the tile.
             if (CellInfo.DISABLED_FLG > 0)
             {
                 _itemSprite.color = COL_DISNABLE;
                 _itemLabel.color = COL_DISNABLE;
+            }
+            else
+            {
+                _itemSprite.color = Color.white;
+                _itemLabel.color = Color.white;
             }
 
             // The daily content object is optional in the prefab, hence the null check.
@@ -77,12 +82,12 @@ public class UIObject_IntrasquadGameCell : UIObject_MyPageMenuCellBase
                 _dailyContentObj.SetActive(cellInfo.nearbyBattleRewardItemCode > 0 && cellInfo.maxNearbyBattleReward > 0);
                 if(cellInfo.nearbyBattleRewardItemCode > 0)
                 {
-                    // This load is tied to the sprite, not to disposable, so loads from earlier
-                    // cell info can still finish and set the icon.
+                    // This load is added to disposable, so a load from earlier cell info cannot
+                    // finish later and set the icon.
                     SAResourceManager.LoadSpritePairAsObservable("RES_ID_I" + cellInfo.nearbyBattleRewardItemCode + "_ICON", false).Subscribe(spritePair =>
                     {
                         spritePair.SetSprite(_dailyContentItem);
-                    }).AddTo(_dailyContentItem);
+                    }).AddTo(disposable);
                 }
                 if (cellInfo.maxNearbyBattleReward > 0) _dailyContentLabel.text = cellInfo.currentNearbyBattleReward + "/" + cellInfo.maxNearbyBattleReward;
             }

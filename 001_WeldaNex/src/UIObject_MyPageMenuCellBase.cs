@@ -140,9 +140,9 @@ public abstract class UIObject_MyPageMenuCellBase : SACustomBehaviour
     public void StopMaskEffect()
     {
         if (_maskEffectObject == null) return;
-        // _maskEffectObject is not cleared here, so PlayMaskEffect returns early until Unity
-        // treats the destroyed object as null.
+        // _maskEffectObject is cleared here, so PlayMaskEffect can start a new effect at once.
         Destroy(_maskEffectObject);
+        _maskEffectObject = null;
     }
 
     public void SetDisabledButton(bool flg)
@@ -151,8 +151,7 @@ public abstract class UIObject_MyPageMenuCellBase : SACustomBehaviour
 
         var button = GetComponent<UIButton>();
         button.isEnabled = !flg;
-        // Passing false enables the button and hides the lock but leaves the grey colours in
-        // place.
+        // Passing false enables the button, hides the lock and restores the plain (white) tint.
         if (flg)
         {
             BackgroundSprite.color = COL_DISNABLE;
@@ -162,6 +161,15 @@ public abstract class UIObject_MyPageMenuCellBase : SACustomBehaviour
                 _subTextLabel.color = COL_DISNABLE;
             }
 
+        }
+        else
+        {
+            BackgroundSprite.color = Color.white;
+            FrameSprite.color = Color.white;
+            if (_subTextLabel != null)
+            {
+                _subTextLabel.color = Color.white;
+            }
         }
     }
 }

@@ -623,11 +623,10 @@ public class UIPageCharacterSelect : UIPageAppBase
                 {
                     SAAudioManager.Play("RES_ID_SE_UI_Button_Main", false, 2.0f);
 
-                    CharacterSelect(true);
-                    // CharacterSelect runs before the cell is cleared so the effect moves to the
-                    // random cell; CharacterSelect itself still reads _currentCell, so this order
-                    // decides what it shows.
+                    // The cell is cleared first: CharacterSelect reads _currentCell, and the random
+                    // view shows no hero's data.
                     _currentCell = null;
+                    CharacterSelect(true);
 
                     _btCheckDeck.isEnabled = false;
                 }

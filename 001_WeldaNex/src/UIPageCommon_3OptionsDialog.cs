@@ -91,6 +91,10 @@ public class UIPageCommon_3OptionsDialog : UIAnimatorPageAppBase {
 		{
 			_leftLabel.text = sender._leftText;
 		}
+		if(sender._cancelText != string.Empty)
+		{
+			_cancelLabel.text = sender._cancelText;
+		}
 		yield return 0;
 	}
 	

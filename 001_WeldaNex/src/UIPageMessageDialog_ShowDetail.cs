@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UniRx;
 using UnityEngine;
@@ -142,8 +143,8 @@ public class UIPageMessageDialog_ShowDetail : UIAnimatorPageAppBase
 
 		// Each match, e.g. "[Replay ID : 123]", becomes "[url=123][u][00FFFF][Replay ID :
 		// 123][-][/u][/url]", an underlined cyan NGUI link whose url is the digits alone.
-		// String.Replace swaps every copy, so a repeated ID is wrapped again on its next match.
-		foreach (Match matched in matchedObjects)
+		// String.Replace swaps every copy, so each distinct tag is wrapped once.
+		foreach (string matched in matchedObjects.Cast<Match>().Select(m => m.Value).Distinct())
 		{
 			messageContent = messageContent.Replace(matched.ToString(), "[url=" + replayID.Match(matched.ToString()).ToString() + "][u][00FFFF]" + matched.ToString() + "[-][/u][/url]");
 		}
