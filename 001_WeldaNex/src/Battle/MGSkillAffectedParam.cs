@@ -26,4 +26,5 @@ public class MGSkillAffectedParam
 	public Param SpdPlus { get; } = new Param();
 	public Param ChangeAtkCount { get; } = new Param();
 	public API_common.skillTargetInfo CHANGE_TARGET_FILTER { get; set; }
+	public MGDef.MOVE_TYPE CHANGE_MOVE_TYPE { get; set; }
 }

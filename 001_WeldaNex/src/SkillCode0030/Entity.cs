@@ -11,8 +11,7 @@ namespace SkillCode0030
 	}
 
 	/// <summary>
-	/// Lasting effect that only stores a move type. The attached clone carries that type on the
-	/// target.
+	/// Lasting effect that stores a move type. The attached clone sets that type on the target.
 	/// </summary>
 	public class Entity : Skill.EntityBase
 	{
@@ -74,5 +73,12 @@ namespace SkillCode0030
 			}
 			yield return MGManager.WaitTime( 0.4f );
 		}
+
+		#region "効果付与後のキャラ・クエストパラメタに影響を与えるアクション"
+		public override void AffectParam( MGSkillAffectedParam param )
+		{
+			param.CHANGE_MOVE_TYPE = _moveType;
+		}
+		#endregion
 	}
 }
