@@ -84,6 +84,7 @@ public class UIPageMainGame_HuntDialog : UIAnimatorPageAppBase
 			{
 				_currentItem = itemObjList[0];
 			}
+			_itemIndex = itemObjList.IndexOf(_currentItem);
 
 			_center.CenterOn(_currentItem.gameObject.transform);
 
@@ -200,6 +201,8 @@ public class UIPageMainGame_HuntDialog : UIAnimatorPageAppBase
 			itemObjList.Remove(item);
 			Destroy(item.gameObject);
 		}
+		// 矢印の位置が減ったリストの外に出ないようにする
+		_itemIndex = Math.Max(0, Math.Min(_itemIndex, itemObjList.Count - 1));
 
 		_grid.repositionNow = true;
 	}

@@ -180,6 +180,7 @@ public class MainGameTests
 
 			MGManager.BattleInfo.SetMaxChage(false);
 			Battle.Run();
+			Assert.True(MGManager.MasteryManager.CountDic.ContainsKey(MGDef.MASTERY_DIV.AWAKE));
 			game.Run();
 			icons = game.Active<UIPageMainGame_BattleLog>().GetComponentsInChildren<MGObject_UIBattleLogIcon>();
 			Assert.Equal(MGManager.LogManager.BattleLogList.Count, icons.Length);
@@ -188,7 +189,7 @@ public class MainGameTests
 	}
 
 	[Fact]
-	public void HuntListsItemsInStockChoosesWithTheArrowsDropsUsedUpItemsAndCancels()
+	public void HuntListsItemsInStockChoosesWithTheArrowsFromTheKeptItemDropsUsedUpItemsAndCancels()
 	{
 		using (var game = Start(null, dir => TestGame.EditReply(dir, "battle/getBattleInfo", reply => reply["result"]["captureItemInfo"] = JArray.FromObject(new[] {
 			new { ITEM_CODE = 40001, COUNT = 2, ITEM_EASE_CAUGHT = 30 }, new { ITEM_CODE = 40002, COUNT = 0, ITEM_EASE_CAUGHT = 90 }, new { ITEM_CODE = 40003, COUNT = 1, ITEM_EASE_CAUGHT = 50 } }))))
@@ -202,11 +203,21 @@ public class MainGameTests
 			game.Tap("btAllowRight");
 			Assert.Equal(40003, MGManager.TurnInputData.HuntItemID);
 			Assert.Equal(new[] { "50%", "50%" }, Texts());
+			// Reopened on the kept item, the arrows step from it.
+			game.Tap("btCancel");
+			game.Tap("btHunt");
+			dialog = game.Active<UIPageMainGame_HuntDialog>();
+			Assert.Equal(40003, MGManager.TurnInputData.HuntItemID);
+			game.Tap("btAllowRight");
+			Assert.Equal(40001, MGManager.TurnInputData.HuntItemID);
+			game.Tap("btAllowLeft");
 
 			MGManager.BattleData.BattleInfo.captureItemInfo[0].COUNT = 0;
 			dialog.UpdateItemList();
 			game.Run();
 			Assert.Equal(new[] { 40003 }, items());
+			game.Tap("btAllowRight");
+			Assert.Equal(40003, MGManager.TurnInputData.HuntItemID);
 
 			game.Tap("btCancel");
 			Assert.Null(game.Active<UIPageMainGame_HuntDialog>());
