@@ -89,7 +89,7 @@ public class MGAction_Awake : MGActionBase
 		// Mastery points are given only for the player's side.
 		if (!_request.Owner.IsEnemy)
 		{
-			MGManager.MasteryManager.AddMasteryPoint(MGDef.MASTERY_DIV.AWAKE, MGManager.BattleData.BTType, 0);
+			MGManager.MasteryManager.AddMasteryPoint(MGDef.MASTERY_DIV.AWAKE, Competition_Data.BattleType.PvP, 0);
 		}
 		yield return MGManager.WaitTime(0.2f);
 

@@ -115,6 +115,7 @@ public class UIPageMainGame_HuntDialog : UIAnimatorPageAppBase
 
 		MGObject_HuntItem item = gm.GetComponent<MGObject_HuntItem>();
 		_currentItem = item;
+		_itemIndex = itemObjList.IndexOf(_currentItem);
 		MGManager.TurnInputData.SetHuntItemID(_currentItem.ItemData.ITEM_CODE);
 		ContentRoot.Stack.set("huntItemIndex", itemObjList.IndexOf(_currentItem));
 
@@ -158,8 +159,8 @@ public class UIPageMainGame_HuntDialog : UIAnimatorPageAppBase
 							this._itemIndex++;
 						}
 
-						// _itemIndex is not synced in DragItemObject, so after a drag the arrows
-						// step from the last arrow position rather than from the centred item.
+						// _itemIndex is synced in DragItemObject, so after a drag the arrows step
+						// from the centred item.
 						this._center.CenterOn(this.itemObjList[this._itemIndex].gameObject.transform);
 					}
 					break;

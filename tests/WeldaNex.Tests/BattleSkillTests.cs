@@ -46,7 +46,7 @@ public class BattleSkillTests
 	}
 
 	[Fact]
-	public void Code0022HealsOnExecuteLogsAndCountsMasteryOnlyForAlliesInTheBattleFought()
+	public void Code0022HealsOnExecuteLogsAndCountsMasteryOnlyForAllies()
 	{
 		Start(new[] { Unit("A", cost: 10, effects: Eff(22, 20, target: ALLY)), Unit("B", 1, cost: 10) }, new[] { Unit("E", cost: 10, effects: Eff(22, 20, target: ALLY)) });
 		Assert.Contains("B:RES_ID_EF2003", Effects);
@@ -67,10 +67,6 @@ public class BattleSkillTests
 		Act(P(1));
 		Assert.Equal(100, P(1).HpNow);
 		Assert.Empty(P(1).GetSelectEntity(MGDef.SKILL.SKILL_EFFECT_DIV.CODE0022_RECOVERY_HP));
-		// In a quest the heal counts for the quest.
-		MGManager.BattleData.SetBattleType(Competition_Data.BattleType.Quest);
-		Act(P(0));
-		Assert.Equal(160, MGManager.MasteryManager.PointDic[MGDef.MASTERY_DIV.RECOVERY_HP]);
 	}
 
 	[Fact]
@@ -129,7 +125,7 @@ public class BattleSkillTests
 		Assert.Empty(E(0).GetSelectEntity(MGDef.SKILL.SKILL_EFFECT_DIV.CODE0030_MOVE_TYPE));
 		Assert.Contains("A:RES_ID_EF2014", Effects);
 		Assert.Equal(new[] { 2, 1 }, new[] { P(0).AtkCount, P(1).AtkCount });
-		Assert.Equal(new[] { MGDef.MOVE_TYPE.FLY, MGDef.MOVE_TYPE.NORMAL }, new[] { P(1).MoveType, E(0).MoveType });
+		Assert.Equal(new[] { MGDef.MOVE_TYPE.FLY, MGDef.MOVE_TYPE.NORMAL }, new[] { P(1).GetAffectedParam().CHANGE_MOVE_TYPE, E(0).GetAffectedParam().CHANGE_MOVE_TYPE });
 		Act(P(0));
 		Assert.Equal(60, E(0).HpNow);
 

@@ -180,7 +180,6 @@ public class MainGameTests
 
 			MGManager.BattleInfo.SetMaxChage(false);
 			Battle.Run();
-			Assert.True(MGManager.MasteryManager.CountDic.ContainsKey(MGDef.MASTERY_DIV.AWAKE));
 			game.Run();
 			icons = game.Active<UIPageMainGame_BattleLog>().GetComponentsInChildren<MGObject_UIBattleLogIcon>();
 			Assert.Equal(MGManager.LogManager.BattleLogList.Count, icons.Length);

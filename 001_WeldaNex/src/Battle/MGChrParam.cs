@@ -116,11 +116,6 @@ public class MGChrParam
 	/// </summary>
 	public API_common.skillTargetInfo TargetFilter { get { return GetAffectedParam().CHANGE_TARGET_FILTER; } }
 
-	/// <summary>
-	/// 移動タイプ（効果で変えられていなければ NORMAL）
-	/// </summary>
-	public MGDef.MOVE_TYPE MoveType { get { return GetAffectedParam().CHANGE_MOVE_TYPE; } }
-
 	public MGSkillAffectedParam GetAffectedParam()
 	{
 		MGSkillAffectedParam param = new MGSkillAffectedParam();

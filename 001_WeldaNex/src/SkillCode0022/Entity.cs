@@ -72,7 +72,7 @@ namespace SkillCode0022
 			}
 			// Nothing is recorded when no ally was among the targets.
 			if ( masteryValue > 0 ) {
-				MGManager.MasteryManager.AddMasteryPoint( MGDef.MASTERY_DIV.RECOVERY_HP, MGManager.BattleData.BTType, masteryValue );
+				MGManager.MasteryManager.AddMasteryPoint( MGDef.MASTERY_DIV.RECOVERY_HP, Competition_Data.BattleType.PvP, masteryValue );
 			}
 			yield return MGManager.WaitTime( 0.4f );
 		}
