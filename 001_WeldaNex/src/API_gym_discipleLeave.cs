@@ -1,6 +1,6 @@
 public class API_gym_discipleLeave : ApiParserBase
 {
-	public class result
+	public class result : API_common.resultBase
 	{
 	}
 }

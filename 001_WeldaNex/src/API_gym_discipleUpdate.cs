@@ -8,7 +8,7 @@ public class API_gym_discipleUpdate : ApiParserBase
 		CANCELLATION = 3,
 	}
 
-	public class result
+	public class result : API_common.resultBase
 	{
 	}
 }

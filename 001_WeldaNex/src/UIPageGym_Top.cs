@@ -469,6 +469,15 @@ public class UIPageGym_Top : UIPageAppBase
 			new Dictionary<string, string>(){ {"gym_id", _gymInfo.id.ToString()} },
 			//成功処理
 			(result) => {
+				//エラー処理
+				if(result.ErrorInfo.errorCode > 0) {
+					UIPageCommon_OkDialog.openDialog( ContentRoot, result.ErrorInfo.errorTitle, result.ErrorInfo.errorMessage, false, () => {
+						SAUtility.waitConditionsComplete(() => { return ( ContentRoot.IsStateIdle && ContentRoot.IsCurrent( this ) ); }, () => {
+							SAUISystemManager.setScreenChange("RES_ID_UISCREENMYPAGE");
+						});
+					});
+					return ;
+				}
 				Action pAction = () =>
 				{
 					SAUtility.waitConditionsComplete(() => { return ( ContentRoot.IsStateIdle && ContentRoot.IsCurrent( this ) ); }, () => {
@@ -492,6 +501,15 @@ public class UIPageGym_Top : UIPageAppBase
 			new Dictionary<string, string>(){ {"gym_id", _gymInfo.id.ToString()}, {"user_id", userID.ToString()}, {"status", ((int)type).ToString()} },
 			//成功処理
 			(result) => {
+				//エラー処理
+				if(result.ErrorInfo.errorCode > 0) {
+					UIPageCommon_OkDialog.openDialog( ContentRoot, result.ErrorInfo.errorTitle, result.ErrorInfo.errorMessage, false, () => {
+						SAUtility.waitConditionsComplete(() => { return ( ContentRoot.IsStateIdle && ContentRoot.IsCurrent( this ) ); }, () => {
+							SAUISystemManager.setScreenChange("RES_ID_UISCREENMYPAGE");
+						});
+					});
+					return ;
+				}
 				var msg = string.Empty;
 				// Only approval and rejection have a message; CANCELLATION would show an empty
 				// dialog.
@@ -524,6 +542,15 @@ public class UIPageGym_Top : UIPageAppBase
 			new Dictionary<string, string>(){ {"user_id", userID.ToString()} },
 			//成功処理
 			(result) => {
+				//エラー処理
+				if(result.ErrorInfo.errorCode > 0) {
+					UIPageCommon_OkDialog.openDialog( ContentRoot, result.ErrorInfo.errorTitle, result.ErrorInfo.errorMessage, false, () => {
+						SAUtility.waitConditionsComplete(() => { return ( ContentRoot.IsStateIdle && ContentRoot.IsCurrent( this ) ); }, () => {
+							SAUISystemManager.setScreenChange("RES_ID_UISCREENMYPAGE");
+						});
+					});
+					return ;
+				}
 				Action pAction = () =>
 				{
 					SAUtility.waitConditionsComplete(() => { return ( ContentRoot.IsStateIdle && ContentRoot.IsCurrent( this ) ); }, () => {

@@ -364,8 +364,8 @@ public class UIPageGym_Unassigned : UIPageAppBase
 	}
 
 	/// <summary>
-	/// Sends a cancellation status for the current user on the given club. The result's error code
-	/// is not checked, so the same withdrawal dialog follows any response.
+	/// Sends a cancellation status for the current user on the given club. On an error code the
+	/// server's message is shown and the application stays pending.
 	/// </summary>
 	private void GymDescipleUpdate(int gymID)
 	{
@@ -375,6 +375,11 @@ public class UIPageGym_Unassigned : UIPageAppBase
 				new System.Collections.Generic.Dictionary<string, string>(){ { "gym_id", gymID.ToString() }, { "user_id", int.Parse(AccountManager.UserID).ToString() }, { "status", ((int)API_gym_discipleUpdate.STATUS.CANCELLATION).ToString() }},
 			(result) =>
 			{
+				if (0 < result.ErrorInfo.errorCode)
+				{
+					UIPageCommon_OkDialog.openDialog(ContentRoot, result.ErrorInfo.errorTitle, result.ErrorInfo.errorMessage, false);
+					return;
+				}
 				SAUtility.waitConditionsComplete(
 					() => ContentRoot.IsStateIdle && ContentRoot.IsCurrent(this),
 					() =>
