@@ -182,10 +182,11 @@ public class UIObjectRivalCell : SACustomBehaviour, IScrollableCell<object>
 				_buttonLabel.text = "フォローする";
 				break;
 			}
+			_cellButton.isEnabled = (!_isMaxFollow.Value || userInfo.FollowDiv == RivalUserInfo.FollowStatus.Follow || userInfo.FollowDiv == RivalUserInfo.FollowStatus.Rival);
 		});
 		// At the follow limit the button stays enabled only for unfollowing, meaning Follow or
-		// Rival status. This reads _userInfo.Value without a null check, so a user must be set
-		// before IsMaxFollow changes after Start.
+		// Rival status; a newly set user gets the same rule above. This reads _userInfo.Value
+		// without a null check, so a user must be set before IsMaxFollow changes after Start.
 		_isMaxFollow.Subscribe(delegate(bool isMaxFollow)
 		{
 			_cellButton.isEnabled = (!isMaxFollow || _userInfo.Value.FollowDiv == RivalUserInfo.FollowStatus.Follow || _userInfo.Value.FollowDiv == RivalUserInfo.FollowStatus.Rival);

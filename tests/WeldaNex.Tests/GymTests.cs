@@ -164,6 +164,24 @@ public class GymTests
 		}
 	}
 
+	[Theory]
+	[InlineData("Hayato", "delete")]
+	[InlineData("Ren", "discipleUpdate")]
+	[InlineData("Mio", "discipleLeave")]
+	public void LeaderIsShownTheServersRefusalOfDissolvingJudgingOrRemoving(string userName, string api)
+	{
+		using (var game = Start("1001", dir => TestGame.EditReply(dir, "gym/" + api, reply => reply["result"]["ErrorInfo"] = JObject.FromObject(new { errorCode = 1, errorTitle = "エラー", errorMessage = "処理できませんでした" }))))
+		{
+			Click(game, GymButton(userName));
+			game.Tap("btRight");
+			Assert.Equal("処理できませんでした", game.Label("messageLabel"));
+			game.Tap("btOk");
+			Assert.Contains("RES_ID_UISCREENMYPAGE", game.Log);
+			Assert.Null(game.Active<UIPageGym_Unassigned>());
+			Assert.Equal(1, GameServer.Requests.Count(r => r.Key == "/appli/gym/getDetail.json"));
+		}
+	}
+
 	[Fact]
 	public void AutoMatchingPolicyIsSentOnCloseAndTurnsTheAgentButtonOn()
 	{
@@ -246,6 +264,20 @@ public class GymTests
 			game.Tap("btMessage");
 			Assert.Equal(new[] { "2", "12" }, new[] { "bbs_type", "target_cd" }.Select(k => GameServer.Requests.Last().Value[k]));
 			Assert.Equal("Dojo Kaze", game.Label("targetLabel"));
+		}
+	}
+
+	[Fact]
+	public void ACellReusedAtTheFollowLimitTakesTheNewUsersFollowState()
+	{
+		using (var game = Start())
+		{
+			UIObjectRivalCell cell = Cell("Ren");
+			UIButton follow = cell.transform.Find("cellButton").GetComponent<UIButton>();
+			cell.IsMaxFollow = true;
+			Assert.False(follow.isEnabled);
+			cell.UserInfo = Cell("Mio").UserInfo;
+			Assert.True(follow.isEnabled);
 		}
 	}
 
