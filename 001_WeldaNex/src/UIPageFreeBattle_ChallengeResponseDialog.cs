@@ -47,6 +47,8 @@ public class UIPageFreeBattle_ChallengeResponseDialog : UIAnimatorPageAppBase {
 
 	private Competition_Data _battleData = new Competition_Data();
 
+	private IDisposable _timerDisposable;
+
 	protected override IEnumerator UIInit() {
 		this._sender = this.GetSenderObject<Sender>();
 		this._challengerUserInfoCell.FreeBattleUserInfo = this._sender.ChallengerUserInfo;
@@ -71,7 +73,6 @@ public class UIPageFreeBattle_ChallengeResponseDialog : UIAnimatorPageAppBase {
 		// at zero but not shown.
 		float remainingTime = (float)this._sender.WaitTime;
 		float dispRemainingTime = (float)this._sender.DispWaitTime;
-		IDisposable _timerDisposable = null;
 		_timerDisposable = SAUtility.unscaledDeltaTimeUpdate().Subscribe<float>(delegate(float deltaTime) {
 			remainingTime -= deltaTime;
 			dispRemainingTime -= deltaTime;
@@ -97,6 +98,8 @@ public class UIPageFreeBattle_ChallengeResponseDialog : UIAnimatorPageAppBase {
 		string name = btn.name;
 		if(name != null) {
 			if(name == "OKButton") {
+				// An answer stops the countdown, so it cannot cancel a joined game or leave a second time.
+				this._timerDisposable.Dispose();
 				bool isSuccess = false;
 				// The completion callback reads isSuccess, which is set only by the join call's
 				// result handler inside this sequence.
@@ -147,6 +150,7 @@ public class UIPageFreeBattle_ChallengeResponseDialog : UIAnimatorPageAppBase {
 				return;
 			}
 			if(name == "NoButton") {
+				this._timerDisposable.Dispose();
 				LoadSequenceHandler loadSequenceHandler2 = this.CreateMatchingCancelSequence();
 				loadSequenceHandler2.StartSequence();
 			}

@@ -94,6 +94,8 @@ public class UIPageFreeBattle_ChallengerDialog : UIAnimatorPageAppBase {
 		// opponent uid appears or an error code comes back.
 		observable.ConditionalRetry((API_pvp_joinWait.result result) => result.uid > 0 || result.errorCd != 0, (API_pvp_joinWait.result result) => TimeSpan.FromSeconds((double)result.polling)).ForEachAsync(delegate(API_pvp_joinWait.result result) {
 			if(result.errorCd != 0) {
+				// Stops the countdown too, so it cannot start a second cancel while the notice is open.
+				this._disposable.Dispose();
 				Action onOkButtonclick = delegate {
 					// Deferred a frame and until idle so the cancel starts after the OK dialog has
 					// finished closing.
@@ -109,8 +111,8 @@ public class UIPageFreeBattle_ChallengerDialog : UIAnimatorPageAppBase {
 				this.StartGame(result.rndSeed);
 			}
 		}).DoOnErrorRetryDialog(this.ContentRoot, "通信エラーが発生しました。リトライしますか？").Subscribe().AddTo(this._disposable).AddTo(this);
-		// Same countdown as the response dialog; when it runs out the match is cancelled even if
-		// polling is still pending, since the polling subscription is not disposed here.
+		// Same countdown as the response dialog; it is held in _disposable with the polling, so a cancel
+		// or a polling error stops it, and when it runs out it stops the polling before cancelling.
 		float remainingTime = (float)this._sender.WaitTime;
 		float dispRemainingTime = (float)this._sender.DispWaitTime;
 		IDisposable _timerDisposable = null;
@@ -122,20 +124,21 @@ public class UIPageFreeBattle_ChallengerDialog : UIAnimatorPageAppBase {
 			}
 			if(remainingTime <= 0f) {
 				remainingTime = 0f;
+				this._disposable.Dispose();
 				LoadSequenceHandler loadSequenceHandler = this.CreateMatchingCancelSequence();
 				loadSequenceHandler.StartSequence();
 				_timerDisposable.Dispose();
 			}
 			this._remainingTimeLabel.text = Mathf.CeilToInt(remainingTime) + "秒";
-		}).AddTo(this);
+		}).AddTo(this._disposable).AddTo(this);
 	}
 
 	protected override void UIButtonClicked(UIButton btn) {
 		string name = btn.name;
 		if(name != null) {
 			if(name == "CancelButton") {
-				// Stops the polling first so it cannot start the game while the cancel check is in
-				// flight.
+				// Stops the polling and the countdown first so neither can start the game or a cancel
+				// while the cancel check is in flight.
 				if(this._disposable != null) {
 					this._disposable.Dispose();
 				}

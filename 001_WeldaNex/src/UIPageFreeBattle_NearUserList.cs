@@ -197,6 +197,7 @@ public class UIPageFreeBattle_NearUserList : UIPageAppBase
         // maxWait reaches 0 only when the loop ran out while the service was still initializing,
         // so this check means a timeout, not a failure.
         if (maxWait < 1) {
+            Input.location.Stop();
             var callback = errorDialogCallback;
             UIPageCommon_OkDialog.openDialog(this.ContentRoot, "位置情報取得失敗", "位置情報の取得に失敗しました。", false, callback);
             yield break;
@@ -230,8 +231,8 @@ public class UIPageFreeBattle_NearUserList : UIPageAppBase
         {
             new WebAPICallHandler<API_pvp_setLocation.result>(new Dictionary<string, string>()
             {
-                {"lat", latitude.ToString()},
-                {"lon", longitude.ToString()},
+                {"lat", latitude.ToString(System.Globalization.CultureInfo.InvariantCulture)},
+                {"lon", longitude.ToString(System.Globalization.CultureInfo.InvariantCulture)},
                 {"deck_div", (_sender.IsUseProvisionDeck ? 2 : 1).ToString()},
             },
             (res) =>

@@ -293,9 +293,44 @@ public class FreeBattleTests
 			TestGame.EditReply(data, "pvp/joinWait", reply => reply["result"]["uid"] = 1002);
 			game.Tap("CancelButton");
 			Assert.Equal("キャンセル失敗", game.Label("titleLabel"));
+			// The countdown runs out while the notice is open: the accepted battle is not cancelled.
+			EngineLoop.RunFrames(601 * 30);
 			game.Tap("btOk");
 			Assert.DoesNotContain(GameServer.Requests, r => r.Key.EndsWith("setLocationPoolStatus.json"));
 			Assert.Contains("RES_ID_UISCREENELECTION is not in this code", game.Log);
+		}
+		// The opponent accepts just after the countdown ran out: the next poll starts no game.
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir =>
+		{
+			unanswered(dir, 10);
+			TestGame.EditReply(dir, "pvp/joinWait", reply => reply["result"]["polling"] = 10);
+		}))
+		{
+			game.Tap("NearOrRivalMatchingButton");
+			game.Tap("btOk");
+			game.Active<UIButton>("challengeButton").Click();
+			EngineLoop.RunUntilIdle(3000, false); // the first poll answered, the countdown still running
+			TestGame.EditReply(data, "pvp/joinWait", reply => reply["result"]["uid"] = 1002);
+			game.Run();
+			Assert.Equal("1", Last("pvp/endGame")["force"]);
+			Assert.DoesNotContain("RES_ID_UISCREENELECTION", game.Log);
+		}
+		// A failed join-wait is cancelled once, on the notice's OK, also when the countdown ran out meanwhile.
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir =>
+		{
+			unanswered(dir, 5);
+			TestGame.EditReply(dir, "pvp/joinWait", reply => reply["result"]["errorCd"] = 1);
+		}))
+		{
+			game.Tap("NearOrRivalMatchingButton");
+			game.Tap("btOk");
+			game.Tap("challengeButton");
+			Assert.Equal("挑戦失敗", game.Label("titleLabel"));
+			EngineLoop.RunFrames(6 * 30);
+			game.Run();
+			game.Tap("btOk");
+			Assert.Single(GameServer.Requests, r => r.Key.EndsWith("setLocationPoolStatus.json"));
+			Assert.NotNull(game.Active<UIPageFreeBattle_NearUserList>());
 		}
 	}
 
@@ -331,6 +366,10 @@ public class FreeBattleTests
 			game.Tap("OKButton");
 			Assert.Equal("990001", Last("pvp/joinGame")["b_id"]);
 			Assert.Equal(990001, Competition_Data.GetData().BTID);
+			// Accepted: the countdown running out later neither ends the joined game nor leaves again.
+			EngineLoop.RunFrames(601 * 30);
+			game.Run();
+			Assert.DoesNotContain(GameServer.Requests, r => r.Key.EndsWith("endGame.json"));
 		}
 		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir => Challenged(dir, 600)))
 		{
