@@ -426,16 +426,7 @@ public class UIPageGym_Top : UIPageAppBase
 				
 				//エラー処理
 				if(result.ErrorInfo.errorCode > 0) {
-					// On a soft error the page leaves for My Page, but only once the content root
-					// is idle and this page is current, so it never switches screens in the middle
-					// of another transition.
-					Action pAction = () => {
-						//ソフトエラー
-						SAUtility.waitConditionsComplete(() => { return ( ContentRoot.IsStateIdle && ContentRoot.IsCurrent( this ) ); }, () => {
-							SAUISystemManager.setScreenChange("RES_ID_UISCREENMYPAGE");
-						});
-					};
-					UIPageCommon_OkDialog.openDialog( ContentRoot, result.ErrorInfo.errorTitle, result.ErrorInfo.errorMessage, false, pAction );
+					SoftError(result.ErrorInfo);
 					return ;
 				}
 
@@ -452,6 +443,20 @@ public class UIPageGym_Top : UIPageAppBase
 		}, ContentRoot)
 		);
 		handler.StartSequence();
+	}
+
+	void SoftError(API_common.errorInfo errorInfo)
+	{
+		// On a soft error the page leaves for My Page, but only once the content root
+		// is idle and this page is current, so it never switches screens in the middle
+		// of another transition.
+		Action pAction = () => {
+			//ソフトエラー
+			SAUtility.waitConditionsComplete(() => { return ( ContentRoot.IsStateIdle && ContentRoot.IsCurrent( this ) ); }, () => {
+				SAUISystemManager.setScreenChange("RES_ID_UISCREENMYPAGE");
+			});
+		};
+		UIPageCommon_OkDialog.openDialog( ContentRoot, errorInfo.errorTitle, errorInfo.errorMessage, false, pAction );
 	}
 
 	void SetupNewMemberLabel(int count)
@@ -471,11 +476,7 @@ public class UIPageGym_Top : UIPageAppBase
 			(result) => {
 				//エラー処理
 				if(result.ErrorInfo.errorCode > 0) {
-					UIPageCommon_OkDialog.openDialog( ContentRoot, result.ErrorInfo.errorTitle, result.ErrorInfo.errorMessage, false, () => {
-						SAUtility.waitConditionsComplete(() => { return ( ContentRoot.IsStateIdle && ContentRoot.IsCurrent( this ) ); }, () => {
-							SAUISystemManager.setScreenChange("RES_ID_UISCREENMYPAGE");
-						});
-					});
+					SoftError(result.ErrorInfo);
 					return ;
 				}
 				Action pAction = () =>
@@ -503,11 +504,7 @@ public class UIPageGym_Top : UIPageAppBase
 			(result) => {
 				//エラー処理
 				if(result.ErrorInfo.errorCode > 0) {
-					UIPageCommon_OkDialog.openDialog( ContentRoot, result.ErrorInfo.errorTitle, result.ErrorInfo.errorMessage, false, () => {
-						SAUtility.waitConditionsComplete(() => { return ( ContentRoot.IsStateIdle && ContentRoot.IsCurrent( this ) ); }, () => {
-							SAUISystemManager.setScreenChange("RES_ID_UISCREENMYPAGE");
-						});
-					});
+					SoftError(result.ErrorInfo);
 					return ;
 				}
 				var msg = string.Empty;
@@ -544,11 +541,7 @@ public class UIPageGym_Top : UIPageAppBase
 			(result) => {
 				//エラー処理
 				if(result.ErrorInfo.errorCode > 0) {
-					UIPageCommon_OkDialog.openDialog( ContentRoot, result.ErrorInfo.errorTitle, result.ErrorInfo.errorMessage, false, () => {
-						SAUtility.waitConditionsComplete(() => { return ( ContentRoot.IsStateIdle && ContentRoot.IsCurrent( this ) ); }, () => {
-							SAUISystemManager.setScreenChange("RES_ID_UISCREENMYPAGE");
-						});
-					});
+					SoftError(result.ErrorInfo);
 					return ;
 				}
 				Action pAction = () =>
