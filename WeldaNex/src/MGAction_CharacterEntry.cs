@@ -81,7 +81,7 @@ public class MGAction_CharacterEntry : MGActionBase
 			if (fieldNumList.Contains(_request.Owner.FieldNumber))
 			{
 				List<int> randomList = new List<int>();
-				for (int i = 0; i < 9; i++)
+				for (int i = 0; i < MGDef.FIELD_MAX; i++)
 				{
 					randomList.Add(i);
 				}

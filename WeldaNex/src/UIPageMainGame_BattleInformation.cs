@@ -37,8 +37,7 @@ public class UIPageMainGame_BattleInformation : UIAnimatorPageAppBase
     /// <param name="btn">押されたボタン</param>
     protected override void UIButtonClicked(UIButton btn)
     {
-        string btnName = btn.name;
-        switch (btnName)
+        switch (btn.name)
         {
             // Closing the info page only steps back to the previous page and changes nothing in
             // the battle.

@@ -28,8 +28,7 @@ public class UIPageMainGame_BattleLog : UIAnimatorPageAppBase
 	{
 		for (int i = 0; i < MGManager.LogManager.BattleLogList.Count; i++)
 		{
-			MGObject_UIBattleLogIcon icon = CreateLogIcon(MGManager.LogManager.BattleLogList[i]);
-			_battleLogList.Add(icon);
+			_battleLogList.Add(CreateLogIcon(MGManager.LogManager.BattleLogList[i]));
 		}
 
 			_grid.repositionNow = true;
@@ -84,8 +83,7 @@ public class UIPageMainGame_BattleLog : UIAnimatorPageAppBase
 			{
 				for (int i = this._battleLogList.Count; i < MGManager.LogManager.BattleLogList.Count; i++)
 				{
-					MGObject_UIBattleLogIcon icon = CreateLogIcon(MGManager.LogManager.BattleLogList[i]);
-					this._battleLogList.Add(icon);
+					this._battleLogList.Add(CreateLogIcon(MGManager.LogManager.BattleLogList[i]));
 				}
 
 				this._grid.repositionNow = true;
@@ -116,8 +114,7 @@ public class UIPageMainGame_BattleLog : UIAnimatorPageAppBase
 		/// <param name="btn">押されたボタン</param>
 		protected override void UIButtonClicked(UIButton btn)
 	{
-		string btnName = btn.name;
-		switch (btnName)
+		switch (btn.name)
 		{
 			case "bt_back":  ContentRoot.BackPage(); break;
 		    }

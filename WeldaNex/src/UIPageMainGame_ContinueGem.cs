@@ -47,8 +47,7 @@ public class UIPageMainGame_ContinueGem : UIAnimatorPageAppBase
 		/// <param name="btn">押されたボタン</param>
 		protected override void UIButtonClicked(UIButton btn)
 	{
-		string btnName = btn.name;
-		switch (btnName)
+		switch (btn.name)
 		{
 			case "btRight":
 

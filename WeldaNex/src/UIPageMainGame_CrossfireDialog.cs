@@ -29,8 +29,7 @@ public class UIPageMainGame_CrossfireDialog : UIAnimatorPageAppBase
 		/// <param name="btn">押されたボタン</param>
 		protected override void UIButtonClicked(UIButton btn)
 	{
-		string btnName = btn.name;
-		switch (btnName)
+		switch (btn.name)
 		{
 			case "btCancel":
 					// The dialog itself never closes on cancel; closing is left to

@@ -113,8 +113,7 @@ public class UIPageMainGame_HuntDialog : UIAnimatorPageAppBase
 	{
 		MGManager.PlaySound("RES_ID_SE_UI_WINDOW");
 
-		MGObject_HuntItem item = gm.GetComponent<MGObject_HuntItem>();
-		_currentItem = item;
+		_currentItem = gm.GetComponent<MGObject_HuntItem>();
 		_itemIndex = itemObjList.IndexOf(_currentItem);
 		MGManager.TurnInputData.SetHuntItemID(_currentItem.ItemData.ITEM_CODE);
 		ContentRoot.Stack.set("huntItemIndex", itemObjList.IndexOf(_currentItem));
@@ -138,8 +137,7 @@ public class UIPageMainGame_HuntDialog : UIAnimatorPageAppBase
 	/// <param name="btn">押されたボタン</param>
 	protected override void UIButtonClicked(UIButton btn)
 	{
-		string btnName = btn.name;
-		switch (btnName)
+		switch (btn.name)
 		{
 			case "btCancel":
 					MGManager.Page.HuntCancel();

@@ -53,8 +53,7 @@ public class UIPageMainGame_Menu : UIAnimatorPageAppBase
 		/// <param name="btn">押されたボタン</param>
 		protected override void UIButtonClicked(UIButton btn)
 	{
-		string btnName = btn.name;
-		switch (btnName)
+		switch (btn.name)
 		{
 			case "btBack":
 

@@ -90,8 +90,7 @@ public class UIPageMainGame_Menu_Debug : UIAnimatorPageAppBase
 			ContentRoot.PageOpen("RES_ID_UIPAGEMAINGAME_UNITDEBUG", new UIPageMainGame_UnitDebug.Sender(){Param = unitCell.Param }, true);
 		}
 
-		string btnName = btn.name;
-		switch (btnName)
+		switch (btn.name)
 		{
 			case "btBack": 
 				// Back closes the page only from game mode. From unit or item mode it first
@@ -111,24 +110,24 @@ public class UIPageMainGame_Menu_Debug : UIAnimatorPageAppBase
 			case "btGuardianPlayer":
 					// Indices 0 to 8 are all passed, so the flag update covers every one of the
 					// nine entries on that side.
-					for (int i = 0; i < 9; i++)
+					for (int i = 0; i < MGDef.FIELD_MAX; i++)
 					{
 						list.Add(i);
 					}					
 					MGManager.StageInfo.Field3DWork.updateFieldRideEvenOnceFlg(list, null, false);
 					break;
 			case "btGuardianEnemy":
-					for (int i = 0; i < 9; i++)
+					for (int i = 0; i < MGDef.FIELD_MAX; i++)
 					{
 						list.Add(i);
 					}	
 					MGManager.StageInfo.Field3DWork.updateFieldRideEvenOnceFlg(null, list, false);
 					break;
 			case "btCrossFirePlayer":
-					MGManager.Page.P_TensionGauge.SetPoint(100);
+					MGManager.Page.P_TensionGauge.SetPoint(MGTensionGauge.POINT_MAX);
 					break;
 			case "btCrossFireEnemy":
-					MGManager.Page.E_TensionGauge.SetPoint(100);
+					MGManager.Page.E_TensionGauge.SetPoint(MGTensionGauge.POINT_MAX);
 					break;
 			case "btChargePlayer": 
 					MGManager.BattleInfo.SetMaxChage(false);

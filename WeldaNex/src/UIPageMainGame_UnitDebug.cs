@@ -67,39 +67,39 @@ public class UIPageMainGame_UnitDebug : UIAnimatorPageAppBase
 								ContentRoot.BackPage();
 								break;
 						case "btError_Poison":
-								var item0 = SkillUtility.getSkillEffectInfoFromApplidataDB(20001);
-								item0.PARAM_1 = 1;
-								_sender.Param.AddStatusErrorClone(new StatusError0001.Entity(_sender.Param, item0));
+								var poisonInfo = SkillUtility.getSkillEffectInfoFromApplidataDB(20001);
+								poisonInfo.PARAM_1 = (int)MGDef.SKILL.STATUSERROR_CODE.POISON;
+								_sender.Param.AddStatusErrorClone(new StatusError0001.Entity(_sender.Param, poisonInfo));
 								break;
 						case "btError_Burn":
-								var item1 = SkillUtility.getSkillEffectInfoFromApplidataDB(20003);
-								item1.PARAM_1 = 3;
-								_sender.Param.AddStatusErrorClone(new StatusError0003.Entity(_sender.Param, item1));
+								var burnInfo = SkillUtility.getSkillEffectInfoFromApplidataDB(20003);
+								burnInfo.PARAM_1 = (int)MGDef.SKILL.STATUSERROR_CODE.BURN;
+								_sender.Param.AddStatusErrorClone(new StatusError0003.Entity(_sender.Param, burnInfo));
 								break;
 						case "btError_Sleep":
-								var item2 = SkillUtility.getSkillEffectInfoFromApplidataDB(20006);
-								item2.PARAM_1 = 6;
-								_sender.Param.AddStatusErrorClone(new StatusError0006.Entity(_sender.Param, item2));
+								var sleepInfo = SkillUtility.getSkillEffectInfoFromApplidataDB(20006);
+								sleepInfo.PARAM_1 = (int)MGDef.SKILL.STATUSERROR_CODE.SLEEP;
+								_sender.Param.AddStatusErrorClone(new StatusError0006.Entity(_sender.Param, sleepInfo));
 								break;
 						case "btError_Slow":
-								var item3 = SkillUtility.getSkillEffectInfoFromApplidataDB(20008);
-								item3.PARAM_1 = 8;
-								_sender.Param.AddStatusErrorClone(new StatusError0008.Entity(_sender.Param, item3));
+								var slowInfo = SkillUtility.getSkillEffectInfoFromApplidataDB(20008);
+								slowInfo.PARAM_1 = (int)MGDef.SKILL.STATUSERROR_CODE.SLOW;
+								_sender.Param.AddStatusErrorClone(new StatusError0008.Entity(_sender.Param, slowInfo));
 								break;
 						case "btError_NoMove":
-								var item4 = SkillUtility.getSkillEffectInfoFromApplidataDB(20005);
-								item4.PARAM_1 = 5;
-								_sender.Param.AddStatusErrorClone(new StatusError0005.Entity(_sender.Param, item4));
+								var noMoveInfo = SkillUtility.getSkillEffectInfoFromApplidataDB(20005);
+								noMoveInfo.PARAM_1 = (int)MGDef.SKILL.STATUSERROR_CODE.NO_MOVE;
+								_sender.Param.AddStatusErrorClone(new StatusError0005.Entity(_sender.Param, noMoveInfo));
 								break;
 						case "btError_NoAttack":
-								var item5 = SkillUtility.getSkillEffectInfoFromApplidataDB(20004);
-								item5.PARAM_1 = 4;
-								_sender.Param.AddStatusErrorClone(new StatusError0004.Entity(_sender.Param, item5));
+								var noAttackInfo = SkillUtility.getSkillEffectInfoFromApplidataDB(20004);
+								noAttackInfo.PARAM_1 = (int)MGDef.SKILL.STATUSERROR_CODE.NO_ATTACK;
+								_sender.Param.AddStatusErrorClone(new StatusError0004.Entity(_sender.Param, noAttackInfo));
 								break;
 						case "btError_Stone":
-								var item6 = SkillUtility.getSkillEffectInfoFromApplidataDB(20007);
-								item6.PARAM_1 = 7;
-								_sender.Param.AddStatusErrorClone(new StatusError0007.Entity(_sender.Param, item6));
+								var stoneInfo = SkillUtility.getSkillEffectInfoFromApplidataDB(20007);
+								stoneInfo.PARAM_1 = (int)MGDef.SKILL.STATUSERROR_CODE.STONE;
+								_sender.Param.AddStatusErrorClone(new StatusError0007.Entity(_sender.Param, stoneInfo));
 								break;
 
 						case "btError_Clear":

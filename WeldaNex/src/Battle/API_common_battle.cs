@@ -36,7 +36,7 @@ public partial class API_common
 
 	public partial class skillTargetInfo
 	{
-		/// <summary>MGBattleInfo.TARGET_SELF / ALLY / ENEMY / ALL</summary>
+		/// <summary>MGBattleInfo.TARGET_SELF / ALLY / ENEMY（ほかは全部）</summary>
 		public int TARGET_DIV;
 		/// <summary>この属性だけ（0 は全部）</summary>
 		public int ATTRIBUTE;

@@ -50,14 +50,14 @@ public class MGBattleInfo
 	/// <summary>
 	/// 効果の対象：targetList（null ならフィールド）から、owner から見た区分と属性に合う生きているユニット
 	/// </summary>
-	public List<MGChrParam> GetTargetList(API_common.skillTargetInfo attachTargetFilter, MGChrParam owner, List<MGChrParam> targetList)
+	public List<MGChrParam> GetTargetList(API_common.skillTargetInfo targetFilter, MGChrParam owner, List<MGChrParam> targetList)
 	{
 		List<MGChrParam> ret = new List<MGChrParam>();
-		if (attachTargetFilter == null)
+		if (targetFilter == null)
 		{
 			return ret;
 		}
-		if (attachTargetFilter.TARGET_DIV == TARGET_SELF)
+		if (targetFilter.TARGET_DIV == TARGET_SELF)
 		{
 			ret.Add(owner);
 			return ret;
@@ -65,9 +65,9 @@ public class MGBattleInfo
 		foreach (var prm in targetList ?? FieldUnits)
 		{
 			if (prm.IsDead
-				|| (attachTargetFilter.TARGET_DIV == TARGET_ALLY && prm.IsEnemy != owner.IsEnemy)
-				|| (attachTargetFilter.TARGET_DIV == TARGET_ENEMY && prm.IsEnemy == owner.IsEnemy)
-				|| (attachTargetFilter.ATTRIBUTE != 0 && attachTargetFilter.ATTRIBUTE != prm.ATTRIBUTE))
+				|| (targetFilter.TARGET_DIV == TARGET_ALLY && prm.IsEnemy != owner.IsEnemy)
+				|| (targetFilter.TARGET_DIV == TARGET_ENEMY && prm.IsEnemy == owner.IsEnemy)
+				|| (targetFilter.ATTRIBUTE != 0 && targetFilter.ATTRIBUTE != prm.ATTRIBUTE))
 			{
 				continue;
 			}

@@ -347,7 +347,7 @@ public class MGChrParam
 	}
 	#endregion
 
-	#region 表示（描画はないので、エンジンのオブジェクトと音だけ）
+	#region 表示
 	public static void CreateCharacterWork(MGChrParam prm, Vector3 pos, Transform characterRoot)
 	{
 		GameObject work = new GameObject(prm.ITEM_NAME);

@@ -69,8 +69,7 @@ namespace SkillCode0020
 		//=============================================
 		protected override string GetDetailTextDelivered()
 		{
-			string ret = string.Empty;
-			return ret;
+			return string.Empty;
 		}
 
 		//=============================================

@@ -76,8 +76,7 @@ namespace SkillCode0021
 		//=============================================
 		protected override string GetDetailTextDelivered()
 		{
-			string ret = string.Empty;
-			return ret;
+			return string.Empty;
 		}
 		
 		//=============================================

@@ -57,8 +57,7 @@ namespace SkillCode0023
 		//=============================================
 		protected override string GetDetailTextDelivered()
 		{
-			string ret = string.Empty;
-			return ret;
+			return string.Empty;
 		}
 		
 		//=============================================

@@ -58,8 +58,7 @@ namespace SkillCode0024
 		//=============================================
 		protected override string GetDetailTextDelivered()
 		{
-			string ret = string.Empty;
-			return ret;
+			return string.Empty;
 		}
 		
 		//=============================================

@@ -49,8 +49,7 @@ namespace SkillCode0031
 		//=============================================
 		protected override string GetDetailTextDelivered()
 		{
-			string ret = string.Empty;
-			return ret;
+			return string.Empty;
 		}
 		
 		//=============================================

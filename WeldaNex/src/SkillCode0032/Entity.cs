@@ -40,8 +40,7 @@ namespace SkillCode0032
 		//=============================================
 		protected override string GetDetailTextDelivered()
 		{
-			string ret = string.Empty;
-			return ret;
+			return string.Empty;
 		}
 		
 		//=============================================

@@ -39,8 +39,7 @@ namespace SkillCode0035
 		//=============================================
 		protected override string GetDetailTextDelivered()
 		{
-			string ret = string.Empty;
-			return ret;
+			return string.Empty;
 		}
 
 		//=============================================
