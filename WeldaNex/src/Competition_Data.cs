@@ -179,7 +179,7 @@ public class Competition_Data
 	/// <summary>
 	/// スタックに保存
 	/// </summary>
-	public void Save(string key = "BATTLEINFO")
+	public void Save(string key = KEY_NAME)
 	{
 		SAStackManager.set(key, this);
 	}
@@ -187,7 +187,7 @@ public class Competition_Data
 	/// <summary>
 	/// Reads back what Save stored under the same key.
 	/// </summary>
-	public static Competition_Data GetData(string key = "BATTLEINFO")
+	public static Competition_Data GetData(string key = KEY_NAME)
 	{
 		return SAStackManager.get<Competition_Data>(key);
 	}

@@ -56,7 +56,7 @@ public class KpiTrackerGAv4 : ICustomKpiTraker
 	/// <summary>
 	/// Gated by the event flag, which the last web API response header set.
 	/// </summary>
-	public void OnTragkingEvent(string cat1, string cat2, string cat3, int eventVal = 1)
+	public void OnTragkingEvent(string eventCategory, string eventAction, string eventLabel, int eventVal = 1)
 	{
 		if (!this.isTrackEvent)
 		{
@@ -67,10 +67,10 @@ public class KpiTrackerGAv4 : ICustomKpiTraker
 			this._InitializeGa();
 		}
 		EventHitBuilder eventHitBuilder = new EventHitBuilder();
-		eventHitBuilder.SetEventCategory(cat1);
-		eventHitBuilder.SetEventAction(cat2);
-		eventHitBuilder.SetEventLabel(cat3);
-		eventHitBuilder.SetEventValue((long)eventVal);
+		eventHitBuilder.SetEventCategory(eventCategory);
+		eventHitBuilder.SetEventAction(eventAction);
+		eventHitBuilder.SetEventLabel(eventLabel);
+		eventHitBuilder.SetEventValue(eventVal);
 		if (!string.IsNullOrEmpty(AccountManager.UserID))
 		{
 			eventHitBuilder.SetCustomDimension(1, AccountManager.UserID);
@@ -106,78 +106,77 @@ public class KpiTrackerGAv4 : ICustomKpiTraker
 		}
 		try
 		{
-			string cat = string.Empty;
-			string cat2 = string.Empty;
+			string eventAction = string.Empty;
+			string eventLabel = string.Empty;
 			int eventVal = 1;
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			// Only the paths listed here are logged; any other path returns without sending. A
 			// missing parameter gives "??" in the label; for example, stage_code 101 gives
 			// "STAGE_101" and no stage_code gives "STAGE_??".
 			switch (apiPath)
 			{
 			case "appli/quest/startStage.json":
-				cat = "game_quest_start";
+				eventAction = "game_quest_start";
 				if (apiParam.ContainsKey("stage_code"))
 				{
-					cat2 = "STAGE_" + apiParam["stage_code"];
+					eventLabel = "STAGE_" + apiParam["stage_code"];
 				}
 				else
 				{
-					cat2 = "STAGE_??";
+					eventLabel = "STAGE_??";
 				}
 				break;
 			case "appli/quest/getReward.json":
-				cat = "game_quest_end";
+				eventAction = "game_quest_end";
 				break;
 			case "appli/gacha/execute.json":
-				// Without use_item_code the category stays empty, but an event is still sent.
+				// Without use_item_code the action stays empty, but an event is still sent.
 				if (!apiParam.ContainsKey("use_item_code"))
 				{
 					break;
 				}
-				// These two item codes are logged under a separate category from every other gacha
+				// These two item codes are logged under a separate action from every other gacha
 				// execution.
 				if (apiParam["use_item_code"] == "40500001" || apiParam["use_item_code"] == "40500002")
 				{
-					cat = "spend_payGacha";
+					eventAction = "spend_payGacha";
 				}
 				else
 				{
-					cat = "game_gacha_execute";
+					eventAction = "game_gacha_execute";
 				}
-				cat2 = "GC_";
+				eventLabel = "GC_";
 				if (apiParam.ContainsKey("gacha_code"))
 				{
-					cat2 += apiParam["gacha_code"];
+					eventLabel += apiParam["gacha_code"];
 				}
 				else
 				{
-					cat2 += "??";
+					eventLabel += "??";
 				}
 				break;
 			case "appli/unit/levelUp.json":
-				cat = "game_charaEnhance_execute";
+				eventAction = "game_charaEnhance_execute";
 				break;
 			case "appli/pvp/startGame.json":
-				cat = "game_pvp_start";
-				cat2 = "AC_";
+				eventAction = "game_pvp_start";
+				eventLabel = "AC_";
 				if (apiParam.ContainsKey("a_cd"))
 				{
-					cat2 += apiParam["a_cd"];
+					eventLabel += apiParam["a_cd"];
 				}
 				else
 				{
-					cat2 += "??";
+					eventLabel += "??";
 				}
 				break;
 			case "appli/pvp/endGame.json":
-				cat = "game_pvp_end";
+				eventAction = "game_pvp_end";
 				break;
 			default:
 				return;
 			}
-			// Sent with category "CallWebAPI", action cat and label cat2.
-			this.googleAnalytics.LogEvent("CallWebAPI", cat, cat2, (long)eventVal);
+			// Sent with category "CallWebAPI" and the action and label set above.
+			this.googleAnalytics.LogEvent("CallWebAPI", eventAction, eventLabel, eventVal);
 		}
 		catch (System.Exception ex)
 		{

@@ -445,7 +445,7 @@ public class UIPageCharacterSelect : UIPageAppBase
                         {
                             // On cost over the dialog is shown and no screen change happens, so
                             // _isMainCharacterUpdate stays false and the player remains here.
-                            if (result.errorCode == 3111)//Cost over
+                            if (result.errorCode == DCVS_API_ErrorCodeCheck.ERROR_CODE_COST_OVER)//Cost over
                             {
                                 DCVS_API_ErrorCodeCheck.DoOnCostOverOpenDialog(ContentRoot, result.errorCode);
                                 return;

@@ -185,16 +185,16 @@ public class UIPageOther_LibraryDetail : UIPageAppBase
 
         _currentPanelNumber = 2;
     }
-    private void movePanel(bool followingFlg)
+    private void movePanel(bool toPrevious)
     {
         if(_enableMovePanel)
         {
             _enableMovePanel = false;
-            var moveWidth = (float)0.0;
-            if(followingFlg)
+            var moveWidth = 0f;
+            if(toPrevious)
             {
-                // Moving forward shifts the tracked index down by one, with wrap-around, while
-                // panels slide right by one cell width.
+                // Moving to the previous entry shifts the tracked index down by one, with wrap-around,
+                // while panels slide right by one cell width.
                 _currentPanelNumber = getPanelCount(_currentPanelNumber,-1);
                 moveWidth = CELL_WIDTH;
             }else {

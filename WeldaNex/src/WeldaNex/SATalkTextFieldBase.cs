@@ -52,7 +52,7 @@ namespace WeldaNex
 
             // Emits the current text on subscribe, so a fresh subscription set exists from Start
             // onward, and each new text replaces it.
-            _talkTextProperty.Subscribe(talkCharaText => { ReGenerateCompositeDisposable(); });
+            _talkTextProperty.Subscribe(talkText => { ReGenerateCompositeDisposable(); });
         }
     }
 }

@@ -22,8 +22,7 @@ namespace WeldaNex
 			{
 				if (_buttons.Add(btn))
 				{
-					UIButton button = btn;
-					btn.onClick.Add(new EventDelegate(() => OnButtonClick(button)));
+					btn.onClick.Add(new EventDelegate(() => OnButtonClick(btn)));
 				}
 			}
 		}
