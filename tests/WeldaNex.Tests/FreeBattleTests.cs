@@ -7,12 +7,12 @@ using Xunit;
 
 public class FreeBattleTests
 {
-	private static Dictionary<string, string> Last(string api)
+	private static Dictionary<string, string> LastCall(string api)
 	{
 		return GameServer.Requests.Last(r => r.Key == "/appli/" + api + ".json").Value;
 	}
 
-	private static void StageInfo(string dir, params int[] selectDivs)
+	private static void SetSelectDivs(string dir, params int[] selectDivs)
 	{
 		TestGame.EditReply(dir, "battle/getStageInfo", reply =>
 		{
@@ -33,9 +33,9 @@ public class FreeBattleTests
 			game.Tap("ShareButton_LINE");
 			Assert.Contains("OpenURL: line://msg/text/%E5%90%88%E8%A8%80%E8%91%89", game.Log);
 			game.Tap("DecisionButton");
-			Assert.Equal("1", Last("pvp/endGame")["force"]);
+			Assert.Equal("1", LastCall("pvp/endGame")["force"]);
 			Assert.Contains("action=game_pvp_end", game.Log);
-			Assert.Equal("4001", Last("unit/getHeroList")["place_code"]);
+			Assert.Equal("4001", LastCall("unit/getHeroList")["place_code"]);
 			Assert.Equal("Lv.12", game.Label("nameLabel"));
 		}
 	}
@@ -52,9 +52,9 @@ public class FreeBattleTests
 			Assert.Equal("フリーバトル", game.Label("titleLabel"));
 			game.Tap("btOk");
 			game.Tap("DeshiBattleButton");
-			Assert.Equal("1", Last("pvp/endGame")["force"]);
+			Assert.Equal("1", LastCall("pvp/endGame")["force"]);
 			Assert.DoesNotContain("game_pvp_end", game.Log);
-			Assert.Equal("4002", Last("unit/getHeroList")["place_code"]);
+			Assert.Equal("4002", LastCall("unit/getHeroList")["place_code"]);
 		}
 	}
 
@@ -140,12 +140,12 @@ public class FreeBattleTests
 			game.Tap("DeckIcon");
 			Assert.Equal("デッキ1", game.Label("deckLabel"));
 			game.Tap("btCheckDeck");
-			Assert.Equal("50110002", Last("unit/getDeckInfo")["deck_group_code"]);
+			Assert.Equal("50110002", LastCall("unit/getDeckInfo")["deck_group_code"]);
 			Assert.Equal("コスト 9/20", game.Label("costLabel"));
 			game.Tap("btBack");
 			game.Tap("btOk");
-			Assert.Equal("50110002", Last("chara/setMainDeck")["item_group_code"]);
-			Assert.Equal("1", Last("chara/setMainDeck")["deck_code"]);
+			Assert.Equal("50110002", LastCall("chara/setMainDeck")["item_group_code"]);
+			Assert.Equal("1", LastCall("chara/setMainDeck")["deck_code"]);
 			Assert.Contains("RES_ID_UIPageArenaMatchingWait is not in this code", game.Log);
 		}
 	}
@@ -155,7 +155,7 @@ public class FreeBattleTests
 	{
 		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir =>
 		{
-			StageInfo(dir, 1, 2, 2, 2);
+			SetSelectDivs(dir, 1, 2, 2, 2);
 			TestGame.EditReply(dir, "chara/setMainDeck", reply => reply["result"]["errorCode"] = 3111);
 		}))
 		{
@@ -167,7 +167,7 @@ public class FreeBattleTests
 			Assert.False(game.Active<UIButton>("btCheckDeck").isEnabled);
 			game.Tap("btOk");
 			// The random pick may draw a selectable hero (here the only one), with its first deck, not the cycled one.
-			Assert.Equal(new[] { "50110001", "1" }, new[] { "item_group_code", "deck_code" }.Select(k => Last("chara/setMainDeck")[k]));
+			Assert.Equal(new[] { "50110001", "1" }, new[] { "item_group_code", "deck_code" }.Select(k => LastCall("chara/setMainDeck")[k]));
 			Assert.Equal("コストオーバー", game.Label("titleLabel"));
 			game.Tap("btOk");
 			Assert.DoesNotContain("RES_ID_UIPageArenaMatchingWait", game.Log);
@@ -187,7 +187,7 @@ public class FreeBattleTests
 			Assert.False(game.Active<UIButton>("character2").isEnabled);
 			Assert.False(game.Active<UIButton>("character3").isEnabled);
 		}
-		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir => StageInfo(dir, 2, 2, 2, 2)))
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir => SetSelectDivs(dir, 2, 2, 2, 2)))
 		{
 			game.Tap("RandomMatchingButton");
 			Assert.False(game.Active<UIPageCharacterSelect>().GetComponentsInChildren<UIButton>().Single(b => b.name == "btOk").isEnabled);
@@ -198,13 +198,13 @@ public class FreeBattleTests
 	[Fact]
 	public void RandomPickDrawsOnlyFromSelectableOrRandomHeroesWithTheirFirstDeck()
 	{
-		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir => StageInfo(dir, 2, 2, 3, 2)))
+		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir => SetSelectDivs(dir, 2, 2, 3, 2)))
 		{
 			game.Tap("RandomMatchingButton");
 			Assert.Equal("ランダム", game.Label("nameLabel"));
 			game.Tap("btOk");
-			Assert.Equal("50110981", Last("chara/setMainDeck")["item_group_code"]);
-			Assert.Equal("1", Last("chara/setMainDeck")["deck_code"]);
+			Assert.Equal("50110981", LastCall("chara/setMainDeck")["item_group_code"]);
+			Assert.Equal("1", LastCall("chara/setMainDeck")["deck_code"]);
 		}
 	}
 
@@ -217,7 +217,7 @@ public class FreeBattleTests
 		using (var game = new TestGame("RES_ID_UIPAGECHARACTERSELECT", "{}"))
 		{
 			game.Tap("btOk");
-			Assert.Equal("10203", Last("quest/startStage")["stage_code"]);
+			Assert.Equal("10203", LastCall("quest/startStage")["stage_code"]);
 			Assert.Equal(10203, Competition_Data.GetData().AreaID);
 			Assert.Contains("RES_ID_UISCREENSTAGEPROGRESS is not in this code", game.Log);
 		}
@@ -235,7 +235,7 @@ public class FreeBattleTests
 			TestGame.EditReply(dir, "maker/startGame", reply => reply["result"]["errorCode"] = 3115)))
 		{
 			game.Tap("btOk");
-			Assert.Equal("55", Last("maker/startGame")["stage_code"]);
+			Assert.Equal("55", LastCall("maker/startGame")["stage_code"]);
 			Assert.Equal("既にステージが削除されています", game.Label("messageLabel"));
 		}
 	}
@@ -251,14 +251,14 @@ public class FreeBattleTests
 			Assert.Null(game.Active<Transform>("customDeckToggleMark"));
 			game.Tap("NearOrRivalMatchingButton");
 			game.Tap("btOk");
-			Assert.Equal(new[] { "35.681236", "2" }, new[] { "lat", "deck_div" }.Select(k => Last("pvp/setLocation")[k]));
+			Assert.Equal(new[] { "35.681236", "2" }, new[] { "lat", "deck_div" }.Select(k => LastCall("pvp/setLocation")[k]));
 			Assert.Equal("チャレンジ", game.Label("deckTypeLabel"));
 			Assert.Equal(new[] { "Mio", "Ren" }, game.Screen.GetComponentsInChildren<UIObject_FreeBattlePlayerCell>().Select(c => c.FreeBattleUserInfo.UserName));
 			game.Tap("UpdateButton");
 			Assert.Equal(2, GameServer.Requests.Count(r => r.Key.EndsWith("getLocationPoolUserList.json")));
 			game.Tap("challengeButton");
-			Assert.Equal(new[] { "1003", "2" }, new[] { "location_match_uid", "d_div" }.Select(k => Last("pvp/startGame")[k]));
-			Assert.Equal("880001", Last("pvp/joinWait")["b_id"]);
+			Assert.Equal(new[] { "1003", "2" }, new[] { "location_match_uid", "d_div" }.Select(k => LastCall("pvp/startGame")[k]));
+			Assert.Equal("880001", LastCall("pvp/joinWait")["b_id"]);
 			Assert.Contains("action=game_pvp_start", game.Log);
 			Assert.Contains("label=AC_2001", game.Log);
 			Assert.Contains("Adjust.trackEvent pvp_free", game.Log);
@@ -281,8 +281,8 @@ public class FreeBattleTests
 			game.Tap("btOk");
 			game.Tap("challengeButton");
 			Assert.Null(game.Active<UIPageFreeBattle_ChallengerDialog>());
-			Assert.Equal("5", Last("pvp/setLocationPoolStatus")["status"]);
-			Assert.Equal("1", Last("pvp/endGame")["force"]);
+			Assert.Equal("5", LastCall("pvp/setLocationPoolStatus")["status"]);
+			Assert.Equal("1", LastCall("pvp/endGame")["force"]);
 		}
 		using (var game = new TestGame("RES_ID_UISCREENFREEBATTLE", null, dir => unanswered(dir, 600)))
 		{
@@ -312,7 +312,7 @@ public class FreeBattleTests
 			EngineLoop.RunUntilIdle(3000, false); // the first poll answered, the countdown still running
 			TestGame.EditReply(data, "pvp/joinWait", reply => reply["result"]["uid"] = 1002);
 			game.Run();
-			Assert.Equal("1", Last("pvp/endGame")["force"]);
+			Assert.Equal("1", LastCall("pvp/endGame")["force"]);
 			Assert.DoesNotContain("RES_ID_UISCREENELECTION", game.Log);
 		}
 		// A failed join-wait is cancelled once, on the notice's OK, also when the countdown ran out meanwhile.
@@ -364,7 +364,7 @@ public class FreeBattleTests
 			EngineLoop.RunFrames(30);
 			Assert.Equal(before - 1 + "秒", game.Label("remainingTimeLabel"));
 			game.Tap("OKButton");
-			Assert.Equal("990001", Last("pvp/joinGame")["b_id"]);
+			Assert.Equal("990001", LastCall("pvp/joinGame")["b_id"]);
 			Assert.Equal(990001, Competition_Data.GetData().BTID);
 			// Accepted: the countdown running out later neither ends the joined game nor leaves again.
 			EngineLoop.RunFrames(601 * 30);
@@ -376,7 +376,7 @@ public class FreeBattleTests
 			game.Tap("NearOrRivalMatchingButton");
 			game.Tap("btOk");
 			game.Tap("NoButton");
-			Assert.Equal("5", Last("pvp/setLocationPoolStatus")["status"]);
+			Assert.Equal("5", LastCall("pvp/setLocationPoolStatus")["status"]);
 			// Not matched: the list is fetched again.
 			Assert.Equal(2, GameServer.Requests.Count(r => r.Key.EndsWith("setLocation.json")));
 			Assert.DoesNotContain(GameServer.Requests, r => r.Key.EndsWith("joinGame.json"));
@@ -388,7 +388,7 @@ public class FreeBattleTests
 	{
 		using (var game = new TestGame("RES_ID_UIPAGECOMMON_PROFILE", "{\"UserID\": 1002}"))
 		{
-			Assert.Equal("1002", Last("user/getProfile")["user_id"]);
+			Assert.Equal("1002", LastCall("user/getProfile")["user_id"]);
 			Assert.Equal("Mio", game.Label("labelName"));
 			Assert.Equal("1002", game.Label("labelID"));
 			Assert.Contains("現在レート：[-]　1380.5", game.Label("labelSeasonRate"));

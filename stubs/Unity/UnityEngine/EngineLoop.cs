@@ -12,7 +12,7 @@ namespace UnityEngine
 	public static class EngineLoop
 	{
 		internal static readonly List<GameObject> roots = new List<GameObject>();
-		internal static readonly List<Component> behaviours = new List<Component>();
+		internal static readonly List<Component> liveComponents = new List<Component>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<Object> toDestroy = new List<Object>();
 		internal static bool building;
@@ -61,7 +61,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			while (roots.Count > 0) foreach (var g in roots.ToArray()) DestroyNow(g);
-			roots.Clear(); behaviours.Clear(); coroutines.Clear(); toDestroy.Clear();
+			roots.Clear(); liveComponents.Clear(); coroutines.Clear(); toDestroy.Clear();
 			Time.time = 0; Time.frameCount = 0;
 			Application.targetFrameRate = -1;
 			Input.location = new LocationService();
@@ -81,7 +81,7 @@ namespace UnityEngine
 			return sb.ToString();
 		}
 
-		static IEnumerable<Behaviour> Live() { return behaviours.ToArray().OfType<Behaviour>().Where(b => !b.destroyed); }
+		static IEnumerable<Behaviour> Live() { return liveComponents.ToArray().OfType<Behaviour>().Where(b => !b.destroyed); }
 
 		// Calls a message method (any access, inherited too) if the component has one; an IEnumerator result runs as a coroutine.
 		internal static void Send(Component c, string message)
@@ -127,7 +127,7 @@ namespace UnityEngine
 		// Puts a built object into the scene: registers its components, then wakes the active ones.
 		internal static void GoLive(GameObject go)
 		{
-			foreach (var g in go.transform.Subtree(true)) { g.live = true; behaviours.AddRange(g.components); }
+			foreach (var g in go.transform.Subtree(true)) { g.live = true; liveComponents.AddRange(g.components); }
 			if (go.transform.parent == null) roots.Add(go);
 			if (go.activeInHierarchy) Activation(go, true);
 		}
@@ -154,7 +154,7 @@ namespace UnityEngine
 					Send(b, "OnDestroy");
 				}
 				c.gameObject.components.Remove(c);
-				behaviours.Remove(c);
+				liveComponents.Remove(c);
 				c.destroyed = true;
 			}
 			else o.destroyed = true;

@@ -51,7 +51,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool live, self = true;
+		internal bool live, isActiveSelf = true;
 		internal string resId;
 		public int layer { get; set; }
 
@@ -67,14 +67,14 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return (Transform)components[0]; } }
-		public bool activeSelf { get { return self; } }
-		public bool activeInHierarchy { get { return self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool activeSelf { get { return isActiveSelf; } }
+		public bool activeInHierarchy { get { return isActiveSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive(bool value)
 		{
-			if (value == self) return;
+			if (value == isActiveSelf) return;
 			bool was = activeInHierarchy;
-			self = value;
+			isActiveSelf = value;
 			if (live && was != activeInHierarchy) EngineLoop.Activation(this, value);
 		}
 
@@ -84,7 +84,7 @@ namespace UnityEngine
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			components.Add(c);
-			if (live) { EngineLoop.behaviours.Add(c); if (activeInHierarchy) EngineLoop.Wake(c); }
+			if (live) { EngineLoop.liveComponents.Add(c); if (activeInHierarchy) EngineLoop.Wake(c); }
 			return c;
 		}
 

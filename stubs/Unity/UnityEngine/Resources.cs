@@ -87,7 +87,7 @@ namespace UnityEngine
 		{
 			var go = Make(src.resId, src.name, src.components.Skip(1).Select(c => c.GetType()));
 			go.name = src.name + "(Clone)";
-			go.self = src.self;
+			go.isActiveSelf = src.isActiveSelf;
 			if (parent != null) go.transform.SetParent(parent, false); else EngineLoop.GoLive(go);
 			return go;
 		}
@@ -154,12 +154,12 @@ namespace UnityEngine
 					var ft = f.FieldType;
 					var et = ft.IsArray ? ft.GetElementType() : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
 					string n = f.Name.TrimStart('_');
-					if (Key(e, "values", path, f.Name) != null) continue;
+					if (FieldEntry(e, "values", path, f.Name) != null) continue;
 					if (IsRef(ft) && !(f.GetValue(c) as Object))
 						f.SetValue(c, Ref(go, n, ft, path, e, depth));
 					else if (et != null && (f.GetValue(c) == null || IsRef(et)))
 					{
-						var count = (int?)Key(e, "lists", path, f.Name) ?? 0;
+						var count = (int?)FieldEntry(e, "lists", path, f.Name) ?? 0;
 						var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(et));
 						for (int i = 0; i < count && IsRef(et); i++) list.Add(Ref(go, n + i, et, path, e, depth));
 						if (ft.IsArray) { var arr = Array.CreateInstance(et, list.Count); list.CopyTo(arr, 0); f.SetValue(c, arr); }
@@ -170,7 +170,7 @@ namespace UnityEngine
 		}
 
 		// The catalogue's entry for a field, under its name with or without the leading '_'.
-		static JToken Key(JObject e, string section, string path, string field) { return e?[section]?[path + field] ?? e?[section]?[path + field.TrimStart('_')]; }
+		static JToken FieldEntry(JObject e, string section, string path, string field) { return e?[section]?[path + field] ?? e?[section]?[path + field.TrimStart('_')]; }
 
 		static object Ref(GameObject go, string n, Type t, string path, JObject e, int depth)
 		{
