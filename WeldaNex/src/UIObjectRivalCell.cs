@@ -57,13 +57,13 @@ public class UIObjectRivalCell : SACustomBehaviour, IScrollableCell<object>
 	[SerializeField]
 	private GameObject _agentPolicyObj;
 
-	private Color COL_ENABLE_BT_TEXT = new Color(0.5f, 0.5f, 0.5f);
+	private Color COL_DISABLE_BT_TEXT = new Color(0.5f, 0.5f, 0.5f);
 
-	private Color COL_ENABLE_BT_TEXT_EFFECT = new Color(1f, 1f, 1f);
+	private Color COL_JUDGE_BT_TEXT_EFFECT = new Color(1f, 1f, 1f);
 
-	private Color COL_ENABLE_BT_TEXT_TOP = new Color(0.2627451f, 0.2f, 0.07450981f);
+	private Color COL_JUDGE_BT_TEXT_TOP = new Color(0.2627451f, 0.2f, 0.07450981f);
 
-	private Color COL_ENABLE_BT_TEXT_BOTTOM = new Color(0f, 0f, 0f);
+	private Color COL_JUDGE_BT_TEXT_BOTTOM = new Color(0f, 0f, 0f);
 
 	private ReactiveProperty<RivalUserInfo> _userInfo = new ReactiveProperty<RivalUserInfo>();
 
@@ -235,14 +235,14 @@ public class UIObjectRivalCell : SACustomBehaviour, IScrollableCell<object>
 		_gymButton.isEnabled = isEnable;
 		if (!isEnable)
 		{
-			_gymButtonLabel.color = COL_ENABLE_BT_TEXT;
+			_gymButtonLabel.color = COL_DISABLE_BT_TEXT;
 		}
 		if (Isjudge)
 		{
 			_gymButton.normalSprite = "CommonUI_btn_05";
-			_gymButtonLabel.effectColor = COL_ENABLE_BT_TEXT_EFFECT;
-			_gymButtonLabel.gradientTop = COL_ENABLE_BT_TEXT_TOP;
-			_gymButtonLabel.gradientBottom = COL_ENABLE_BT_TEXT_BOTTOM;
+			_gymButtonLabel.effectColor = COL_JUDGE_BT_TEXT_EFFECT;
+			_gymButtonLabel.gradientTop = COL_JUDGE_BT_TEXT_TOP;
+			_gymButtonLabel.gradientBottom = COL_JUDGE_BT_TEXT_BOTTOM;
 		}
 	}
 

@@ -68,26 +68,26 @@ public class UIObject_CharacterSelectCell : WeldaNex.SACustomBehaviour
         // Each case only turns markers on and the button off; nothing resets them, so a cell must
         // not be set up twice with different codes.
         switch (selectDiv) {
-            case 1:             //出撃　選択可能
+            case (int)UIPageCharacterSelect.SELECT_DIV.SELECT: //出撃　選択可能
                 break;
-            case 2:             //出撃不可　選択不可
+            case (int)UIPageCharacterSelect.SELECT_DIV.NO_SELECT: //出撃不可　選択不可
                 _lockSprite.gameObject.SetActive(true);
                 GetComponent<UIButton>().isEnabled = false;
                 break;
-            case 3:             //ランダム出撃　選択不可
+            case (int)UIPageCharacterSelect.SELECT_DIV.RANDOM: //ランダム出撃　選択不可
                 _randomSprite.gameObject.SetActive(true);
                 GetComponent<UIButton>().isEnabled = false;
                 break;
-            case 4:     // 未編成　選択不可
+            case (int)UIPageCharacterSelect.SELECT_DIV.NOTHING: // 未編成　選択不可
                 _characterSprite.color = new Color(0.5f, 0.5f, 0.5f);
                 GetComponent<UIButton>().isEnabled = false;
                 break;
-            case 5:
+            case (int)UIPageCharacterSelect.SELECT_DIV.NOTHING_NOSELECT:
                 _lockSprite.gameObject.SetActive(true);
                 _characterSprite.color = new Color(0.5f, 0.5f, 0.5f);
                 GetComponent<UIButton>().isEnabled = false;
                 break;
-            case 6:
+            case (int)UIPageCharacterSelect.SELECT_DIV.RANDOM_NOTHING:
                 _randomSprite.gameObject.SetActive(true);
                 _characterSprite.color = new Color(0.5f, 0.5f, 0.5f);
                 GetComponent<UIButton>().isEnabled = false;

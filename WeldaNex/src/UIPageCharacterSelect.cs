@@ -184,7 +184,7 @@ public class UIPageCharacterSelect : UIPageAppBase
 
         //キャラリスト取得
         var http = SAManagerBase<AppWWWManager>.Instance;
-        var _request = new Dictionary<string, string>() 
+        var heroListRequest = new Dictionary<string, string>() 
         {
             { "battle_div", ((int)_battleData.BTType).ToString( )},
             { "place_code", placeCode.ToString( ) },
@@ -193,7 +193,7 @@ public class UIPageCharacterSelect : UIPageAppBase
         };
         http.callWebAPIAsObservable<API_unit_getHeroList.result>(
             AppWWWManager.API.UNIT_GETHEROLIST,
-            _request)
+            heroListRequest)
         .OnErrorRetry(
             (Exception ex) => { },
             3,
@@ -214,14 +214,14 @@ public class UIPageCharacterSelect : UIPageAppBase
         }
 
         //バトルの状態別で作る条件の変更
-        var _request2 = new Dictionary<string, string>() 
+        var stageInfoRequest = new Dictionary<string, string>() 
         {
             { "battle_div", ((int)_battleData.BTType).ToString( )},
             { "code", placeCode.ToString( ) },
         };
         http.callWebAPIAsObservable<API_battle_getStageInfo.result>(
             AppWWWManager.API.BATTLE_GETSTAGEINFO,
-            _request2)
+            stageInfoRequest)
         .OnErrorRetry(
             (Exception ex) => { },
             3,
@@ -284,7 +284,7 @@ public class UIPageCharacterSelect : UIPageAppBase
             // Counts cells whose SELECT_DIV is SELECT (1) or RANDOM (3); these are the same two
             // values the random pick under btOk draws from, so a zero count here also means that
             // pick would have nothing to draw.
-            if (chara.SelectDiv == 1 || chara.SelectDiv == 3)
+            if (chara.SelectDiv == (int)SELECT_DIV.SELECT || chara.SelectDiv == (int)SELECT_DIV.RANDOM)
             {
                 _useCharacterCount++;
             }
@@ -293,7 +293,7 @@ public class UIPageCharacterSelect : UIPageAppBase
             {
                 // Only a SELECT (1) cell can start as the current pick; a RANDOM-only hero
                 // matching the current deck group is left for the random path.
-                if (_heroList.CURRENT_DECK_GROUP_CODE == chara.CharaData.ITEM_CODE && chara.SelectDiv == 1)
+                if (_heroList.CURRENT_DECK_GROUP_CODE == chara.CharaData.ITEM_CODE && chara.SelectDiv == (int)SELECT_DIV.SELECT)
                 {
                     _currentCell = chara;
                 }
@@ -458,7 +458,7 @@ public class UIPageCharacterSelect : UIPageAppBase
                             switch (_battleData.BTType)
                             {
                                 case Competition_Data.BattleType.Quest:             //クエスト
-                                    LoadSequenceHandler handler2 = new LoadSequenceHandler(
+                                    LoadSequenceHandler startStageHandler = new LoadSequenceHandler(
                                         ContentRoot,
                                         () =>
                                         {
@@ -478,15 +478,15 @@ public class UIPageCharacterSelect : UIPageAppBase
                                               { "deck_gp", deckGroupCode.ToString() },
                                               { "deck_code", deckCode.ToString() }
                                           },
-                                          (API_quest_startStage.result sResult) =>
+                                          (API_quest_startStage.result startStageResult) =>
                                           {
                                               // The stage ID returned by the server is stored as
                                               // AreaID for the battle that follows.
-                                              _battleData.AreaID = sResult.stage_id;
+                                              _battleData.AreaID = startStageResult.stage_id;
                                           },
                                           ContentRoot));
 
-                                    handler2.StartSequence();
+                                    startStageHandler.StartSequence();
                                     break;
                                 case Competition_Data.BattleType.PvP:               //PVP
                                     if (_sender.IsNearBattle)
@@ -679,12 +679,12 @@ public class UIPageCharacterSelect : UIPageAppBase
             // Collects every deck of the chosen hero's group; the loop below then finds the main
             // deck's unit positions, and leaves them null when that deck is missing.
             _heroList.aryDeckInfo.Where(info => info.DECK_GROUP_CODE == currentHeroData.ITEM_CODE).ForEach(info => deckInfoList.Add(info));
-            foreach (var aryDeckInfo in _heroList.aryDeckInfo)
+            foreach (var deckInfo in _heroList.aryDeckInfo)
             {
-                if (aryDeckInfo.DECK_GROUP_CODE == currentHeroData.ITEM_CODE &&
-                    aryDeckInfo.DECK_CODE == currentHeroData.MAIN_DECK_CODE)
+                if (deckInfo.DECK_GROUP_CODE == currentHeroData.ITEM_CODE &&
+                    deckInfo.DECK_CODE == currentHeroData.MAIN_DECK_CODE)
                 {
-                    listPositionInfo = aryDeckInfo.CHARA_INFO_LIST;
+                    listPositionInfo = deckInfo.CHARA_INFO_LIST;
                 }
             }
         }

@@ -58,9 +58,7 @@ public class UIPageCommon_Profile : UIPageAppBase
 		GetComponent<UIPanel>().alpha = 0.0f;
         _tweener =GetComponent<Tweener>();
 
-        bool _isActiceShareButton = false;
-        _isActiceShareButton = true;
-        _btnShare.gameObject.SetActive(_isActiceShareButton);
+        _btnShare.gameObject.SetActive(true);
 		//ここまで-------------------------------------------------
         //ロード
         ContentRoot.LoadRequest<Texture2D>(BG_ID);
@@ -105,9 +103,9 @@ public class UIPageCommon_Profile : UIPageAppBase
 
                 //獲得したランクを設定
                 foreach(var data in result.reachedRankInfo){
-                    // Enum.ToObject accepts values that are not defined in the enum, so unknown
-                    // ranks reach the switch without an exception.
-                    switch((RANK_DIV)System.Enum.ToObject(typeof(RANK_DIV),data.rank))
+                    // The cast keeps values that are not defined in the enum, so unknown ranks
+                    // reach the switch without an exception and match no case.
+                    switch((RANK_DIV)data.rank)
                     {
                         case RANK_DIV.B:
                             _bRankCount.text = data.reachedCount.ToString();
