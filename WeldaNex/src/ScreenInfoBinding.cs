@@ -21,9 +21,7 @@ public class ScreenInfoBinding
     {
 
         // Always 1; no platform value is read.
-        float ret = 1f;
-
-        return ret;
+        return 1f;
     }
 
     /// <summary>
@@ -33,9 +31,7 @@ public class ScreenInfoBinding
     {
 
         // Fixed at 1 whatever the window size.
-        float ret = 1f;
-
-        return ret;
+        return 1f;
 
     }
 
@@ -46,9 +42,7 @@ public class ScreenInfoBinding
     {
 
         // Fixed at 1 like the width, so the two always give a 1:1 ratio.
-        float ret = 1f;
-
-        return ret;
+        return 1f;
     }
 
 }

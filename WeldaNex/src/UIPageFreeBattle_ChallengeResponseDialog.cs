@@ -71,8 +71,8 @@ public class UIPageFreeBattle_ChallengeResponseDialog : UIAnimatorPageAppBase {
 		// Both counters run on unscaled time so a paused or slowed time scale does not stretch the
 		// wait. Only remainingTime drives the label and the cancel; dispRemainingTime is clamped
 		// at zero but not shown.
-		float remainingTime = (float)this._sender.WaitTime;
-		float dispRemainingTime = (float)this._sender.DispWaitTime;
+		float remainingTime = this._sender.WaitTime;
+		float dispRemainingTime = this._sender.DispWaitTime;
 		_timerDisposable = SAUtility.unscaledDeltaTimeUpdate().Subscribe<float>(delegate(float deltaTime) {
 			remainingTime -= deltaTime;
 			dispRemainingTime -= deltaTime;
@@ -83,8 +83,7 @@ public class UIPageFreeBattle_ChallengeResponseDialog : UIAnimatorPageAppBase {
 			// 0.3 left minus a 0.5 frame gives 0, not -0.2.
 			if(remainingTime <= 0f) {
 				remainingTime = 0f;
-				LoadSequenceHandler loadSequenceHandler = this.CreateMatchingCancelSequence();
-				loadSequenceHandler.StartSequence();
+				this.CreateMatchingCancelSequence().StartSequence();
 				// Disposing right after starting the cancel keeps later frames from starting it
 				// again.
 				_timerDisposable.Dispose();
@@ -151,8 +150,7 @@ public class UIPageFreeBattle_ChallengeResponseDialog : UIAnimatorPageAppBase {
 			}
 			if(name == "NoButton") {
 				this._timerDisposable.Dispose();
-				LoadSequenceHandler loadSequenceHandler2 = this.CreateMatchingCancelSequence();
-				loadSequenceHandler2.StartSequence();
+				this.CreateMatchingCancelSequence().StartSequence();
 			}
 		}
 	}
@@ -206,9 +204,9 @@ public class UIPageFreeBattle_ChallengeResponseDialog : UIAnimatorPageAppBase {
 			ItemCode = itemCode
 		};
 		if(sAUIOverFrameManager != null) {
-			result = sAUIOverFrameManager.PageOpenOverFrame("RES_ID_UIPAGEFREEBATTLE_CHALLENGERESPONSEDIALOG", sender);
+			result = sAUIOverFrameManager.PageOpenOverFrame(RES_ID_DIALOG, sender);
 		} else {
-			result = mng.PageOpen("RES_ID_UIPAGEFREEBATTLE_CHALLENGERESPONSEDIALOG", sender, true);
+			result = mng.PageOpen(RES_ID_DIALOG, sender, true);
 		}
 		if(!result) {
 			AppDebug.LogError("UIPageFreeBattle_ChallengeResponseDialog.openDialog: ダイアログのオープンに失敗");

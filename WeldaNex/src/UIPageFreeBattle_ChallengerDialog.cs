@@ -45,7 +45,7 @@ public class UIPageFreeBattle_ChallengerDialog : UIAnimatorPageAppBase {
 		this._sender = this.GetSenderObject<Sender>();
 		// InitBehaviour runs only after startGame finishes, so _battleData already holds the
 		// battle ID used by the join-wait polling.
-		LoadSequenceHandler startGameSequence = new LoadSequenceHandler(this.ContentRoot, new Action(this.InitBehaviour), new ILoadSequenceHandler[] {
+		LoadSequenceHandler startGameSequence = new LoadSequenceHandler(this.ContentRoot, this.InitBehaviour, new ILoadSequenceHandler[] {
 			new WebAPICallHandler<API_pvp_startGame.result>(new Dictionary<string, string> {
 				{
 					"b_div",
@@ -101,8 +101,7 @@ public class UIPageFreeBattle_ChallengerDialog : UIAnimatorPageAppBase {
 					// finished closing.
 					SAUtility.callLateNextFlame(delegate {
 						SAUtility.waitConditionsComplete(() => this.ContentRoot.IsStateIdle, delegate {
-							LoadSequenceHandler loadSequenceHandler = this.CreateMatchingCancelSequence();
-							loadSequenceHandler.StartSequence();
+							this.CreateMatchingCancelSequence().StartSequence();
 						});
 					});
 				};
@@ -113,10 +112,10 @@ public class UIPageFreeBattle_ChallengerDialog : UIAnimatorPageAppBase {
 		}).DoOnErrorRetryDialog(this.ContentRoot, "通信エラーが発生しました。リトライしますか？").Subscribe().AddTo(this._disposable).AddTo(this);
 		// Same countdown as the response dialog; it is held in _disposable with the polling, so a cancel
 		// or a polling error stops it, and when it runs out it stops the polling before cancelling.
-		float remainingTime = (float)this._sender.WaitTime;
-		float dispRemainingTime = (float)this._sender.DispWaitTime;
-		IDisposable _timerDisposable = null;
-		_timerDisposable = SAUtility.unscaledDeltaTimeUpdate().Subscribe(delegate(float deltaTime) {
+		float remainingTime = this._sender.WaitTime;
+		float dispRemainingTime = this._sender.DispWaitTime;
+		IDisposable timerDisposable = null;
+		timerDisposable = SAUtility.unscaledDeltaTimeUpdate().Subscribe(delegate(float deltaTime) {
 			remainingTime -= deltaTime;
 			dispRemainingTime -= deltaTime;
 			if(dispRemainingTime < 0f) {
@@ -125,9 +124,8 @@ public class UIPageFreeBattle_ChallengerDialog : UIAnimatorPageAppBase {
 			if(remainingTime <= 0f) {
 				remainingTime = 0f;
 				this._disposable.Dispose();
-				LoadSequenceHandler loadSequenceHandler = this.CreateMatchingCancelSequence();
-				loadSequenceHandler.StartSequence();
-				_timerDisposable.Dispose();
+				this.CreateMatchingCancelSequence().StartSequence();
+				timerDisposable.Dispose();
 			}
 			this._remainingTimeLabel.text = Mathf.CeilToInt(remainingTime) + "秒";
 		}).AddTo(this._disposable).AddTo(this);
@@ -159,8 +157,7 @@ public class UIPageFreeBattle_ChallengerDialog : UIAnimatorPageAppBase {
 								UIPageCommon_OkDialog.openDialog(this.ContentRoot, "キャンセル失敗", "挑戦相手が挑戦を承諾している為、キャンセルできませんでした。", false, onOkButtonclick, string.Empty);
 							});
 						} else {
-							LoadSequenceHandler loadSequenceHandler2 = this.CreateMatchingCancelSequence();
-							loadSequenceHandler2.StartSequence();
+							this.CreateMatchingCancelSequence().StartSequence();
 						}
 					}, this.ContentRoot)
 				});
@@ -227,9 +224,9 @@ public class UIPageFreeBattle_ChallengerDialog : UIAnimatorPageAppBase {
 			DeckGroupCode = deckGroupCode
 		};
 		if(sAUIOverFrameManager != null) {
-			result = sAUIOverFrameManager.PageOpenOverFrame("RES_ID_UIPAGEFREEBATTLE_CHALLENGERDIALOG", sender);
+			result = sAUIOverFrameManager.PageOpenOverFrame(RES_ID_DIALOG, sender);
 		} else {
-			result = mng.PageOpen("RES_ID_UIPAGEFREEBATTLE_CHALLENGERDIALOG", sender, true);
+			result = mng.PageOpen(RES_ID_DIALOG, sender, true);
 		}
 		if(!result) {
 			AppDebug.LogError("UIPageFreeBattle_ChallengeDialog.openDialog: ダイアログのオープンに失敗");

@@ -178,8 +178,7 @@ public class UIPageFreeBattle_NearUserList : UIPageAppBase
         // 位置情報を許可しているかどうか
         if (Input.location.isEnabledByUser == false)
         {
-            var callback = errorDialogCallback;
-            UIPageCommon_OkDialog.openDialog(this.ContentRoot, "位置情報取得失敗", "位置情報の取得が許可されていません。\nこの機能を利用する為にはアプリ設定から位置情報の取得を許可してください。", false, callback);
+            UIPageCommon_OkDialog.openDialog(this.ContentRoot, "位置情報取得失敗", "位置情報の取得が許可されていません。\nこの機能を利用する為にはアプリ設定から位置情報の取得を許可してください。", false, errorDialogCallback);
             yield break;
         }
         else
@@ -198,14 +197,12 @@ public class UIPageFreeBattle_NearUserList : UIPageAppBase
         // so this check means a timeout, not a failure.
         if (maxWait < 1) {
             Input.location.Stop();
-            var callback = errorDialogCallback;
-            UIPageCommon_OkDialog.openDialog(this.ContentRoot, "位置情報取得失敗", "位置情報の取得に失敗しました。", false, callback);
+            UIPageCommon_OkDialog.openDialog(this.ContentRoot, "位置情報取得失敗", "位置情報の取得に失敗しました。", false, errorDialogCallback);
             yield break;
         }
 
         if (Input.location.status == LocationServiceStatus.Failed) {
-            var callback = errorDialogCallback;
-            UIPageCommon_OkDialog.openDialog(this.ContentRoot, "位置情報取得失敗", "位置情報の取得に失敗しました。", false, callback);
+            UIPageCommon_OkDialog.openDialog(this.ContentRoot, "位置情報取得失敗", "位置情報の取得に失敗しました。", false, errorDialogCallback);
             yield break;
         }
 

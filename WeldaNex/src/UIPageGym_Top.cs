@@ -56,7 +56,7 @@ public class UIPageGym_Top : UIPageAppBase
 
 	public static int MAX_MEMBER_COUNT = 10;
 
-	List<UIObjectRivalCell> _menberList = new List<UIObjectRivalCell>();
+	List<UIObjectRivalCell> _memberCellList = new List<UIObjectRivalCell>();
 	Dictionary<UICommonObject_Tab4, GameObject> _tabDic = new Dictionary<UICommonObject_Tab4, GameObject>();
 	UIObjectRivalCell _masterCell;
 	API_common.gymInfo _gymInfo;
@@ -207,11 +207,9 @@ public class UIPageGym_Top : UIPageAppBase
             break;
             case "btAgent":
             {
-                SAUIOverFrameManager _contentRoot = (SAUIOverFrameManager)ContentRoot;
-
                 // The same button opens the auto-matching setting for the leader and the agent
                 // setting for a member, each with its own stored policy value.
-                _contentRoot.PageOpenOverFrame("RES_ID_UIPAGEGYM_AUTOMATCHINGDIALOG", new UIPageGym_AutoMatchingDialog.Sender()
+                ((SAUIOverFrameManager)ContentRoot).PageOpenOverFrame("RES_ID_UIPAGEGYM_AUTOMATCHINGDIALOG", new UIPageGym_AutoMatchingDialog.Sender()
                 {
                     Type = _isMaster ? UIPageGym_AutoMatchingDialog.TYPE.MASTER : UIPageGym_AutoMatchingDialog.TYPE.DISCIPLE,
                     GymID = _gymInfo.id,
@@ -259,7 +257,7 @@ public class UIPageGym_Top : UIPageAppBase
 		_gymInfoLabel.text = _gymInfo.detail;
         // Draws the agent button in its OFF state before _isMaster is recomputed below; the real
         // policy is applied once the member cells are built, so this call only resets the look.
-        GymAgentButton(0);
+        GymAgentButton((int)API_common.AGENT_POLICY.OFF);
 		// The logged-in user is the leader only when the master's USER_ID matches the account ID;
 		// int.Parse throws if AccountManager.UserID is not numeric.
 		_isMaster = _gymInfo.masterInfo.USER_ID == int.Parse(AccountManager.UserID);
@@ -267,8 +265,8 @@ public class UIPageGym_Top : UIPageAppBase
 		_btChangeName.gameObject.SetActive(_isMaster);
 		_btChangeDetail.gameObject.SetActive(_isMaster);
 
-		GameObject menberManu = SACustomBehaviour.CreateWork(ContentRoot.GetResource<GameObject>("RES_ID_UIOBJECT_RIVALCELL"), _masterRoot);
-		_masterCell = menberManu.GetComponent<UIObjectRivalCell>();
+		GameObject cellObject = SACustomBehaviour.CreateWork(ContentRoot.GetResource<GameObject>("RES_ID_UIOBJECT_RIVALCELL"), _masterRoot);
+		_masterCell = cellObject.GetComponent<UIObjectRivalCell>();
 		_masterCell.UserInfo = RivalInfoMapper.ToRivalGymInfo(_gymInfo.masterInfo);
 		_masterCell.SetGymButton(_isMaster, "解 散");
 
@@ -288,15 +286,15 @@ public class UIPageGym_Top : UIPageAppBase
 
 		// Accepted members come first and pending applicants follow, so the grid lists approved
 		// members above waiting ones; the source lists are copied, not modified.
-		var menberList = new List<API_common.userInfo>(_gymInfo.discipleInfo);
-		menberList.AddRange(_gymInfo.waitingDiscipleInfo);
+		var memberInfoList = new List<API_common.userInfo>(_gymInfo.discipleInfo);
+		memberInfoList.AddRange(_gymInfo.waitingDiscipleInfo);
 
-		_menberList = new List<UIObjectRivalCell>();
-		foreach (var info in menberList)
+		_memberCellList = new List<UIObjectRivalCell>();
+		foreach (var info in memberInfoList)
 		{
-			menberManu = SACustomBehaviour.CreateWork(ContentRoot.GetResource<GameObject>("RES_ID_UIOBJECT_RIVALCELL"), _memberGrid.transform);
-			UIObjectRivalCell cell = menberManu.GetComponent<UIObjectRivalCell>();
-			_menberList.Add(cell);
+			cellObject = SACustomBehaviour.CreateWork(ContentRoot.GetResource<GameObject>("RES_ID_UIOBJECT_RIVALCELL"), _memberGrid.transform);
+			UIObjectRivalCell cell = cellObject.GetComponent<UIObjectRivalCell>();
+			_memberCellList.Add(cell);
 
 			cell.UserInfo = RivalInfoMapper.ToRivalGymInfo(info);
 			SetMessageButton(cell);
@@ -436,7 +434,7 @@ public class UIPageGym_Top : UIPageAppBase
 
 				// Old cells are destroyed before GymSetUp rebuilds them, otherwise every refresh
 				// would add a duplicate set under the grid and the master root.
-				_menberList.ForEach(a => Destroy(a.gameObject));
+				_memberCellList.ForEach(a => Destroy(a.gameObject));
 				Destroy(_masterCell.gameObject);
 
 				GymSetUp();
@@ -573,12 +571,12 @@ public class UIPageGym_Top : UIPageAppBase
     /// </summary>
     void GymAgentButton(int div)
     {
-        _agentButtom.normalSprite = div == 0 ? "CommonUI_btn_04" : "CommonUI_btn_03";
+        _agentButtom.normalSprite = div == (int)API_common.AGENT_POLICY.OFF ? "CommonUI_btn_04" : "CommonUI_btn_03";
 
         var offMsg = _isMaster ? "おまかせ\nOFF" : "エージェント\nOFF";
         var onMsg = _isMaster ? "おまかせ\nON" : "エージェント\nON";
-        _agentButtomLabel.text = div == 0 ? offMsg : onMsg;
-        _agentButtomLabel.applyGradient = !(div == 0);
+        _agentButtomLabel.text = div == (int)API_common.AGENT_POLICY.OFF ? offMsg : onMsg;
+        _agentButtomLabel.applyGradient = !(div == (int)API_common.AGENT_POLICY.OFF);
     }
 
     /// <summary>

@@ -129,16 +129,16 @@ public class UIPageGym_Unassigned : UIPageAppBase
 							{
 								new WebAPICallHandler<API_gym_create.result>(
 									new System.Collections.Generic.Dictionary<string, string>(){ { "name", _inputNameText } },
-									(editResult) =>
+									(createResult) =>
 									{
 										// Any positive error code counts as failure; after the
 										// dialog the player is sent back to my page.
-										if (0 < editResult.ErrorInfo.errorCode)
+										if (0 < createResult.ErrorInfo.errorCode)
 										{
 											UIPageCommon_OkDialog.openDialog(
 												ContentRoot,
-												editResult.ErrorInfo.errorTitle,
-												editResult.ErrorInfo.errorMessage,
+												createResult.ErrorInfo.errorTitle,
+												createResult.ErrorInfo.errorMessage,
 												false,
 												() =>
 												{
@@ -165,7 +165,7 @@ public class UIPageGym_Unassigned : UIPageAppBase
 														{
 															// The new club's info is put on the stack for the
 															// top page to read when it opens.
-															ContentRoot.Stack.set(editResult.gymInfo);
+															ContentRoot.Stack.set(createResult.gymInfo);
 															ContentRoot.PageOpen("RES_ID_UIPageGym_Top");
 														});
 												});

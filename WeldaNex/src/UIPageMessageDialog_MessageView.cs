@@ -128,12 +128,12 @@ public class UIPageMessageDialog_MessageView : UIAnimatorPageAppBase {
 		};
 		// The x position comes from the base marker and the y position from the selector's current
 		// height. Both are restored each time the target changes.
-		Vector3 _myMessageBoxSelecterBasePosition = new Vector3(this._myMessageBoxSelecterBasePositionTransform.localPosition.x, this._myMessageBoxTabSelectorTransform.localPosition.y);
-		Vector3 _otherMessageBoxSelecterBasePosition = new Vector3(this._otherMessageBoxTabSelectorBasePositionTransform.localPosition.x, this._otherMessageBoxTabSelectorTransform.localPosition.y);
-		this._messageTargetInfoProperty.WhereNotNull<MessageTargetInfo>().Subscribe(delegate(MessageTargetInfo messageInfo) {
+		Vector3 myMessageBoxSelecterBasePosition = new Vector3(this._myMessageBoxSelecterBasePositionTransform.localPosition.x, this._myMessageBoxTabSelectorTransform.localPosition.y);
+		Vector3 otherMessageBoxSelecterBasePosition = new Vector3(this._otherMessageBoxTabSelectorBasePositionTransform.localPosition.x, this._otherMessageBoxTabSelectorTransform.localPosition.y);
+		this._messageTargetInfoProperty.WhereNotNull<MessageTargetInfo>().Subscribe(delegate(MessageTargetInfo targetInfo) {
 			// A target of Mine, or of User with the logged-in user's own ID, shows the own-box
 			// tabs. Any other target shows the other-player tabs.
-			bool targetIsPlayUser = messageInfo.TargetCodeDiv == MessageTargetCodeDiv.Mine || (messageInfo.TargetCodeDiv == MessageTargetCodeDiv.User && int.Parse(AccountManager.UserID) == messageInfo.TargetCode);
+			bool targetIsPlayUser = targetInfo.TargetCodeDiv == MessageTargetCodeDiv.Mine || (targetInfo.TargetCodeDiv == MessageTargetCodeDiv.User && int.Parse(AccountManager.UserID) == targetInfo.TargetCode);
 			this._myMessageBoxTabView.SetActive(targetIsPlayUser);
 			this._otherMessageBoxTabView.SetActive(!targetIsPlayUser);
 			this._tabLabelList.ForEach(delegate(UILabel label) {
@@ -143,11 +143,11 @@ public class UIPageMessageDialog_MessageView : UIAnimatorPageAppBase {
 			// TimeLine for own boxes, FromTargetAndToTarget and Latest for others.
 			this._requestDiv = ((!targetIsPlayUser) ? UIPageMessageDialog_MessageView.RequestDiv.FromTargetAndToTarget : UIPageMessageDialog_MessageView.RequestDiv.TimeLine);
 			this._otherDiv = UIPageMessageDialog_MessageView.OtherDiv.Latest;
-			this._myMessageBoxTabSelectorTransform.localPosition = _myMessageBoxSelecterBasePosition;
-			this._otherMessageBoxTabSelectorTransform.localPosition = _otherMessageBoxSelecterBasePosition;
-			this.Reload((int)messageInfo.TargetCodeDiv, messageInfo.TargetCode);
-			this._targetLabel.text = messageInfo.TargetName;
-			this._targetDivLabel.text = messageInfo.TargetDivName;
+			this._myMessageBoxTabSelectorTransform.localPosition = myMessageBoxSelecterBasePosition;
+			this._otherMessageBoxTabSelectorTransform.localPosition = otherMessageBoxSelecterBasePosition;
+			this.Reload((int)targetInfo.TargetCodeDiv, targetInfo.TargetCode);
+			this._targetLabel.text = targetInfo.TargetName;
+			this._targetDivLabel.text = targetInfo.TargetDivName;
 		});
 		// Must wait here, because Reload and GenerateScrollView call Loader.Get for resources that
 		// were only requested above.
@@ -172,8 +172,8 @@ public class UIPageMessageDialog_MessageView : UIAnimatorPageAppBase {
 		this._scrollViewGenerator.SetUp(Loader.Get<GameObject>(RES_ID_UIOBJECT_MESSAGECELL), this._messageInfoList.Cast<object>().ToList<object>(), Loader.Get<SAResourceManager.SpritePair>(RES_ID_SCROLL_BAR), null);
 		(from cell in this._scrollViewGenerator.ScrollCellGenerator.CellList
 		select cell as UIObject_MessageCell).ForEach(delegate(UIObject_MessageCell cell) {
-			cell.OnClickCellButtonObservable.Subscribe(new Action<MessageInfo>(this.OnClickCellButton)).AddTo(cell).AddTo(this);
-			cell.OnClickFavoriteButtonObservable.Subscribe(new Action<MessageInfo>(this.OnClickFavoriteButton)).AddTo(cell).AddTo(this);
+			cell.OnClickCellButtonObservable.Subscribe(this.OnClickCellButton).AddTo(cell).AddTo(this);
+			cell.OnClickFavoriteButtonObservable.Subscribe(this.OnClickFavoriteButton).AddTo(cell).AddTo(this);
 		});
 	}
 
@@ -328,7 +328,7 @@ public class UIPageMessageDialog_MessageView : UIAnimatorPageAppBase {
 			param.Add("request_div", ((int)this._requestDiv).ToString());
 			param.Add("order_div", ((int)this._otherDiv).ToString());
 			// メッセージ一覧のリクエストを実行
-			LoadSequenceHandler loadSequenceHandler = new LoadSequenceHandler(this.ContentRoot, new Action(this.GenerateScrollView), new ILoadSequenceHandler[] {
+			LoadSequenceHandler loadSequenceHandler = new LoadSequenceHandler(this.ContentRoot, this.GenerateScrollView, new ILoadSequenceHandler[] {
 					new WebAPICallHandler<API_bbs_getMessageList.result>(param, delegate(API_bbs_getMessageList.result result) {
 						// 取得結果含めて、その先の設定処理を実行
 						this._messageInfoList = result.BbsList.Select(b => MessageInfoMapper.ToMessageInfo(b, this._messageTargetInfoProperty.Value.TargetCodeDiv, result.TARGET_NAME)).ToList<MessageInfo>();

@@ -146,7 +146,7 @@ public class UIPageMessageDialog_ShowDetail : UIAnimatorPageAppBase
 		// String.Replace swaps every copy, so each distinct tag is wrapped once.
 		foreach (string matched in matchedObjects.Cast<Match>().Select(m => m.Value).Distinct())
 		{
-			messageContent = messageContent.Replace(matched.ToString(), "[url=" + replayID.Match(matched.ToString()).ToString() + "][u][00FFFF]" + matched.ToString() + "[-][/u][/url]");
+			messageContent = messageContent.Replace(matched, "[url=" + replayID.Match(matched).ToString() + "][u][00FFFF]" + matched + "[-][/u][/url]");
 		}
 
 		UIObject_MessageCellLabel cellLabel = this._messageLabel.GetComponent<UIObject_MessageCellLabel>();
@@ -258,14 +258,14 @@ public class UIPageMessageDialog_ShowDetail : UIAnimatorPageAppBase
 	}
 
 	/// <summary>
-	/// str is the replay ID from a link. It is first looked up with list_type 0; only a found
+	/// battleID is the replay ID from a link. It is first looked up with list_type 0; only a found
 	/// battle with ENABLE_VIEW above 0 offers watching.
 	/// </summary>
-	private void TransitionWatching(string str){
+	private void TransitionWatching(string battleID){
 		LoadSequenceHandler loadSequence;
 		loadSequence = new LoadSequenceHandler(this.ContentRoot, new ILoadSequenceHandler[]
 		{
-			new WebAPICallHandler<API_pvp_getBattleList.result>(new Dictionary<string, string>{ { "list_type", 0.ToString() }, { "battle_id", str }}, (res) =>
+			new WebAPICallHandler<API_pvp_getBattleList.result>(new Dictionary<string, string>{ { "list_type", 0.ToString() }, { "battle_id", battleID }}, (res) =>
 			{
 				// An empty list means the ID does not exist.
 				if (res.battleList.Count > 0)
@@ -279,13 +279,13 @@ public class UIPageMessageDialog_ShowDetail : UIAnimatorPageAppBase
 								// システム情報取得
 								loadSequence = new LoadSequenceHandler(this.ContentRoot, new ILoadSequenceHandler[]
 								{
-									new WebAPICallHandler<API_battle_getBattleInfo.result>(new Dictionary<string, string>{ { "battle_div", ((int)Competition_Data.BattleType.Watching).ToString() }, { "battle_id", str }, {"unviewed_flg", "1"}}, (res1) =>
+									new WebAPICallHandler<API_battle_getBattleInfo.result>(new Dictionary<string, string>{ { "battle_div", ((int)Competition_Data.BattleType.Watching).ToString() }, { "battle_id", battleID }, {"unviewed_flg", "1"}}, (battleInfoResult) =>
 									{
 										Competition_Data data = new Competition_Data();
 										data.SetBattleType(Competition_Data.BattleType.Watching);
-										data.SetBattleID(int.Parse(str));
+										data.SetBattleID(int.Parse(battleID));
 										data.IsOwner = true;
-										data.BattleInfo = res1;
+										data.BattleInfo = battleInfoResult;
 										data.Save("BATTLEINFO");
 
 										SAUISystemManager.setScreenChange("RES_ID_UISCREENMAINGAME");

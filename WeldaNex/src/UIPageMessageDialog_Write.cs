@@ -213,8 +213,8 @@ public class UIPageMessageDialog_Write : UIAnimatorPageAppBase
 		// onChange.
 		_writeButton.isEnabled = !string.IsNullOrEmpty(_sender.DefaultMessage);
 
-		_messageTargetInfoProperty.WhereNotNull().Subscribe(messageInfo => {
-			_targetLabel.text = messageInfo.BBSName;
+		_messageTargetInfoProperty.WhereNotNull().Subscribe(targetInfo => {
+			_targetLabel.text = targetInfo.BBSName;
 		});
 
 		_messageInput.value = _sender.DefaultMessage;

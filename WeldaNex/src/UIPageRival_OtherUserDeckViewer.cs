@@ -107,8 +107,8 @@ public class UIPageRival_OtherUserDeckViewer : UIPageAppBase
 	protected override IEnumerator UIInit()
 	{
 		this._sender = base.GetSenderObject<Sender>();
-		base.Loader.Request("RES_ID_UICOMMONOBJECT_CHARACTERTHUMBNAIL");
-		base.Loader.Request("RES_ID_UIOBJECT_OTHERUSERDECKCHARACTERINFOTHUMBNAIL");
+		base.Loader.Request(RES_ID_UICOMMONOBJECT_CHARACTERTHUMBNAIL);
+		base.Loader.Request(RES_ID_UIOBJECT_OTHERUSERDECKCHARACTERINFOTHUMBNAIL);
 		// Both prefabs must be loaded before InitBehaviour runs, because it reads them from
 		// Loader.Get.
 		yield return new WaitWhile(() => !this.Loader.IsLoadEnd);
@@ -117,7 +117,7 @@ public class UIPageRival_OtherUserDeckViewer : UIPageAppBase
 		// hides the title label. The other path asks for the main deck of the target user.
 		if (this._sender.IsCharacterSelect)
 		{
-			loadSequence = new LoadSequenceHandler(this.ContentRoot, new Action(this.InitBehaviour), new ILoadSequenceHandler[1]
+			loadSequence = new LoadSequenceHandler(this.ContentRoot, this.InitBehaviour, new ILoadSequenceHandler[1]
 			{
 				new WebAPICallHandler<API_unit_getDeckInfo.result>(new Dictionary<string, string>
 				{
@@ -146,7 +146,7 @@ public class UIPageRival_OtherUserDeckViewer : UIPageAppBase
 		}
 		else
 		{
-			loadSequence = new LoadSequenceHandler(this.ContentRoot, new Action(this.InitBehaviour), new ILoadSequenceHandler[1]
+			loadSequence = new LoadSequenceHandler(this.ContentRoot, this.InitBehaviour, new ILoadSequenceHandler[1]
 			{
 				new WebAPICallHandler<API_unit_getMainDeckInfo.result>(new Dictionary<string, string>
 				{
@@ -221,8 +221,8 @@ public class UIPageRival_OtherUserDeckViewer : UIPageAppBase
 			UnityEngine.Object.Destroy(thumbnail.CacheGameObject);
 		});
 		this._otherUserDeckCharacterInfoThumbnailList.Clear();
-		GameObject thumbnailPrefab = this.Loader.Get<GameObject>("RES_ID_UICOMMONOBJECT_CHARACTERTHUMBNAIL");
-		GameObject otherUserCharacterInfoThumbnailPrefab = this.Loader.Get<GameObject>("RES_ID_UIOBJECT_OTHERUSERDECKCHARACTERINFOTHUMBNAIL");
+		GameObject thumbnailPrefab = this.Loader.Get<GameObject>(RES_ID_UICOMMONOBJECT_CHARACTERTHUMBNAIL);
+		GameObject otherUserCharacterInfoThumbnailPrefab = this.Loader.Get<GameObject>(RES_ID_UIOBJECT_OTHERUSERDECKCHARACTERINFOTHUMBNAIL);
 		Transform gridRootTransform = this._thumbnailGridRoot.transform;
 		// The second argument runs Reposition after all thumbnails are spawned, which lays out the
 		// grid once.
@@ -262,9 +262,8 @@ public class UIPageRival_OtherUserDeckViewer : UIPageAppBase
 
 	protected override void UIButtonClicked(UIButton btn)
 	{
-		string name = btn.name;
 		// Only btBack is handled. Other button names do nothing.
-		if (name == "btBack")
+		if (btn.name == "btBack")
 		{
 			this.ContentRoot.BackPage();
 		}
@@ -272,8 +271,7 @@ public class UIPageRival_OtherUserDeckViewer : UIPageAppBase
 
 	protected override void PlaySE_ButtonPressed(UIButton btn)
 	{
-		string name = btn.name;
-		if (name == "btBack")
+		if (btn.name == "btBack")
 		{
 			SAAudioManager.Play("RES_ID_SE_UI_Button_Back_or_Close");
 			SAAudioManager.Play("RES_ID_SE_UI_Transition_Enter");

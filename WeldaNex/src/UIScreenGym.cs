@@ -29,7 +29,6 @@ public class UIScreenGym : SAUIScreenBase
 					else
 					{
 						API_common.gymInfo newGymInfo = result.gymInfo;
-						System.Collections.Generic.List<API_common.gymInfo> newWaitingGymInfo = result.waitingGymInfo;
 
 						CacheStackManager.Stack.set("AGENT_POLICY", result.myAgentPolicy);
 
